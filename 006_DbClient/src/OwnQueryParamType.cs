@@ -1,0 +1,14 @@
+using System;
+
+namespace DbClient
+{
+    /// <summary>
+    /// Value kinds for query parameters.
+    /// </summary>
+    public enum OwnQueryParamType
+    {
+        Text,
+        Number,
+        DateTime
+    }
+}

@@ -1,0 +1,12 @@
+namespace Models.TwrAtrybut
+{
+    /// <summary>
+    /// AtrKod is 0, so it is the default source.
+    /// </summary>
+    public enum PrzesTowNazwaParametruBLZrodloEnum
+    {
+        AtrKod,
+        AtrNazwa
+        
+    }
+}
