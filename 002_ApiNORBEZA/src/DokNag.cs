@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using ApiNORBEZA.NORBEZA.ParametesExample;
+using static ApiNORBEZA.NORBEZA.ParametesExample;
 using ApiNORBEZA.Slowniki;
 
 namespace ApiNORBEZA

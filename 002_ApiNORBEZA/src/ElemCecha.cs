@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ApiNORBEZA.NORBEZA.ParametesExample;
+using static ApiNORBEZA.NORBEZA.ParametesExample;
 using ApiNORBEZA.Slowniki;
 
 namespace ApiNORBEZA

@@ -1,5 +1,5 @@
 using System;
-using ApiNORBEZA.NORBEZA.ParametesExample;
+using static ApiNORBEZA.NORBEZA.ParametesExample;
 
 namespace ApiNORBEZA
 {

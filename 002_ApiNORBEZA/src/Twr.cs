@@ -1,4 +1,4 @@
-using ApiNORBEZA.NORBEZA.ParametesExample;
+using static ApiNORBEZA.NORBEZA.ParametesExample;
 using ApiNORBEZA.Slowniki;
 using System;
 using System.Collections.Generic;

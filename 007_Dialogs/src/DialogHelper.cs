@@ -176,7 +176,7 @@ namespace Dialogs
                 logError?.Invoke("Wystąpił błąd: " + ex.Message + "\r\n" + ex.StackTrace + "\r\n" + additionalInfo);
                 if (formsStyle == DialogFormsStyle.Telerik)
                 {
-                    using (ErrorForm x = new ErrorForm(ex, topmost, additionalInfo))
+                    using (var x = new IconSetter.Components.IconErrorForm(ex, topmost, additionalInfo))
                     {
                         x.StartPosition = FormStartPosition.CenterParent;
                         x.ShowDialog();
@@ -335,7 +335,7 @@ namespace Dialogs
         {
             if (formsStyle == DialogFormsStyle.Telerik)
             {
-                using (YesNoForm x = new YesNoForm(Question, topmost))
+                using (var x = new IconSetter.Components.IconYesNoForm(Question, topmost))
                 {
                     x.StartPosition = FormStartPosition.CenterParent;
                     return x.ShowDialog();
@@ -367,7 +367,7 @@ namespace Dialogs
         /// <returns>Wprowadzony tekst</returns>
         public static string AskString(string Question, bool AllowCancel, string defaultTo = "", bool passwordMode = false, bool topmost = false, string title = "")
         {
-            using (EnterTextForm x = new EnterTextForm(Question, AllowCancel, defaultTo, passwordMode, topmost, title))
+            using (var x = new IconSetter.Components.IconEnterTextForm(Question, AllowCancel, defaultTo, passwordMode, topmost, title))
             {
                 x.StartPosition = FormStartPosition.CenterParent;
                 // The dialog result is discarded. Use AskString2 when a cancel must be told apart
@@ -383,7 +383,7 @@ namespace Dialogs
         /// <returns>Wprowadzony tekst</returns>
         public static System.Tuple<string, DialogResult> AskString2(string Question, bool AllowCancel, string defaultTo = "", bool passwordMode = false, bool topmost = false, string title = "")
         {
-            using (EnterTextForm x = new EnterTextForm(Question, AllowCancel, defaultTo, passwordMode, topmost, title))
+            using (var x = new IconSetter.Components.IconEnterTextForm(Question, AllowCancel, defaultTo, passwordMode, topmost, title))
             {
                 x.StartPosition = FormStartPosition.CenterParent;
                 DialogResult result = x.ShowDialog();

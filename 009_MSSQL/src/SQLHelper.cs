@@ -21,7 +21,7 @@ namespace MSSQL
             // gives 1. Dates before 1900 give negative counts.
             return  (int)(theDate.Date - dt2).TotalDays;
         }
-        public static IEnumerable<T> DoQuery<T>(string query, object param, int? commandTimeout = null)
+        public static IEnumerable<T> DoQuery<T>(string query, object param = null, int? commandTimeout = null)
         {
             commandTimeout = 400;
             IEnumerable<T> result;
@@ -33,7 +33,7 @@ namespace MSSQL
             }
             return result;
         }
-        public static int DoExecute(string query, object param, int? commandTimeout = null)
+        public static int DoExecute(string query, object param = null, int? commandTimeout = null)
         {
             using (IDbConnection db = new SqlConnection(ConnectionString))
             {

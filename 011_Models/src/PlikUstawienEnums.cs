@@ -7,7 +7,11 @@ namespace Models
     {
         DodajNumerDoTworzonegoKodu,
         PrzypiszZamowienieDoZnalezionegoKontrahenta,
-        AnulujTworzenieZamowienia
+        AnulujTworzenieZamowienia,
+        DodajNumerKolejny = DodajNumerDoTworzonegoKodu,
+        UtworzZamowienieNaIstniejacymObiekcie = PrzypiszZamowienieDoZnalezionegoKontrahenta,
+        Polacz = PrzypiszZamowienieDoZnalezionegoKontrahenta,
+        Anuluj = AnulujTworzenieZamowienia
     }
 
     public enum PlikUstawienTypEnum

@@ -1,7 +1,7 @@
 namespace IconSetter 
 {
     /// <summary>
-    /// Numbers are explicit and out of declaration order, with the highest at 90. A new member
+    /// Numbers are explicit and out of declaration order, with the highest at 102. A new member
     /// needs an unused number, since duplicates make ToString ambiguous. Icons are also looked up
     /// by the upper-cased member name, so renaming a member changes its key. Names differing only
     /// in case would collide under case-insensitive parsing.
@@ -98,6 +98,18 @@ namespace IconSetter
         Video = 63,
         Warehouse = 76,
         Yes = 61,
-        Zasob = 62
+        Zasob = 62,
+        Ok = 91,
+        Filter_clear = 92,
+        Cross = 93,
+        Choose = 94,
+        Add12 = 95,
+        Remove12 = 96,
+        Exit12 = 97,
+        ChangeMonitor12 = 98,
+        Font_Awesome_v4_IO_save = 99,
+        Font_Awesome_v4_IO_gears = 100,
+        Font_Awesome_v4_IO_eye = 101,
+        Font_Awesome_v4_IO_close = 102
     }
 }

@@ -1,6 +1,4 @@
 using ApiBuilder.Builders;
-using ApiBuilder.Helpers;
-using Operators;
 using System;
 
 namespace OptimaApiBuilder

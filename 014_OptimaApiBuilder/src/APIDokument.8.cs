@@ -1,10 +1,8 @@
 using ADODB;
 using ApiBuilder;
 using ApiBuilder.Builders;
-using ApiBuilder.Builders.PomocnicyBildera.KlasyStatus;
 using ApiNORBEZA.Slowniki;
 using System;
-using static ApiBuilder.JJPDFView;
 
 namespace OptimaApiBuilder
 {

@@ -1,11 +1,6 @@
 using ApiBuilder.Builders;
-using ApiBuilder.Enums;
 using ApiNORBEZA;
 
-using static ApiBuilder.Functions.BindingFunctions;
-using static ApiBuilder.Functions.ReflectionFunctions;
-using ApiBuilder.Functions;
-using static ApiBuilder.Functions.ComObjectFunctions;
 
 namespace OptimaApiBuilder
 {

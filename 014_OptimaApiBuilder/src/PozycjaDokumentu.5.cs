@@ -1,12 +1,6 @@
 using ApiBuilder;
 using ApiBuilder.Builders;
-using ApiBuilder.Common;
-using ApiBuilder.Common.Extensions;
-using ApiBuilder.exceptions;
 using ApiNORBEZA;
-using ApiNORBEZA.Definitions;
-using ApiNORBEZA.Model.Factory;
-using ApiNORBEZA.Model.Types.Unmapped;
 using System;
 using System.Collections.Generic;
 using System.Linq;

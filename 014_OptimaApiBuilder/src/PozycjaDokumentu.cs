@@ -1,6 +1,4 @@
 using ApiBuilder.Builders;
-using ApiNORBEZA.Model;
-using ApiNORBEZA.Services;
 
 namespace OptimaApiBuilder
 {

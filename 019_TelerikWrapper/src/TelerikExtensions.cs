@@ -4,7 +4,6 @@ using System.Linq;
 
 using System.Data.SqlTypes;
 using System.Windows.Forms;
-using Telerik.WinControls.GridView;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.Primitives;
@@ -23,6 +22,18 @@ namespace TelerikWrapper
     /// </summary>
     public static class TelerikExtensions
     {
+        public static void SetFiltry(this RadGridView grid, StylFiltra styl)
+        {
+            TelerikWrapper.SetFiltry(grid, styl);
+        }
+        public static void EnableAutosizeRowHeight(this RadGridView grid)
+        {
+            TelerikWrapper.EnableAutosizeRowHeight(grid);
+        }
+        public static void AddClearFilter(this RadGridView grid, string columnName, System.Drawing.Image image)
+        {
+            TelerikWrapper.AddClearFilter(grid, columnName, image);
+        }
         public static bool IsValid(this GridViewRowInfo row)
         {
             // Validity rule lives in TelerikWrapper.IsRowValid; a row failing it yields null

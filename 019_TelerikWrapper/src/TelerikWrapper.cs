@@ -11,10 +11,8 @@ using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Localization;
-using Telerik.WinControls.Export;
 using Telerik.WinControls.Enumerations;
 using Telerik.Windows.Documents.Fixed.FormatProviders.Pdf.Export;
-using Telerik.Documents.Primitives;
 using Telerik.Windows.Documents.Fixed.Model;
 using Telerik.Windows.Documents.Fixed.FormatProviders.Pdf;
 using TelerikHelper;
@@ -1097,6 +1095,7 @@ namespace TelerikWrapper
 					break;
 
 				case StylFiltra.Ikona:
+				case StylFiltra.Excel:
 					grid.ShowHeaderCellButtons = true;
 					grid.MasterTemplate.ShowFilterCellOperatorText = false;
 					break;

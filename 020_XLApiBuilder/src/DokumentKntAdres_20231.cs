@@ -1,7 +1,6 @@
 using cdn_api;
 using ApiBuilder;
 using ApiBuilder.Builders;
-using ApiBuilder.ApiBuilderException;
 using System.Dynamic;
 namespace XLApiBuilder
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using cdn_api;
 using ApiBuilder;
 using ApiBuilder.Builders;
-using ApiBuilder.ApiBuilderException;
 using ApiNORBEZA;
 
 namespace XLApiBuilder

@@ -2,7 +2,6 @@ using System;
 using cdn_api;
 using ApiBuilder;
 using ApiBuilder.Builders;
-using ApiBuilder.ApiBuilderException;
 using ApiNORBEZA;
 using ApiBuilder.Results;
 using System.Runtime.InteropServices;

@@ -1,6 +1,5 @@
 using ApiNORBEZA.Slowniki;
 using ApiBuilder.Builders;
-using ApiNORBEZA.AppTowar.Biznes;
 using System;
 using System.Collections.Generic;
 using System.Linq;

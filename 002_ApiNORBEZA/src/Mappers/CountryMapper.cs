@@ -19,7 +19,7 @@ namespace ApiNORBEZA.Mappers
         /// Selects the code length returned by MapToCode: Char2 gives two letters, Char3 gives
         /// three.
         /// </summary>
-        public enum CountryFormat { Char2, Char3 }
+        public enum CountryFormat { Char2, Char3, TwoLetterIso3166 = Char2 }
         /// <summary>
         /// Each country appears twice, once under its three-letter key and once under its
         /// two-letter key, both with the same name. MapToCode relies on that pairing and on key

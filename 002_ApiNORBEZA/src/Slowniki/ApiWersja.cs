@@ -19,7 +19,14 @@ namespace ApiNORBEZA.Slowniki
         XL_20230,
         XL_20221,
         XL_20220,
-        XL_20211
+        XL_20211,
+        DOMYSLNA,
+        XL_2023_2 = XL_20232,
+        XL_2023_1 = XL_20231,
+        XL_2023_0 = XL_20230,
+        XL_2022_1 = XL_20221,
+        XL_2022_0 = XL_20220,
+        XL_2021 = XL_20211
     }
 
 
@@ -106,7 +113,7 @@ namespace ApiNORBEZA.Slowniki
         XL_ZS = 6
     }
     public enum DokXlTyp
-    { Dokument, Zamowienie, Magazynowe, Importowe, SAD }
+    { Dokument, Zamowienie, Magazynowe, Importowe, SAD, standard = Dokument, zamowienie = Zamowienie }
     public enum KorektaTyp { brak, ilościowa, wartościowa }
 
     public enum TwrTyp
@@ -114,6 +121,10 @@ namespace ApiNORBEZA.Slowniki
         Towar = 1,
         Produkt = 2,
         Koszt = 3,
-        Usluga = 4
+        Usluga = 4,
+        /// <summary>
+        /// Packaging; Optima's Typ codes name 3 "opakowanie".
+        /// </summary>
+        TowarOpakowanie = 3
     }
 }

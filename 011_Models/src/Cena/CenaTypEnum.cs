@@ -7,6 +7,7 @@ namespace Models.Cena
     {
         ERP,
         Netto,
-        Brutto
+        Brutto,
+        netto = Netto
     }
 }

@@ -21,7 +21,9 @@ namespace Models.Dokument
         /// <summary>
         /// Rozchód wewnętrzny
         /// </summary>
-        RW
-        
+        RW,
+        ZamowienieOdbiorcy = RO,
+        PrzyjecieWewnetrzne = FA,
+        PrzyjecieZewnetrzne = PA
     }
 }

@@ -16,6 +16,16 @@ namespace Models.Enums
         /// <summary>
         /// Sprzedaż-paragon
         /// </summary>
-        PA
+        PA,
+        RezOdb = RO,
+        ZamowienieOdbiorcy = RO,
+        Fak = FA,
+        Faktura = FA,
+        FakturaSprzedazy = FA,
+        FakturaUproszczona = FA,
+        Pa = PA,
+        Paragon = PA,
+        ParagonFiskalny = PA,
+        PrzeniesienieZamOdbNaPr = PA
     }
 }

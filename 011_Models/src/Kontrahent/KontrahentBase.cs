@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Models.Produkt;
 using MSSQL;
 using Utilities.ExtentionsMethods;
 using Utilities;

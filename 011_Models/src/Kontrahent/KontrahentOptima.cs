@@ -21,6 +21,14 @@ namespace Models.Kontrahent
             return (status == StatusKontrahentaEnum.Aktywny) ? 0 : 1;
         }
 
+        /// <summary>
+        /// Delivery addresses are looked up for XL only.
+        /// </summary>
+        public override int? PobierzIdAdresuKontrahenta(int kntId, string nazwa, string ulica, string miasto, string kodPocz)
+        {
+            throw new NotSupportedException();
+        }
+
         public override KontrahentBase PobierzKontrahentaErpNaPodstawieEmail(string email)
         {
             try

@@ -6,7 +6,6 @@ using System.Text;
 using System.Data.SqlClient;
 using Utilities;
 using Models.Enums;
-using Models.Dostawa;
 
 namespace Models.ListPrzewozowy
 {

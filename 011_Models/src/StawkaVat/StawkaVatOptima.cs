@@ -14,6 +14,14 @@ namespace Models.StawkaVat
     /// </summary>
     public class StawkaVatOptima : StawkaVatBase
     {
+        /// <summary>
+        /// Optima VAT flags; ZaklapieWybraneStawki is the ordinary taxed rate.
+        /// </summary>
+        public enum FlagaStawki
+        {
+            ZaklapieWybraneStawki = 2
+        }
+
         public string ErpWartoscFlagaString { get; set; }
 
         public override List<StawkaVatBase> PobierzListeSparowanychStawekVat()

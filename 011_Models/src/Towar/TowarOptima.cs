@@ -336,19 +336,19 @@ namespace Models.Towar
                 // Fixed fields use ids 1–6, and attribute rows use their DeA_DeAId, so the two
                 // kinds can clash. Id is unique only together with Typ. UNION also removes
                 // duplicate rows.
-                sb.AppendLine($"select 1[Id],'Nazwa'[NazwaWyswietlana],{(int)TypPoleParowaniaEnum.PoleTabeliTowary}[Typ],'Twr_Nazwa'[NazwaWBazie]");
+                sb.AppendLine($"select 1[Id],'Nazwa'[NazwaWyswietlana],{(int)TypPolaParowaniaEnum.TwrKartoteka}[Typ],'Twr_Nazwa'[NazwaWBazie]");
                 sb.AppendLine("union");
-                sb.AppendLine($"select 2[Id],'Kod'[NazwaWyswietlana],{(int)TypPoleParowaniaEnum.PoleTabeliTowary}[Typ],'Twr_Kod'[NazwaWBazie]");
+                sb.AppendLine($"select 2[Id],'Kod'[NazwaWyswietlana],{(int)TypPolaParowaniaEnum.TwrKartoteka}[Typ],'Twr_Kod'[NazwaWBazie]");
                 sb.AppendLine("union");
-                sb.AppendLine($"select 3[Id],'EAN'[NazwaWyswietlana],{(int)TypPoleParowaniaEnum.PoleTabeliTowary}[Typ],'Twr_EAN'[NazwaWBazie]");
+                sb.AppendLine($"select 3[Id],'EAN'[NazwaWyswietlana],{(int)TypPolaParowaniaEnum.TwrKartoteka}[Typ],'Twr_EAN'[NazwaWBazie]");
                 sb.AppendLine("union");
-                sb.AppendLine($"select 4[Id],'Opis'[NazwaWyswietlana],{(int)TypPoleParowaniaEnum.PoleTabeliTowary}[Typ],'Twr_Opis'[NazwaNazwaWBaziePola]");
+                sb.AppendLine($"select 4[Id],'Opis'[NazwaWyswietlana],{(int)TypPolaParowaniaEnum.TwrKartoteka}[Typ],'Twr_Opis'[NazwaNazwaWBaziePola]");
                 sb.AppendLine("union");
-                sb.AppendLine($"select 5[Id],'Kod u dostawcy'[NazwaNazwaWyswietlana],{(int)TypPoleParowaniaEnum.PoleTabeliTowary}[Typ],'Twr_KodDostawcy'[NazwaWBazie]");
+                sb.AppendLine($"select 5[Id],'Kod u dostawcy'[NazwaNazwaWyswietlana],{(int)TypPolaParowaniaEnum.TwrKartoteka}[Typ],'Twr_KodDostawcy'[NazwaWBazie]");
                 sb.AppendLine("union");
-                sb.AppendLine($"select 6[Id],'Numer katalogowy'[NazwaWyswietlana],{(int)TypPoleParowaniaEnum.PoleTabeliTowary}[Typ],'Twr_NumerKat'[NazwaWBazie]");
+                sb.AppendLine($"select 6[Id],'Numer katalogowy'[NazwaWyswietlana],{(int)TypPolaParowaniaEnum.TwrKartoteka}[Typ],'Twr_NumerKat'[NazwaWBazie]");
                 sb.AppendLine("union");
-                sb.AppendLine($"select DeA_DeAId[Id],'Atrybut: '+DeA_Kod[NazwaWyswietlana],{(int)TypPoleParowaniaEnum.Atrybut}[Typ],DeA_Kod[NazwaWBazie]");
+                sb.AppendLine($"select DeA_DeAId[Id],'Atrybut: '+DeA_Kod[NazwaWyswietlana],{(int)TypPolaParowaniaEnum.Atrybut}[Typ],DeA_Kod[NazwaWBazie]");
                 sb.AppendLine($"from {erpBazaDanych}.cdn.DefAtrybuty where DeA_Typ =1 and DeA_Format in (1)");
 
                 Console.WriteLine(sb);
@@ -381,7 +381,7 @@ namespace Models.Towar
                 sb.AppendLine($"select Twr_TwrId[ErpId]");
                 // A table-column pairing field is inserted into the SQL as a column name, and an
                 // attribute field is inserted by its numeric id.
-                if (settings.SerwisPoleErpParowaniaTowarow.Typ == TypPoleParowaniaEnum.PoleTabeliTowary)
+                if (settings.SerwisPoleErpParowaniaTowarow.Typ == (int)TypPolaParowaniaEnum.TwrKartoteka)
                     sb.AppendLine($",{settings.SerwisPoleErpParowaniaTowarow.NazwaWBazie}[Kod]");
                 else
                     sb.AppendLine($",(select top 1 TwA_WartoscTxt from cdn.TwrAtrybuty where TwA_DeAId={settings.SerwisPoleErpParowaniaTowarow.Id} and TwA_TwrId=Twr_TwrId)[Kod]");

@@ -336,19 +336,19 @@ namespace Models.Towar
 
                 // Union removes duplicate rows. The fixed ids 1–6 can equal an AtK_ID from the
                 // attribute part, so an entry is identified by Id together with Typ.
-                stringBuilder.AppendLine($"select 1[Id],'Nazwa'[NazwaWyswietlana],{(int)PoleParowaniaTowaru.RodzajEnum.Pole}[Typ],'Twr_Nazwa'[NazwaWBazie]");
+                stringBuilder.AppendLine($"select 1[Id],'Nazwa'[NazwaWyswietlana],{(int)TypPolaParowaniaEnum.TwrKartoteka}[Typ],'Twr_Nazwa'[NazwaWBazie]");
                 stringBuilder.AppendLine(@"union");
-                stringBuilder.AppendLine($"select 2[Id],'Kod'[NazwaWyswietlana],{(int)PoleParowaniaTowaru.RodzajEnum.Pole}[Typ],'Twr_Kod'[NazwaWBazie]");
+                stringBuilder.AppendLine($"select 2[Id],'Kod'[NazwaWyswietlana],{(int)TypPolaParowaniaEnum.TwrKartoteka}[Typ],'Twr_Kod'[NazwaWBazie]");
                 stringBuilder.AppendLine(@"union");
-                stringBuilder.AppendLine($"select 3[Id],'EAN'[NazwaWyswietlana],{(int)PoleParowaniaTowaru.RodzajEnum.Pole}[Typ],'Twr_EAN'[NazwaWBazie]");
+                stringBuilder.AppendLine($"select 3[Id],'EAN'[NazwaWyswietlana],{(int)TypPolaParowaniaEnum.TwrKartoteka}[Typ],'Twr_EAN'[NazwaWBazie]");
                 stringBuilder.AppendLine(@"union");
-                stringBuilder.AppendLine($"select 4[Id],'Opis'[NazwaWyswietlana],{(int)PoleParowaniaTowaru.RodzajEnum.Pole}[Typ],'Twr_Opis'[NazwaNazwaWBaziePola]");
+                stringBuilder.AppendLine($"select 4[Id],'Opis'[NazwaWyswietlana],{(int)TypPolaParowaniaEnum.TwrKartoteka}[Typ],'Twr_Opis'[NazwaNazwaWBaziePola]");
                 stringBuilder.AppendLine(@"union");
-                stringBuilder.AppendLine($"select 5[Id],'Kod u dostawcy'[NazwaNazwaWyswietlana],{(int)PoleParowaniaTowaru.RodzajEnum.Pole}[Typ],'Twr_KodDostawcy'[NazwaWBazie]");
+                stringBuilder.AppendLine($"select 5[Id],'Kod u dostawcy'[NazwaNazwaWyswietlana],{(int)TypPolaParowaniaEnum.TwrKartoteka}[Typ],'Twr_KodDostawcy'[NazwaWBazie]");
                 stringBuilder.AppendLine(@"union");
-                stringBuilder.AppendLine($"select 6[Id],'Numer katalogowy'[NazwaWyswietlana],{(int)PoleParowaniaTowaru.RodzajEnum.Pole}[Typ],'Twr_NumerKat'[NazwaWBazie]");
+                stringBuilder.AppendLine($"select 6[Id],'Numer katalogowy'[NazwaWyswietlana],{(int)TypPolaParowaniaEnum.TwrKartoteka}[Typ],'Twr_NumerKat'[NazwaWBazie]");
                 stringBuilder.AppendLine(@"union");
-                stringBuilder.AppendLine($"select AtK_ID[Id],'Atrybut: '+AtK_Nazwa[NazwaWyswietlana],{(int)PoleParowaniaTowaru.RodzajEnum.Atrybut}[Typ],AtK_Nazwa[NazwaWBazie]");
+                stringBuilder.AppendLine($"select AtK_ID[Id],'Atrybut: '+AtK_Nazwa[NazwaWyswietlana],{(int)TypPolaParowaniaEnum.Atrybut}[Typ],AtK_Nazwa[NazwaWBazie]");
                 stringBuilder.AppendLine(@"from " + mssqlBazaDanych + @".cdn.AtrybutyObiekty");
                 stringBuilder.AppendLine(@"join " + mssqlBazaDanych + @".cdn.AtrybutyKlasy on AtK_ID=AtO_AtKId");
                 stringBuilder.AppendLine(@"where AtO_GIDTyp=16");
@@ -453,6 +453,22 @@ namespace Models.Towar
                 throw;
             }
 
+        }
+
+        /// <summary>
+        /// The per-country VAT check is made for Optima only.
+        /// </summary>
+        public override bool SprawdzCzyIstniejeStawkaVatDlaDanegoKraju(int twrId, string kodKraju)
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// No foreign-language entries are read from XL, so a product goes without translations.
+        /// </summary>
+        public override List<TwrJezyk> PobierzTlumaczeniaTowaru()
+        {
+            return new List<TwrJezyk>();
         }
 
         public override List<TowarBase> PobierzListeUslugErp()

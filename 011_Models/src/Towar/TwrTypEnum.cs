@@ -13,6 +13,9 @@ namespace Models.Towar
     {
         WysylanieTowarow,
         PobieranieTowarow,
-        ParowanieTowarow
+        ParowanieTowarow,
+        Przesylka = WysylanieTowarow,
+        ZAPIS_Z_SHOPU = PobieranieTowarow,
+        Aktualizacja = ParowanieTowarow
     }
 }

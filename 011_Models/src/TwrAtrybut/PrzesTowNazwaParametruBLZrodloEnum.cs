@@ -6,7 +6,8 @@ namespace Models.TwrAtrybut
     public enum PrzesTowNazwaParametruBLZrodloEnum
     {
         AtrKod,
-        AtrNazwa
-        
+        AtrNazwa,
+        KOD = AtrKod,
+        NAZWA = AtrNazwa
     }
 }

@@ -1,0 +1,99 @@
+namespace Integrator_eCommerce
+{
+    partial class PrimaryForm
+    {
+        /// <summary>
+        /// Wymagana zmienna projektanta.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Wyczyść wszystkie używane zasoby.
+        /// </summary>
+        /// <param name="disposing">prawda, jeżeli zarządzane zasoby powinny zostać zlikwidowane; Fałsz w przeciwnym wypadku.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                Utilities.ProgressBar.GetInstance().Zmiana -= postepZmiana;
+                if (components != null)
+                    components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Kod generowany przez Projektanta formularzy Windows
+
+        /// <summary>
+        /// Metoda wymagana do obsługi projektanta — nie należy modyfikować
+        /// jej zawartości w edytorze kodu.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.zakladkiTC = new System.Windows.Forms.TabControl();
+            this.statusSS = new System.Windows.Forms.StatusStrip();
+            this.postepPB = new System.Windows.Forms.ToolStripProgressBar();
+            this.postepLbl = new System.Windows.Forms.ToolStripStatusLabel();
+            this.licencjaLbl = new System.Windows.Forms.ToolStripStatusLabel();
+            this.statusSS.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // zakladkiTC
+            // 
+            this.zakladkiTC.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.zakladkiTC.Name = "zakladkiTC";
+            this.zakladkiTC.TabIndex = 0;
+            // 
+            // statusSS
+            // 
+            this.statusSS.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.postepPB,
+            this.postepLbl,
+            this.licencjaLbl});
+            this.statusSS.Name = "statusSS";
+            this.statusSS.TabIndex = 1;
+            // 
+            // postepPB
+            // 
+            this.postepPB.Name = "postepPB";
+            this.postepPB.Size = new System.Drawing.Size(200, 16);
+            this.postepPB.Visible = false;
+            // 
+            // postepLbl
+            // 
+            this.postepLbl.Name = "postepLbl";
+            // 
+            // licencjaLbl
+            // 
+            this.licencjaLbl.Name = "licencjaLbl";
+            // 
+            // PrimaryForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(1280, 560);
+            this.Controls.Add(this.zakladkiTC);
+            this.Controls.Add(this.statusSS);
+            this.Name = "PrimaryForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Integrator eCommerce";
+            this.Load += new System.EventHandler(this.PrimaryForm_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.PrimaryForm_FormClosing);
+            this.statusSS.ResumeLayout(false);
+            this.statusSS.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.TabControl zakladkiTC;
+        private System.Windows.Forms.StatusStrip statusSS;
+        private System.Windows.Forms.ToolStripProgressBar postepPB;
+        private System.Windows.Forms.ToolStripStatusLabel postepLbl;
+        private System.Windows.Forms.ToolStripStatusLabel licencjaLbl;
+        /// <summary>Tabs shown only while a licence is loaded.</summary>
+        private readonly System.Collections.Generic.List<System.Windows.Forms.TabPage> zakladkiLicencjonowane = new System.Collections.Generic.List<System.Windows.Forms.TabPage>();
+    }
+}

@@ -1,0 +1,118 @@
+using Models;
+using System;
+using System.Windows.Forms;
+using Utilities.ExtentionsMethods;
+
+namespace Integrator_eCommerce
+{
+    /// <summary>
+    /// The main window. Hosts the program's tabs, configures the services on load, locks the tabs
+    /// while a job runs and saves the settings on close.
+    /// </summary>
+    public partial class PrimaryForm : Telerik.WinControls.UI.RadForm
+    {
+        private readonly bool czyPoprawneWczytanieUstawien;
+        /// <summary>Jobs started and not yet stopped; the tabs unlock when it drops back to 0.</summary>
+        private int uruchomioneZadania = 0;
+
+        /// <summary>
+        /// Set just before Application.Restart(): the settings file was restored or rewritten, so
+        /// closing must not write the in-memory settings over it.
+        /// </summary>
+        public bool ReloadSettings { get; set; }
+
+        /// <summary>True while a job runs; the scheduler starts nothing meanwhile.</summary>
+        public bool PrzetwarzanieZadan => uruchomioneZadania > 0;
+
+        public PrimaryForm(bool czyPoprawneWczytanieUstawien)
+        {
+            InitializeComponent();
+            this.czyPoprawneWczytanieUstawien = czyPoprawneWczytanieUstawien;
+            Utilities.ProgressBar.GetInstance().Zmiana += postepZmiana;
+        }
+
+        private void PrimaryForm_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                if (!czyPoprawneWczytanieUstawien)
+                    MessageBox.Show("Nie udało się wczytać ustawień programu. Uzupełnij ustawienia połączenia z bazą danych.");
+
+                ModelsService.GetInstance().Konfiguracja();
+                LicencjaManager.PobierzLicencjeProgramu();
+                DostosowanieWidokuDoLicencji();
+            }
+            catch (Exception ex)
+            {
+                ex.ErrorLog();
+                MessageBox.Show("Wystąpił błąd " + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Shows the tabs that need a licence only while LicencjaManager.LicencjaProgramu is set.
+        /// </summary>
+        public void DostosowanieWidokuDoLicencji()
+        {
+            bool jestLicencja = LicencjaManager.LicencjaProgramu != null;
+            licencjaLbl.Text = jestLicencja ? "" : "Brak aktywnej licencji programu.";
+            foreach (TabPage zakladka in zakladkiLicencjonowane)
+            {
+                bool widoczna = zakladkiTC.TabPages.Contains(zakladka);
+                if (jestLicencja && !widoczna)
+                    zakladkiTC.TabPages.Add(zakladka);
+                else if (!jestLicencja && widoczna)
+                    zakladkiTC.TabPages.Remove(zakladka);
+            }
+        }
+
+        public void PrzetwarzanieZadanStart()
+        {
+            uruchomioneZadania++;
+            zakladkiTC.Enabled = false;
+            postepPB.Visible = true;
+            UseWaitCursor = true;
+        }
+
+        public void PrzetwarzanieZadanStop()
+        {
+            if (uruchomioneZadania > 0)
+                uruchomioneZadania--;
+            if (uruchomioneZadania > 0)
+                return;
+            zakladkiTC.Enabled = true;
+            postepPB.Visible = false;
+            postepLbl.Text = "";
+            UseWaitCursor = false;
+        }
+
+        /// <summary>Mirrors Utilities.ProgressBar, which the jobs drive from worker threads.</summary>
+        private void postepZmiana()
+        {
+            if (IsDisposed)
+                return;
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action(postepZmiana));
+                return;
+            }
+            var postep = Utilities.ProgressBar.GetInstance();
+            postepPB.Maximum = Math.Max(postep.Maksimum, 1);
+            postepPB.Value = Math.Min(postep.Wartosc, postepPB.Maximum);
+            postepLbl.Text = postep.Tekst;
+        }
+
+        private void PrimaryForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            try
+            {
+                if (!ReloadSettings)
+                    Settings.GetInstance().SaveSettings(Program.SciezkaDoUstawien);
+            }
+            catch (Exception ex)
+            {
+                ex.ErrorLog();
+            }
+        }
+    }
+}

@@ -1,0 +1,24 @@
+#!/usr/bin/env bash
+# Builds the whole solution and runs every xunit test project under Mono (inside Xvfb, since some
+# tests open windows). The stand-ins the tests need are started by the tests themselves.
+set -euo pipefail
+cd "$(dirname "$0")/.."
+dotnet build Integrator.sln -nologo -v q -clp:ErrorsOnly
+export MONO_IOMAP=all
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+status=0
+xml=$(mktemp)
+xvfb-run -a mono "$runner" tests/*.Tests/bin/Debug/*.Tests.dll -noshadow -parallel none -xml "$xml" || status=$?
+# The plain closing line CI reads: "N passed, N failed".
+python3 - "$xml" <<'PY'
+import sys, xml.etree.ElementTree as ET
+try:
+    a = ET.parse(sys.argv[1]).getroot().findall('assembly')
+except Exception:
+    print("tests: 0 passed, 1 failed"); sys.exit()
+n = lambda k: sum(int(x.get(k, 0)) for x in a)
+print(f"tests: {n('passed')} passed, {n('failed') + n('errors')} failed, {n('skipped')} skipped")
+PY
+rm -f "$xml"
+exit $status

@@ -1,0 +1,123 @@
+// Part of the ERP API stand-ins (cdn_api, Optima): writes what the program saves as rows of the
+// ERP tables on the SQL Server the connection string names. Only the columns the table has are
+// written, so the same values serve every schema the SQL Server stand-in ships.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+
+namespace ErpStandIn
+{
+    public class ErpBaza
+    {
+        /// <summary>
+        /// Server of the ERP databases (a connection string without a database), from the
+        /// ERP_SQL_SERWER environment variable; by default the SQL Server stand-in on this machine.
+        /// </summary>
+        public static string Serwer => Environment.GetEnvironmentVariable("ERP_SQL_SERWER")
+            ?? "Data Source=127.0.0.1,14330;User ID=sa;Password=sa;Encrypt=false";
+
+        public string ConnString { get; }
+        private readonly Dictionary<string, HashSet<string>> _kolumny = new Dictionary<string, HashSet<string>>(StringComparer.OrdinalIgnoreCase);
+
+        public ErpBaza(string baza)
+        {
+            ConnString = Serwer + ";Initial Catalog=" + baza;
+        }
+
+        private SqlCommand Polecenie(SqlConnection c, string sql, IDictionary<string, object> par)
+        {
+            var cmd = new SqlCommand(sql, c);
+            if (par != null)
+                foreach (var p in par)
+                    cmd.Parameters.AddWithValue("@" + p.Key, p.Value ?? DBNull.Value);
+            return cmd;
+        }
+
+        public object Wartosc(string sql, IDictionary<string, object> par = null)
+        {
+            using (var c = new SqlConnection(ConnString))
+            {
+                c.Open();
+                var w = Polecenie(c, sql, par).ExecuteScalar();
+                return w == DBNull.Value ? null : w;
+            }
+        }
+
+        public List<Dictionary<string, object>> Wiersze(string sql, IDictionary<string, object> par = null)
+        {
+            var wynik = new List<Dictionary<string, object>>();
+            using (var c = new SqlConnection(ConnString))
+            {
+                c.Open();
+                using (var r = Polecenie(c, sql, par).ExecuteReader())
+                    while (r.Read())
+                    {
+                        var w = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+                        for (int i = 0; i < r.FieldCount; i++) w[r.GetName(i)] = r.IsDBNull(i) ? null : r.GetValue(i);
+                        wynik.Add(w);
+                    }
+            }
+            return wynik;
+        }
+
+        public int Wykonaj(string sql, IDictionary<string, object> par = null)
+        {
+            using (var c = new SqlConnection(ConnString))
+            {
+                c.Open();
+                return Polecenie(c, sql, par).ExecuteNonQuery();
+            }
+        }
+
+        public HashSet<string> Kolumny(string tabela)
+        {
+            if (!_kolumny.TryGetValue(tabela, out var k))
+            {
+                k = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                using (var c = new SqlConnection(ConnString))
+                {
+                    c.Open();
+                    using (var r = new SqlCommand("select * from " + tabela + " where 1=0", c).ExecuteReader())
+                        for (int i = 0; i < r.FieldCount; i++) k.Add(r.GetName(i));
+                }
+                _kolumny[tabela] = k;
+            }
+            return k;
+        }
+
+        /// <summary>
+        /// Next value of a numbering column (the largest one plus one).
+        /// </summary>
+        public int Nastepny(string tabela, string kolumna, string warunek = null, IDictionary<string, object> par = null)
+        {
+            return Convert.ToInt32(Wartosc("select isnull(max(" + kolumna + "),0)+1 from " + tabela + (warunek == null ? "" : " where " + warunek), par));
+        }
+
+        public void Wstaw(string tabela, IDictionary<string, object> wartosci)
+        {
+            var k = Kolumny(tabela);
+            var w = wartosci.Where(p => k.Contains(p.Key)).ToDictionary(p => p.Key, p => p.Value);
+            Wykonaj("insert into " + tabela + " (" + string.Join(",", w.Keys) + ") values (" + string.Join(",", w.Keys.Select(n => "@" + n)) + ")", w);
+        }
+
+        public void Zmien(string tabela, IDictionary<string, object> wartosci, string warunek, IDictionary<string, object> par)
+        {
+            var k = Kolumny(tabela);
+            var w = wartosci.Where(p => k.Contains(p.Key)).ToDictionary(p => p.Key, p => p.Value);
+            if (w.Count == 0) return;
+            foreach (var p in par) w["w_" + p.Key] = p.Value;
+            Wykonaj("update " + tabela + " set " + string.Join(",", wartosci.Keys.Where(k.Contains).Select(n => n + "=@" + n)) + " where " + warunek.Replace("@", "@w_"), w);
+        }
+
+        /// <summary>
+        /// A number the program sent as text, with a dot or a comma.
+        /// </summary>
+        public static decimal Liczba(string s)
+        {
+            decimal.TryParse((s ?? "").Replace(',', '.'), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out var d);
+            return d;
+        }
+    }
+}
