@@ -45,12 +45,13 @@ namespace DaneKontrahentaLib
                     return (null, $"{oEerror} Maksymalna liczba podawanych NIP-ów to {Ustawienia.IloscPrzetwarzanychNipowPrzezGus}.");
                 }
 
+                EndpointAddress address = new EndpointAddress(Ustawienia.AdresSerwisuGus);
+
                 WSHttpBinding binding = new WSHttpBinding();
-                binding.Security.Mode = SecurityMode.Transport;
+                // Transport security needs https; a plain http address (a local service) goes without it.
+                binding.Security.Mode = address.Uri.Scheme == "https" ? SecurityMode.Transport : SecurityMode.None;
                 binding.Security.Transport.ClientCredentialType = HttpClientCredentialType.None;
                 binding.MessageEncoding = WSMessageEncoding.Mtom;
-
-                EndpointAddress address = new EndpointAddress("https://wyszukiwarkaregon.stat.gov.pl/wsBIR/UslugaBIRzewnPubl.svc");
 
                 UslugaBIRzewnPublClient client = new UslugaBIRzewnPublClient(binding, address);
 

@@ -4,6 +4,7 @@ using NLog;
 using System;
 using System.Windows.Forms;
 using Utilities;
+using Logger = Utilities.Logger;
 
 namespace Integrator_eCommerce
 {

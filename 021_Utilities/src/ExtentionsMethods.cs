@@ -15,6 +15,17 @@ namespace Utilities.ExtentionsMethods
                 tresc += Environment.NewLine + "Inner: " + ex.InnerException.Message;
             Logger.GetInstance().Error(tresc);
         }
+
+        /// <summary>
+        /// ErrorLog for callers that import this class with "using static", which does not make
+        /// an extension method callable by its simple name; opis, when given, leads the entry.
+        /// </summary>
+        public static void ErrorLog(Exception ex, string opis = null)
+        {
+            if (!string.IsNullOrEmpty(opis))
+                Logger.GetInstance().Error(opis);
+            ex.ErrorLog();
+        }
     }
 
     public static class DateTimeExtensions

@@ -361,8 +361,15 @@ namespace SqlServerStandIn
             string Text(TSqlFragment x) => string.Concat(Enumerable.Range(x.FirstTokenIndex, x.LastTokenIndex - x.FirstTokenIndex + 1).Select(k => tokens[k].Text));
             var prms = string.Join(",", f.Parameters.Select(p => p.VariableName.Value));
             if (f.ReturnType is SelectFunctionReturnType sel)
-                SaveObject("IF", name, prms, Text(sel.SelectStatement.QueryExpression), replace);
-            else if (f.StatementList?.Statements.LastOrDefault() is ReturnStatement ret && ret.Expression != null)
+                {
+                var q = sel.SelectStatement.QueryExpression;
+                while (q is QueryParenthesisExpression qp) q = qp.QueryExpression;
+                SaveObject("IF", name, prms, Text(q), replace);
+            }
+            var last = f.StatementList?.Statements.LastOrDefault();
+            while (last is BeginEndBlockStatement be) last = be.StatementList.Statements.LastOrDefault();
+            if (f.ReturnType is SelectFunctionReturnType) { }
+            else if (last is ReturnStatement ret && ret.Expression != null)
                 SaveObject("FN", name, prms, Text(ret.Expression), replace);
             else throw new SqlError(40000, "The SQL Server stand-in keeps only functions whose body is one RETURN.");
         }
@@ -414,8 +421,11 @@ namespace SqlServerStandIn
 
         // ---------- SQLite helpers ----------
 
+        static readonly bool Trace = Environment.GetEnvironmentVariable("SQLSTANDIN_TRACE") == "1";
+
         SqliteCommand Command(string sql, IEnumerable<KeyValuePair<string, object>> prms)
         {
+            if (Trace) Console.Error.WriteLine("sqlite> " + sql);
             var cmd = conn.CreateCommand();
             cmd.CommandText = sql;
             foreach (var kv in prms) cmd.Parameters.AddWithValue(kv.Key, kv.Value ?? DBNull.Value);

@@ -199,9 +199,8 @@ namespace SqlServerStandIn
             var pw = new byte[plen * 2];
             for (int i = 0; i < pw.Length; i++)
             {
-                byte b = m[poff + i];
-                b = (byte)(((b & 0x0F) << 4) | (b >> 4));
-                pw[i] = (byte)(b ^ 0xA5);
+                byte b = (byte)(m[poff + i] ^ 0xA5);
+                pw[i] = (byte)(((b & 0x0F) << 4) | (b >> 4));
             }
             string password = Encoding.Unicode.GetString(pw);
             string database = Str(68);

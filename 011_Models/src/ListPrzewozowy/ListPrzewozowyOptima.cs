@@ -44,7 +44,7 @@ namespace Models.ListPrzewozowy
         };
 
         /// <summary>
-        /// Orders in GalleRiaSynchroZamowienia with no row yet in GalleRiaSynchroListyPrzew,
+        /// Orders in CtiECommerceSynchroZamowienia with no row yet in GalleRiaSynchroListyPrzew,
         /// matched on the shop id. The TraNag join and the date condition are added only when
         /// DataFiltracji has a value.
         /// </summary>
@@ -61,7 +61,7 @@ namespace Models.ListPrzewozowy
 
                 var sb = new StringBuilder();
                 sb.AppendLine($"select ESZ_ErpID[ESL_ZamErpID],ESZ_ShopID[ESL_ZamShopID],0[ESZ_Kierunek]");
-                sb.AppendLine($"from {dbName}.norbeza.GalleRiaSynchroZamowienia");
+                sb.AppendLine($"from {dbName}.norbeza.CtiECommerceSynchroZamowienia");
                 sb.AppendLine($"left join {dbName}.norbeza.GalleRiaSynchroListyPrzew on ESL_ZamShopID = ESZ_ShopID");
                 if (dataFiltracji.HasValue)
                     sb.AppendLine($"left join {dbName}.cdn.TraNag on ESZ_ErpID = TrN_TrNID");
@@ -144,7 +144,7 @@ namespace Models.ListPrzewozowy
                 sb.AppendLine($",ESZ_ErpID [ESL_ZamErpID],ESZ_ShopID [ESL_ZamShopID]");
 
                 sb.AppendLine($"from cdn.TraNag");
-                sb.AppendLine($"join norbeza.GalleRiaSynchroZamowienia on ESZ_ErpID=TrN_TrNID");
+                sb.AppendLine($"join norbeza.CtiECommerceSynchroZamowienia on ESZ_ErpID=TrN_TrNID");
                 sb.AppendLine($")t");
                 sb.AppendLine($"join cdn.TraNag on TrN_TrNID=TrNID");
                 // Anti-join on the ERP id that leaves out orders already marked in

@@ -13,7 +13,7 @@ namespace Models.Magazyn
 {
     /// <summary>
     /// Pairing of an ERP warehouse with a shop warehouse, stored as one row of
-    /// GalleRiaMagazynySparowane per pair.
+    /// CtiECommerceMagazynySparowane per pair.
     /// </summary>
     public class MagazynSparowany
     {
@@ -34,7 +34,7 @@ namespace Models.Magazyn
                 SQLHelper.ConnectionString = settings.UtworzConnectionStringDoDB();
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine($"select EM_ID[Id],EM_ErpID[ErpId],EM_ShopID[ShopId]");
-                sb.AppendLine($"FROM {dbName}.norbeza.GalleRiaMagazynySparowane");
+                sb.AppendLine($"FROM {dbName}.norbeza.CtiECommerceMagazynySparowane");
                 var maggList = SQLHelper.DoQuery<MagazynSparowany>(sb.ToString(), null).ToList();
                 return maggList;
 
@@ -58,7 +58,7 @@ namespace Models.Magazyn
                 SQLHelper.ConnectionString = settings.UtworzConnectionStringDoDB();
 
                 StringBuilder sb = new StringBuilder();
-                sb.AppendLine($"delete from {dbName}.norbeza.GalleRiaMagazynySparowane");
+                sb.AppendLine($"delete from {dbName}.norbeza.CtiECommerceMagazynySparowane");
                 SQLHelper.DoExecute(sb.ToString(), null);
 
                 foreach (MagazynSparowany magazynSparowany in magazynSparowanyList)
@@ -68,7 +68,7 @@ namespace Models.Magazyn
                     sb = new StringBuilder();
                     // There is no column list, so the values must follow the table's column order:
                     // ERP id, shop id, then the current server time.
-                    sb.AppendLine($"insert into {dbName}.norbeza.GalleRiaMagazynySparowane VALUES (@EM_ErpID, @EM_ShopID, getdate())");
+                    sb.AppendLine($"insert into {dbName}.norbeza.CtiECommerceMagazynySparowane VALUES (@EM_ErpID, @EM_ShopID, getdate())");
                     SQLHelper.DoExecute(sb.ToString(), paramDeklaracje);
                 }
             }

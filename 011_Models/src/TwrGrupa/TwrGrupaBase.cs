@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using MSSQL;
 using Utilities;
+using Utilities.ExtentionsMethods;
 
 namespace Models.TwrGrupa
 {
@@ -53,13 +54,13 @@ namespace Models.TwrGrupa
 
                 var parameters = new { ESG_ErpID = GrupaErpId, ESG_ShopID = GrupaShopId, ESG_ShopParentID = ParentShopId };
                 var query = new StringBuilder();
-                query.AppendLine("if exists(select* from " + mssqlBazaDanych + ".norbeza.GalleRiaSynchroTwrGrupy where ESG_ShopID=@ESG_ShopID)");
+                query.AppendLine("if exists(select* from " + mssqlBazaDanych + ".norbeza.CtiECommerceSynchroTwrGrupy where ESG_ShopID=@ESG_ShopID)");
                 query.AppendLine("begin");
-                query.AppendLine("update " + mssqlBazaDanych + ".norbeza.GalleRiaSynchroTwrGrupy set ESG_DataModyfikacji=getdate() where ESG_ShopID=@ESG_ShopID");
+                query.AppendLine("update " + mssqlBazaDanych + ".norbeza.CtiECommerceSynchroTwrGrupy set ESG_DataModyfikacji=getdate() where ESG_ShopID=@ESG_ShopID");
                 query.AppendLine("end");
                 query.AppendLine("else");
                 query.AppendLine("begin");
-                query.AppendLine("insert into " + mssqlBazaDanych + ".norbeza.GalleRiaSynchroTwrGrupy VALUES (@ESG_ErpID, @ESG_ShopID,@ESG_ShopParentID, getdate())");
+                query.AppendLine("insert into " + mssqlBazaDanych + ".norbeza.CtiECommerceSynchroTwrGrupy VALUES (@ESG_ErpID, @ESG_ShopID,@ESG_ShopParentID, getdate())");
                 query.AppendLine("end");
                 SQLHelper.DoExecute(query.ToString(), parameters);
                 Logger.GetInstance().Trace($"TwrGrupaBase - AktualizujTabeleSynchronizacji {JsonService.SerializeObject(parameters)}");
@@ -82,7 +83,7 @@ namespace Models.TwrGrupa
                 SQLHelper.ConnectionString = Settings.GetInstance().UtworzConnectionStringDoDB(command_timeout: 400);
 
                 var query = new StringBuilder();
-                query.AppendLine("delete from " + mssqlBazaDanych + ".norbeza.GalleRiaSynchroTwrGrupy");
+                query.AppendLine("delete from " + mssqlBazaDanych + ".norbeza.CtiECommerceSynchroTwrGrupy");
                 SQLHelper.DoExecute(query.ToString());
             }
             catch (Exception ex)
@@ -100,7 +101,7 @@ namespace Models.TwrGrupa
                 SQLHelper.ConnectionString = Settings.GetInstance().UtworzConnectionStringDoDB(command_timeout: 400);
 
                 var query = new StringBuilder();
-                query.AppendLine("select ESG_ShopID[GrupaShopId] from " + mssqlBazaDanych + ".norbeza.GalleRiaSynchroTwrGrupy");
+                query.AppendLine("select ESG_ShopID[GrupaShopId] from " + mssqlBazaDanych + ".norbeza.CtiECommerceSynchroTwrGrupy");
                 var twrGrupaBaseList = SQLHelper.DoQuery<int>(query.ToString()).ToList();
 
                 Logger.GetInstance().Trace($"PobierzListePrzeslanychGrup - pobrano {twrGrupaBaseList.Count()}");
@@ -126,7 +127,7 @@ namespace Models.TwrGrupa
                 var param = new { ESG_ShopID = shopId };
                 var query = new StringBuilder();
                 query.AppendLine("select top 1 ESG_ErpID");
-                query.AppendLine("from " + mssqlBazaDanych + ".norbeza.GalleRiaSynchroTwrGrupy");
+                query.AppendLine("from " + mssqlBazaDanych + ".norbeza.CtiECommerceSynchroTwrGrupy");
                 query.AppendLine("where ESG_ShopID= @ESG_ShopID");
                 var twrGrupaErpId = SQLHelper.DoQuery<int>(query.ToString(), param).FirstOrDefault();
 
@@ -228,7 +229,7 @@ namespace Models.TwrGrupa
                 var query = new StringBuilder();
                 // The parameters are read from this instance's GrupaErpId and GrupaShopId. A row
                 // is deleted only when both match.
-                query.AppendLine("delete from " + mssqlBazaDanych + ".norbeza.GalleRiaSynchroTwrGrupy where ESG_ErpID=@GrupaErpId and ESG_ShopID=@GrupaShopId");
+                query.AppendLine("delete from " + mssqlBazaDanych + ".norbeza.CtiECommerceSynchroTwrGrupy where ESG_ErpID=@GrupaErpId and ESG_ShopID=@GrupaShopId");
                 SQLHelper.DoExecute(query.ToString(), this);
                 Logger.GetInstance().Trace("TwrGrupaBase - RozparujGrupe");
             }

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Utilities;
+using Utilities.ExtentionsMethods;
 
 namespace Models.Zadanie
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using MSSQL;
 using Utilities;
+using Utilities.ExtentionsMethods;
 using Models;
 using Models.Enums;
 
@@ -91,8 +92,8 @@ namespace Models.Zamowienie
                     query.AppendLine($",(SELECT top 1 tn.TrN_TrNId FROM {mssqlBazaDanych}.cdn.TraNag tn where tn.TrN_TrNId=ESZ_ErpID and tn.TrN_Rodzaj not in (302200) and tn.TrN_Anulowany=0 {additionalQuery})[FaErpId]");
                     query.AppendLine($",(SELECT top 1 tn.TrN_NumerPelny FROM {mssqlBazaDanych}.cdn.TraNag tn where tn.TrN_TrNId=ESZ_ErpID and tn.TrN_Rodzaj not in (302200) and tn.TrN_Anulowany=0 {additionalQuery})[FaErpNumer]");
                 }
-                query.AppendLine("FROM " + mssqlBazaDanych + ".norbeza.GalleRiaSynchroZamowienia");
-                query.AppendLine("left join " + mssqlBazaDanych + ".norbeza.GalleRiaWysylkaFaktur on ESZ_ErpID=EWF_ZamErpID");
+                query.AppendLine("FROM " + mssqlBazaDanych + ".norbeza.CtiECommerceSynchroZamowienia");
+                query.AppendLine("left join " + mssqlBazaDanych + ".norbeza.CtiECommerceWysylkaFaktur on ESZ_ErpID=EWF_ZamErpID");
                 // The OR must stay inside these parentheses, closed below, so that the date
                 // condition applies to both branches. This picks orders with no invoice-send
                 // record, plus, when PDFs are sent, those whose printout is still unsent.
@@ -108,7 +109,7 @@ namespace Models.Zamowienie
                 Console.WriteLine(query);
                 // Orders without a matching invoice (FaErpId null or 0) are removed here, after
                 // the query, not in SQL.
-                var cmZamowienieOptima = SQLHelper.DoQuery<ZamowienieOptima>(query.ToString(), param, command_timeout: 400).ToList()
+                var cmZamowienieOptima = SQLHelper.DoQuery<ZamowienieOptima>(query.ToString(), param, commandTimeout: 400).ToList()
                     .Where(x => x.FaErpId > 0)
                     .ToList();
                 Logger.GetInstance().Trace($"PobierzZamowieniaDoWyslaniaFaktur - pobrano ({cmZamowienieOptima.Count()})");
@@ -181,10 +182,10 @@ namespace Models.Zamowienie
                 query.AppendLine("where TrN_TypDokumentu=308");
                 // Orders already recorded in the synchronization table are skipped, so each order
                 // is fetched for sending only once.
-                query.AppendLine("and TrN_TrNID not in (select ESZ_ErpID from " + settings.MssqlBazaDanych + ".norbeza.GalleRiaSynchroZamowienia)");
+                query.AppendLine("and TrN_TrNID not in (select ESZ_ErpID from " + settings.MssqlBazaDanych + ".norbeza.CtiECommerceSynchroZamowienia)");
                 query.AppendLine("and TrN_DataWys >=@TrN_DataWys and TrN_Anulowany=0 " + additionalQuery);
 
-                var cmZamowienieOptima = SQLHelper.DoQuery<ZamowienieOptima>(query.ToString(), param, command_timeout: 400).ToList();
+                var cmZamowienieOptima = SQLHelper.DoQuery<ZamowienieOptima>(query.ToString(), param, commandTimeout: 400).ToList();
                 Logger.GetInstance().Trace($"PobierzZamowieniaDoWysylki - pobrano ({cmZamowienieOptima.Count()})");
                 return new List<ZamowienieBase>(cmZamowienieOptima.Cast<ZamowienieBase>());
             }
