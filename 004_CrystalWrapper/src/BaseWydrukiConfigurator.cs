@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using WindowsHelper;
 
 namespace CrystalWrapper
 {

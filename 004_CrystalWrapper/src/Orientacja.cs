@@ -1,18 +1,3 @@
-using System.Windows.Forms;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
-using Telerik.WinControls.UI;
-using Telerik.WinControls.UI.PdfViewer;
-using OptimaWydrukiCommon;
-using System.Drawing.Printing;
-using CrystalDecisions.ReportAppServer.DataDefModel;
-using System.Drawing.Imaging;
-using CrystalDecisions.ReportAppServer.Controllers;
-using System.Xml.Serialization;
-using Newtonsoft.Json;
-using Telerik.WinControls.Data;
-using WindowsHelper;
-using CrystalDecisions.Windows.Forms;
 namespace CrystalWrapper
 {
     /// <summary>

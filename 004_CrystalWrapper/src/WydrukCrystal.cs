@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using RegistryHelper;
-using WindowsHelper;
 using Dialogs;
 using DbClient;
 using DbClient.Helpers;

@@ -1,5 +1,3 @@
-using System;
-
 namespace DbClient {
   /// <summary>
   /// Describes one parameter of a user-defined query; DefaultValue is not checked against Type.

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DbClient.NORBEZA;
 using MySql.Data.MySqlClient;
-using DbClient.Helpers;
 using System.Data;
-using DbClient;
 
 namespace DbClient
 {
@@ -68,6 +66,12 @@ namespace DbClient
         {
             return "";
         }
+
+        // A simple helper runs no migrations: NotImplementedException is the opt-out RunMigrations expects.
+        public override Dictionary<string, string> GetMigrations() => throw new NotImplementedException();
+        public override bool? RunOtherMigrations(bool forced) => throw new NotImplementedException();
+        public override int GetSavedDatabaseVersion() => throw new NotImplementedException();
+        public override void SaveDatabaseVersion(int version) => throw new NotImplementedException();
     }
 
     namespace Helpers

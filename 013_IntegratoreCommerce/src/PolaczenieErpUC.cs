@@ -90,7 +90,16 @@ namespace Integrator_eCommerce
 
             List<string> sqlServers = new List<string>();
 
-            DataTable dt = SqlDataSourceEnumerator.Instance.GetDataSources();
+            DataTable dt;
+            try
+            {
+                dt = SqlDataSourceEnumerator.Instance.GetDataSources();
+            }
+            catch (NotImplementedException)
+            {
+                // Mono's SqlDataSourceEnumerator has no server discovery; the server is typed in.
+                return sqlServers;
+            }
             foreach (DataRow row in dt.Rows)
             {
                 // A default instance has DBNull here, and "as string" turns it into null. A named

@@ -34,22 +34,36 @@ namespace Integrator_eCommerce
             this.statusSS = new System.Windows.Forms.StatusStrip();
             this.postepPB = new System.Windows.Forms.ToolStripProgressBar();
             this.postepLbl = new System.Windows.Forms.ToolStripStatusLabel();
-            this.licencjaLbl = new System.Windows.Forms.ToolStripStatusLabel();
+            this.polaczenieErpTP = new System.Windows.Forms.TabPage();
+            this.polaczenieErpUC = new Integrator_eCommerce.PolaczenieErpUC();
+            this.zakladkiTC.SuspendLayout();
+            this.polaczenieErpTP.SuspendLayout();
             this.statusSS.SuspendLayout();
             this.SuspendLayout();
             // 
             // zakladkiTC
             // 
+            this.zakladkiTC.Controls.Add(this.polaczenieErpTP);
             this.zakladkiTC.Dock = System.Windows.Forms.DockStyle.Fill;
             this.zakladkiTC.Name = "zakladkiTC";
             this.zakladkiTC.TabIndex = 0;
+            // 
+            // polaczenieErpTP
+            // 
+            this.polaczenieErpTP.Controls.Add(this.polaczenieErpUC);
+            this.polaczenieErpTP.Name = "polaczenieErpTP";
+            this.polaczenieErpTP.Text = "Połączenie ERP";
+            // 
+            // polaczenieErpUC
+            // 
+            this.polaczenieErpUC.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.polaczenieErpUC.Name = "polaczenieErpUC";
             // 
             // statusSS
             // 
             this.statusSS.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.postepPB,
-            this.postepLbl,
-            this.licencjaLbl});
+            this.postepLbl});
             this.statusSS.Name = "statusSS";
             this.statusSS.TabIndex = 1;
             // 
@@ -63,10 +77,6 @@ namespace Integrator_eCommerce
             // 
             this.postepLbl.Name = "postepLbl";
             // 
-            // licencjaLbl
-            // 
-            this.licencjaLbl.Name = "licencjaLbl";
-            // 
             // PrimaryForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -79,6 +89,8 @@ namespace Integrator_eCommerce
             this.Text = "Integrator eCommerce";
             this.Load += new System.EventHandler(this.PrimaryForm_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.PrimaryForm_FormClosing);
+            this.polaczenieErpTP.ResumeLayout(false);
+            this.zakladkiTC.ResumeLayout(false);
             this.statusSS.ResumeLayout(false);
             this.statusSS.PerformLayout();
             this.ResumeLayout(false);
@@ -92,7 +104,8 @@ namespace Integrator_eCommerce
         private System.Windows.Forms.StatusStrip statusSS;
         private System.Windows.Forms.ToolStripProgressBar postepPB;
         private System.Windows.Forms.ToolStripStatusLabel postepLbl;
-        private System.Windows.Forms.ToolStripStatusLabel licencjaLbl;
+        private System.Windows.Forms.TabPage polaczenieErpTP;
+        private PolaczenieErpUC polaczenieErpUC;
         /// <summary>Tabs shown only while a licence is loaded.</summary>
         private readonly System.Collections.Generic.List<System.Windows.Forms.TabPage> zakladkiLicencjonowane = new System.Collections.Generic.List<System.Windows.Forms.TabPage>();
     }

@@ -54,8 +54,12 @@ namespace Integrator_eCommerce
         /// </summary>
         public void DostosowanieWidokuDoLicencji()
         {
-            bool jestLicencja = LicencjaManager.LicencjaProgramu != null;
-            licencjaLbl.Text = jestLicencja ? "" : "Brak aktywnej licencji programu.";
+            var licencja = LicencjaManager.LicencjaProgramu;
+            bool jestLicencja = licencja != null;
+            polaczenieErpUC.UstawTrescLicencji(jestLicencja
+                ? "NIP: " + licencja.NIP + ", asysta do: " + licencja.DataKoncaAsysty.ToString("yyyy-MM-dd")
+                : "Brak aktywnej licencji programu.");
+            polaczenieErpUC.DostosowanieWidokuDoTypuErp();
             foreach (TabPage zakladka in zakladkiLicencjonowane)
             {
                 bool widoczna = zakladkiTC.TabPages.Contains(zakladka);

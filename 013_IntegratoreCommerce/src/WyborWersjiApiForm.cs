@@ -45,7 +45,7 @@ namespace Integrator_eCommerce
                 // Only XL_ versions are offered; XL_Najnowszy is left out, so only a concrete
                 // version can be saved.
                 List<string> wersjaApiList = Enum.GetValues(typeof(ApiWersja)).Cast<ApiWersja>()
-                    .Where(x => x.ToString().Contains("XL_") && !x.ToString().Contains("XL_Najnowszy")).Select(v => v.ToString()).ToList();
+                    .Where(x => x.ToString().Contains("XL_") && !x.ToString().Contains("XL_Najnowszy")).Select(v => v.ToString()).Distinct().ToList();
 
                 // Binding the list can raise SelectedValueChanged; the loading flag keeps that
                 // from overwriting the saved setting.

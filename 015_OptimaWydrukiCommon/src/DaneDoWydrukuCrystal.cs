@@ -43,5 +43,9 @@ namespace OptimaWydrukiCommon
         public int PrintMethod { get; set; } = 0;
     }
 
-    public enum TrybWydruku { Podglad, Druk, Plik, PodgladProcess }
+    /// <summary>
+    /// The wrapper's spellings are members of equal value: PodgladWydruku shows the file, OtwarcieWOknie opens it in
+    /// its own program, Drukuj prints it.
+    /// </summary>
+    public enum TrybWydruku { Podglad, Druk, Plik, PodgladProcess, PodgladWydruku = Podglad, Drukuj = Druk, OtwarcieWOknie = PodgladProcess }
 }

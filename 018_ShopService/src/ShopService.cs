@@ -1,5 +1,4 @@
 using Models;
-using Models.Historia;
 using Models.Kontrahent;
 using Models.Towar;
 using Models.Wydruk;

@@ -281,8 +281,9 @@ namespace SqlServerStandIn
                 {
                     case IfStatement i:
                         {
-                            var pred = R().Emit(i.Predicate);
-                            bool yes = Convert.ToInt64(Scalar($"SELECT CASE WHEN {pred} THEN 1 ELSE 0 END", prms) ?? 0L) == 1;
+                            // the predicate's own range may leave out a leading EXISTS: take all between IF and the branch
+                            var pred = R().Emit(i.Predicate, i.FirstTokenIndex + 1, i.ThenStatement.FirstTokenIndex - 1);
+                            bool yes = Convert.ToInt64(Scalar($"SELECT CASE WHEN {pred}\n THEN 1 ELSE 0 END", prms) ?? 0L) == 1;
                             var next = yes ? i.ThenStatement : i.ElseStatement;
                             if (next != null) Exec(next, tokens, prms, cb);
                             return;

@@ -31,10 +31,14 @@ namespace SqlServerStandIn
 
         public string Emit(TSqlFragment f) { f.Accept(this); return Text(f); }
 
-        string Text(TSqlFragment f)
+        public string Emit(TSqlFragment f, int first, int last) { f.Accept(this); return Text(first, last); }
+
+        string Text(TSqlFragment f) => Text(f.FirstTokenIndex, f.LastTokenIndex);
+
+        string Text(int first, int last)
         {
             var sb = new System.Text.StringBuilder();
-            for (int i = f.FirstTokenIndex; i <= f.LastTokenIndex; i++)
+            for (int i = first; i <= last; i++)
             {
                 sb.Append(repl[i] ?? TokenText(t[i]));
                 if (after.TryGetValue(i, out var a)) sb.Append(a);
@@ -204,7 +208,8 @@ namespace SqlServerStandIn
                 case "newid": Replace(node, "lower(hex(randomblob(16)))"); break;
                 case "charindex": Replace(node, "instr(" + Sub(p[1]) + "," + Sub(p[0]) + ")"); break;
                 case "dateadd": case "datediff": case "datepart":
-                    if (p.Count > 0 && p[0] is ColumnReferenceExpression dp) Replace(dp, "'" + dp.MultiPartIdentifier.Identifiers[0].Value + "'");
+                    if (p.Count > 0 && p[0] is IdentifierLiteral il) Replace(il, "'" + il.Value + "'");
+                    else if (p.Count > 0 && p[0] is ColumnReferenceExpression dp) Replace(dp, "'" + dp.MultiPartIdentifier.Identifiers[0].Value + "'");
                     break;
                 case "object_id": Replace(node, Literal(e.ObjectId(Str(p, 0), Str(p, 1)))); break;
                 case "schema_id": Replace(node, Literal(e.SchemaIdByName(Str(p, 0) ?? "dbo"))); break;

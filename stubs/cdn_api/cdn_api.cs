@@ -406,28 +406,7 @@ namespace cdn_api
         {
             if (info.DrukujDoPliku != 1) return Blad(1, "Drukowanie poza plik nie jest obsługiwane.");
             if (string.IsNullOrEmpty(info.PlikDocelowy)) info.PlikDocelowy = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
-            var tekst = $"Wydruk {info.Wydruk} zrodlo {info.Zrodlo} format {info.Format} filtr {info.FiltrSQL}".Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)");
-            var tresc = $"BT /F1 10 Tf 40 800 Td ({tekst}) Tj ET";
-            var obiekty = new[]
-            {
-                "<< /Type /Catalog /Pages 2 0 R >>",
-                "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
-                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Contents 4 0 R /Resources << /Font << /F1 5 0 R >> >> >>",
-                $"<< /Length {tresc.Length} >>\nstream\n{tresc}\nendstream",
-                "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>"
-            };
-            var pdf = new System.Text.StringBuilder("%PDF-1.4\n");
-            var xref = new List<int>();
-            for (int i = 0; i < obiekty.Length; i++)
-            {
-                xref.Add(pdf.Length);
-                pdf.Append($"{i + 1} 0 obj\n{obiekty[i]}\nendobj\n");
-            }
-            int start = pdf.Length;
-            pdf.Append($"xref\n0 {obiekty.Length + 1}\n0000000000 65535 f \n");
-            foreach (var x in xref) pdf.Append(x.ToString("D10") + " 00000 n \n");
-            pdf.Append($"trailer\n<< /Size {obiekty.Length + 1} /Root 1 0 R >>\nstartxref\n{start}\n%%EOF\n");
-            File.WriteAllText(info.PlikDocelowy, pdf.ToString(), System.Text.Encoding.ASCII);
+            PdfStandIn.PlikPdf.Zapisz(info.PlikDocelowy, new[] { $"Wydruk {info.Wydruk} zrodlo {info.Zrodlo} format {info.Format} filtr {info.FiltrSQL}" });
             return 0;
         }
     }

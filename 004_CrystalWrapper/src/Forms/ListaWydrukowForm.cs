@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using DbClient;
 using Dialogs;
 using Telerik.WinControls.UI;
-using TelerikWrapper;
 using IconSetter;
 
 namespace CrystalWrapper.Forms

@@ -1,9 +1,7 @@
 namespace CrystalWrapper.Forms {
     using Dialogs;
-    using OptimaWydrukiCommon;
     using System;
     using System.Collections.Generic;
-    using Telerik.WinControls;
     using Telerik.WinControls.UI;
     using System.Windows.Forms;
     using System.Linq;

@@ -2,18 +2,12 @@ using Dialogs;
 using IconSetter;
 using OptimaWydrukiCommon;
 using Telerik.WinControls.UI;
-using TelerikWrapper;
-using WindowsHelper;
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Telerik.WinControls.Layouts;
 using Telerik.WinControls.UI.Data;
-using Telerik.WinControls;
-using Telerik.WinControls.Enumerations;
 
 namespace CrystalWrapper.Forms
 {

@@ -1,6 +1,5 @@
 using Models;
 using RestSharp;
-using ShopService.BaseLinker.Extensions;
 using ShopService.Interfaces;
 using System;
 using System.Collections.Generic;

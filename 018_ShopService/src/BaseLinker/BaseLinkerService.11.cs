@@ -1,6 +1,4 @@
 using ApiNORBEZA;
-using ApiNORBEZA.Constans;
-using ApiNORBEZA.Model;
 using Models;
 using Models.Dokument;
 using Models.Towar;
@@ -8,7 +6,6 @@ using Models.TwrAtrybut;
 using Models.Zamowienie;
 using RestSharp;
 using ShopService.BaseLinker;
-using ShopService.Enums;
 using ShopService.Interfaces;
 using System;
 using System.Collections.Generic;
@@ -18,10 +15,8 @@ using Utilities.ExtentionsMethods;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.Data;
-using Models.Exceptions;
 using Telerik.WinControls.Data;
 using System.Drawing.Printing;
-using Models.PoleDodatkowe;
 using Telerik.WinControls.UI;
 using Models.StawkaVat;
 using Models.Cena;
@@ -32,10 +27,8 @@ using System.Runtime.CompilerServices;
 using Telerik.WinControls.UI.Localization;
 using Models.Magazyn;
 using Models.Zdjecie;
-using static ApiBuilder.Optima.Operator.OptimaOperator;
 using System.Security;
 using DaneKontrahentaLib;
-using static ApiBuilder.Optima.Baza.OptimaBaza;
 
 namespace ShopService.BaseLinker
 {

@@ -1,13 +1,6 @@
-using ApiKlient.BaseLinker;
-using ApiKlient.Interfaces;
-using ApiKlient.Models;
 using Models;
 using Models.Cena;
-using Models.ExtentionsMethods;
-using Models.Kontrahenci;
-using Models.KontrahenciFiltry;
 using Models.Magazyn;
-using ShopService.ModelBL;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -532,7 +525,7 @@ namespace ShopService.BaseLinker
 			return seria;
 		}
 
-		private string utworzOpisZamowienia(ApiKlient.Models.Order order)
+		private string utworzOpisZamowienia(Order order)
 		{
 			var settings = Settings.GetInstance();
 
@@ -624,7 +617,7 @@ namespace ShopService.BaseLinker
 			return zawartoscPola;
 		}
 
-		private string utworzZawartoscAtrybutu(string wartoscAtrybutuZapytanie , ApiKlient.Models.Order order, string paymentId)
+		private string utworzZawartoscAtrybutu(string wartoscAtrybutuZapytanie , Order order, string paymentId)
 		{
 			var settings = Settings.GetInstance();
 			// If the query is empty, or building from the template throws, the raw query text is

@@ -1,36 +1,14 @@
 using ApiBuilder;
 using ApiNORBEZA;
 using ApiKlient;
-using ApiKlient.Dokumenty;
-using ApiKlient.Uzytkownicy;
-using ApiMiniWMS;
-using DaneFirmyLib;
 using DaneKontrahentaLib;
-using Interfaces.BaseLinker;
 using Models;
-using Models.BaseLinker;
-using MojaKlasaLib.Firmy;
-using MojaKlasaLib.Sprzedaz;
-using MojaKlasaLibrary;
 using Newtonsoft.Json;
-using OptimaFunctions;
 using RestSharp;
-using ShopService.Dao;
 using ShopService.Interfaces;
-using ShopService.Komponenty;
-using ShopService.ResponseObjects;
-using ShopService.Shipments;
-using ShopService.Utils;
-using ShopUtilities;
-using SqlExecutor;
-using SqlGenerator;
-using Statements;
-using Statements.Conditions;
 using System;
 using System.Text;
 using Utilities;
-using Utilities.Czesci;
-using WindowsFormsControlLibrary.Towar.TowarPole;
 
 namespace ShopService.BaseLinker
 {

@@ -9,7 +9,6 @@ using ApiKlient;
 using EmailService;
 using Models;
 using Models.Cena;
-using Models.Common;
 using Models.FormaPlatnosci;
 using Models.Kontrahent;
 using Models.StawkaVat;

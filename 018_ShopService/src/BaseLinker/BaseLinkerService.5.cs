@@ -5,41 +5,20 @@ using System.Text;
 
 using ApiKlient;
 using ApiBuilder.Results;
-using ApiBuilder.Models;
-using ApiBuilder.Resolvers;
 using ApiBuilder.Builders;
-using ApiBuilder.Enums;
-using ApiBuilder.Utilities;
 using Models;
-using Models.Korekta;
 using Models.Dokument;
-using Models.Firma;
 using Models.Kontrahent;
 using Models.Producent;
 using Models.Towar;
 using Models.Zamowienie;
 using Utilities;
-using Utilities.Serializer;
-using static Models.Enums;
-using static Models.Api;
-using static Models.Korekta.KorektaCommon;
-using static Models.Towar.TowarCommon;
-using static ApiNORBEZA.Platnosci.Waluta;
-using static ApiNORBEZA.QueryParameters.KarKarta;
-using static ApiNORBEZA.Slowniki.Dks;
+using Models.Enums;
 using static ApiNORBEZA.Slowniki.TwrTyp;
-using static ApiNORBEZA.Slowniki.TwrTypUsl;
-using static Utilities.Common;
-using static ShopService.ShoperEnums;
 using ApiNORBEZA.Slowniki;
 using Models.StawkaVat;
-using ShopService.Dto;
 using Utilities.ExtentionsMethods;
 using RestSharp;
-using static Utilities.Serializer.Serializer;
-using Models.DaneKontrahentaZDokumentu;
-using OptimaWydrukiCommon.DokumentHandlersModel;
-using Models.ApiStock;
 
 namespace ShopService.BaseLinker
 {

@@ -4,8 +4,6 @@ using DaneKontrahentaLib;
 using EmailService;
 using Models;
 using Models.Cena;
-using Models.Object;
-using Models.Reklamacja.ReklamacjaInterface;
 using Models.StawkaVat;
 using Models.Towar;
 using Models.Wydruk;
@@ -21,7 +19,6 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using Utilities;
 using Utilities.ExtentionsMethods;
-using static Models.Zamowienie.ZamowienieEnum;
 
 namespace ShopService.BaseLinker
 {

@@ -1,11 +1,8 @@
 using ApiBuilder;
 using ApiBuilder.Builders;
-using ApiNORBEZA.Norbeza.Tables;
 using ApiKlient;
 using Models;
-using Models.Interfaces;
 using Models.ListPrzewozowy;
-using Models.Plugins.EmailService.Priority;
 using RestSharp;
 using ShopService.Interfaces;
 using System;
@@ -16,10 +13,6 @@ using System.Threading;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Utilities;
-using static Models.ModelsEnums;
-using static ShopService.BaseLinker.BaseLinkerModels;
-using static ShopService.BaseLinker.BaseLinkerModels.ExtraField;
-using static ShopService.BaseLinker.BaseLinkerModels.Product;
 using Utilities.ExtentionsMethods;
 
 namespace ShopService.BaseLinker
@@ -420,7 +413,7 @@ namespace ShopService.BaseLinker
             }
         }
 
-        private void addInventoryCategory(int inventory_id, TwrGrupa.TwrGrupaBase grupa)
+        private void addInventoryCategory(int inventory_id, Models.TwrGrupa.TwrGrupaBase grupa)
         {
             try
             {

@@ -4,8 +4,6 @@ using Models;
 using RestSharp;
 
 
-using ApiKlient.Core;
-using ApiKlient.BaseLinker.Api;
 
 using Utilities;
 using Utilities.ExtentionsMethods;

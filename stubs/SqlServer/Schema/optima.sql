@@ -7,7 +7,7 @@ CREATE TABLE CDN.Towary (Twr_TwrId int IDENTITY(1,1) PRIMARY KEY, Twr_Kod nvarch
   Twr_PrdID int, Twr_TwGGIDNumer int, Twr_TwCNumer int DEFAULT 1, Twr_TS_Mod datetime DEFAULT getdate(), Twr_JMWysCm decimal(15,2), Twr_JMDlugCm decimal(15,2),
   Twr_JMSzerCm decimal(15,2), Twr_WagaKG decimal(15,4), Twr_KodDostawcy nvarchar(50), Twr_NumerKat nvarchar(50))
 CREATE TABLE CDN.TwrCeny (TwC_TwCID int IDENTITY(1,1) PRIMARY KEY, TwC_TwrID int NOT NULL, TwC_TwCNumer int NOT NULL, TwC_Typ smallint DEFAULT 1, TwC_Wartosc decimal(15,4) DEFAULT 0)
-CREATE TABLE CDN.DefCeny (DfC_DfCId int IDENTITY(1,1) PRIMARY KEY, DfC_Nazwa nvarchar(40), DfC_Waluta nvarchar(3) DEFAULT '', DfC_Nieaktywna tinyint DEFAULT 0, DfC_LP int)
+CREATE TABLE CDN.DefCeny (DfC_DfCId int IDENTITY(1,1) PRIMARY KEY, DfC_Nazwa nvarchar(40), DfC_Waluta nvarchar(3) DEFAULT '', DfC_Nieaktywna tinyint, DfC_LP int)
 CREATE TABLE CDN.DefAtrybuty (DeA_DeAId int IDENTITY(1,1) PRIMARY KEY, DeA_Kod nvarchar(50), DeA_Nazwa nvarchar(100), DeA_Typ smallint DEFAULT 1, DeA_Format smallint DEFAULT 1)
 CREATE TABLE CDN.TwrAtrybuty (TwA_TwAId int IDENTITY(1,1) PRIMARY KEY, TwA_TwrId int, TwA_DeAId int, TwA_WartoscTxt nvarchar(1024), TwA_DABID int)
 CREATE TABLE CDN.DaneBinarne (DAB_DABID int IDENTITY(1,1) PRIMARY KEY, DAB_Ts_Mod datetime DEFAULT getdate(), DAB_Wartosc varbinary(max))
