@@ -53,6 +53,14 @@ namespace Models
         public string MssqlSerwer { get; set; }
         public string MssqlUser { get; set; }
         public string ShopApiToken { get; set; }
+        /// <summary>
+        /// Addresses of the shop API and of the registers asked about buyers; a local stand-in is
+        /// reached by pointing them at this machine.
+        /// </summary>
+        public string ShopApiUrl { get; set; } = "https://api.baselinker.com/connector.php";
+        public string BialaListaApiUrl { get; set; } = "https://wl-api.mf.gov.pl/";
+        public string ViesApiUrl { get; set; } = "https://ec.europa.eu/taxation_customs/vies/rest-api/";
+        public string GusApiUrl { get; set; } = "https://wyszukiwarkaregon.stat.gov.pl/wsBIR/UslugaBIRzewnPubl.svc";
         public bool CenyAktualizacjaRoznicowa { get; set; }
         public int CenyIloscMiejscPoPrzecinku { get; set; } = 2;
         public bool PobTowarowAktualizacjaRoznicowa { get; set; }

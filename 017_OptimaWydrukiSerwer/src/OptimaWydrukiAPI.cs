@@ -7,7 +7,6 @@ using System.Security;
 using OptimaWydrukiCommon;
 using System.Runtime.ExceptionServices;
 using Microsoft.Win32;
-using Newtonsoft.Json;
 
 namespace OptimaWydrukiSerwer
 {

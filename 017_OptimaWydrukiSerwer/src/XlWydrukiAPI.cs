@@ -1,9 +1,6 @@
-using Microsoft.Win32;
 using System;
 using System.Runtime.InteropServices;
 using OptimaWydrukiCommon;
-using Newtonsoft.Json;
-using NLog;
 
 
 namespace OptimaWydrukiSerwer

@@ -25,10 +25,18 @@ namespace ShopService
         }
 
         /// <summary>
-        /// ShopService stays null until this runs; it always installs a BaseLinkerService.
+        /// ShopService stays null until this runs; it always installs a BaseLinkerService and gives
+        /// the register library (VIES, GUS) the program's database and addresses.
         /// </summary>
         public void Konfiguracja()
         {
+            Models.Settings settings = Models.Settings.GetInstance();
+            UstawieniaBiblioteki.Ustawienia.ConnectionString = settings.UtworzConnectionStringDoDB();
+            UstawieniaBiblioteki.Ustawienia.AdresSerwisuVies = settings.ViesApiUrl;
+            UstawieniaBiblioteki.Ustawienia.AdresSerwisuGus = settings.GusApiUrl;
+            UstawieniaBiblioteki.Ustawienia.LogErrorAkcja = Utilities.Logger.GetInstance().Error;
+            UstawieniaBiblioteki.Ustawienia.LogInfoAkcja = Utilities.Logger.GetInstance().Info;
+
             ShopService = new BaseLinker.BaseLinkerService();
         }
 

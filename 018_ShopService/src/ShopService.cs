@@ -1,5 +1,4 @@
 using Models;
-using Models.Kontrahent;
 using Models.Towar;
 using Models.Wydruk;
 using System;
@@ -9,14 +8,12 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Utilities;
-using Utilities.ExternalServices;
 using Utilities.ExtentionsMethods;
 using System.ComponentModel.DataAnnotations;
 using System.Reflection;
 using DaneKontrahentaLib.VIES;
 
 using OptimaWydrukiCommon;
-using OptimaWydrukiKlient;
 
 namespace ShopService
 {

@@ -41,7 +41,13 @@ namespace SqlServerStandIn
 
         public void Dispose() => conn?.Dispose();
 
-        public void Reset() => CurrentDb = loginDb;
+        /// <summary>sp_reset_connection: back to the login database, temp tables dropped.</summary>
+        public void Reset()
+        {
+            CurrentDb = loginDb;
+            foreach (var r in Query("SELECT name FROM temp.sqlite_master WHERE type='table' AND name LIKE '#%'"))
+                Run("DROP TABLE temp." + Q((string)r[0]));
+        }
 
         // ---------- databases ----------
 
@@ -134,7 +140,12 @@ namespace SqlServerStandIn
         /// <summary>Finds a table: 1-part names are looked for in norbeza, cdn, dbo. Returns the quoted SQLite name.</summary>
         public string ResolveTable(string db, string schema, string name, bool forCreate = false)
         {
-            if (name.StartsWith("#")) return "temp." + Q(name);
+            if (name.StartsWith("#"))
+            {
+                if (!forCreate && Scalar("SELECT 1 FROM temp.sqlite_master WHERE name=@n COLLATE NOCASE", ("@n", name)) == null)
+                    throw new SqlError(208, $"Invalid object name '{name}'.");
+                return "temp." + Q(name);
+            }
             string shown = string.Join(".", new[] { db, schema, name }.Where(x => x != null));
             if (db != null && !DatabaseExists(db)) throw new SqlError(208, $"Invalid object name '{shown}'.");
             db = Attach(db ?? CurrentDb);
@@ -266,6 +277,15 @@ namespace SqlServerStandIn
         public void ExecuteBatch(string sql, Dictionary<string, Param> prms, ResultCallback cb)
         {
             var p = prms.ToDictionary(kv => "@" + kv.Key.TrimStart('@').ToLowerInvariant(), kv => kv.Value);
+            if (sql.Contains("master..sysdatabases") && sql.Contains("KonfigCDN") && sql.Contains("CURSOR"))
+            {
+                // the one cursor batch (DbClient GetDataBasesKnf): databases holding a KonfigCDN table
+                var rs = new ResultSet { Names = new[] { "Nazwa" }, DeclTypes = new[] { "varchar(64)" } };
+                foreach (var db in DatabaseNames())
+                    if (Tables(Attach(db)).Any(t => t.EndsWith(".KonfigCDN", StringComparison.OrdinalIgnoreCase))) rs.Rows.Add(new object[] { db });
+                cb(rs, rs.Rows.Count, 0xC1);
+                return;
+            }
             var script = (TSqlScript)Parse(ExpandFunctions(sql));
             foreach (var batch in script.Batches)
                 foreach (var st in batch.Statements)
@@ -294,6 +314,9 @@ namespace SqlServerStandIn
                     case SelectStatement:
                         {
                             var rs = Select(R().Emit(st), prms);
+                            if (((SelectStatement)st).QueryExpression is QuerySpecification qs && qs.SelectElements.Count == rs.Names.Length)
+                                for (int k = 0; k < rs.Names.Length; k++)
+                                    if (qs.SelectElements[k] is SelectScalarExpression se && se.ColumnName == null && !(se.Expression is ColumnReferenceExpression)) rs.Names[k] = "";
                             cb(rs, rs.Rows.Count, 0xC1);
                             return;
                         }

@@ -69,8 +69,10 @@ namespace SqlServerStandIn
 
         // ---------- names ----------
 
+        static string V(Identifier i) => string.IsNullOrEmpty(i?.Value) ? null : i.Value;
+
         public string Table(SchemaObjectName o, bool forCreate) =>
-            e.ResolveTable(o.DatabaseIdentifier?.Value, o.SchemaIdentifier?.Value, o.BaseIdentifier.Value, forCreate);
+            e.ResolveTable(V(o.DatabaseIdentifier), V(o.SchemaIdentifier), o.BaseIdentifier.Value, forCreate);
 
         void Ctes(WithCtesAndXmlNamespaces w)
         {

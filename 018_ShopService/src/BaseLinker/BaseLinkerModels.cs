@@ -5,7 +5,6 @@ using Models.Towar;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Utilities;
 using Utilities.ExtentionsMethods;
 
 namespace ShopService.BaseLinker

@@ -3,7 +3,6 @@ using RestSharp;
 using ShopService.Interfaces;
 using System;
 using System.Collections.Generic;
-using System.IO.Compression;
 using Utilities;
 using Utilities.ExtentionsMethods;
 

@@ -1,19 +1,13 @@
-using ApiNORBEZA;
 using Models;
-using Models.Dokument;
-using Models.Towar;
 using Models.TwrAtrybut;
 using Models.Zamowienie;
 using RestSharp;
-using ShopService.BaseLinker;
 using ShopService.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Utilities;
 using Utilities.ExtentionsMethods;
-using System.Diagnostics;
-using System.Windows.Forms;
 using System.Data;
 using Telerik.WinControls.Data;
 using System.Drawing.Printing;
@@ -35,7 +29,7 @@ namespace ShopService.BaseLinker
     public partial class BaseLinkerService : ShopService, IShopService
     {
         #region Stale
-        string apiUrl = "https://api.baselinker.com/connector.php";
+        string apiUrl => Settings.GetInstance().ShopApiUrl;
         List<string> rozszerzeniaZdjecList = new List<string>() { ".jpg", ".png", ".gif" };
         /// <summary>
         /// Times of recent requests, kept by apiRequestsWatcher to hold calls under

@@ -1,9 +1,6 @@
-using ApiNORBEZA;
-using EmailService;
 using Models;
 using ShopService.BaseLinker;
 using ShopService.Interfaces;
-using Utilities;
 
 namespace ShopService.BaseLinker
 {

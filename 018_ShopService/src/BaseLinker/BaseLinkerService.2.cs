@@ -3,8 +3,6 @@ using Models.Cena;
 using Models.Magazyn;
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Diagnostics;
 using System.Linq;
 using System.Text;
 using Utilities;

@@ -1,5 +1,3 @@
-using ApiBuilder;
-using ApiNORBEZA;
 using ApiKlient;
 using DaneKontrahentaLib;
 using Models;
@@ -8,7 +6,6 @@ using RestSharp;
 using ShopService.Interfaces;
 using System;
 using System.Text;
-using Utilities;
 
 namespace ShopService.BaseLinker
 {

@@ -6,7 +6,6 @@ using ApiBuilder.Builders;
 using ApiBuilder.Results;
 using ApiNORBEZA.Slowniki;
 using ApiKlient;
-using EmailService;
 using Models;
 using Models.Cena;
 using Models.FormaPlatnosci;
@@ -15,7 +14,6 @@ using Models.StawkaVat;
 using Models.Towar;
 using Models.Zamowienie;
 using ShopService.Interfaces;
-using Telerik.WinControls.UI;
 using Utilities;
 using Utilities.ExtentionsMethods;
 
@@ -315,7 +313,7 @@ namespace ShopService.BaseLinker
                         {
                             uslugaDostawy = modelService.Towar.PobierzTowarErpNaPodstawieKodu(order.delivery_method);
 
-                            if (uslugaDostawy == null || uslugaDostawy.Typ != TowarTypEnum.Usługa)
+                            if (uslugaDostawy == null || uslugaDostawy.Typ != (int)TowarTypEnum.Usługa)
                             {
                                 this.DodajWydarzenieBledu();
                                 string komunikatBledu = "nie znaleziono w ERP usługi " + order.delivery_method;

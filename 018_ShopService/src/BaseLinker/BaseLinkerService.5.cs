@@ -8,17 +8,14 @@ using ApiBuilder.Results;
 using ApiBuilder.Builders;
 using Models;
 using Models.Dokument;
-using Models.Kontrahent;
 using Models.Producent;
 using Models.Towar;
 using Models.Zamowienie;
 using Utilities;
 using Models.Enums;
-using static ApiNORBEZA.Slowniki.TwrTyp;
 using ApiNORBEZA.Slowniki;
 using Models.StawkaVat;
 using Utilities.ExtentionsMethods;
-using RestSharp;
 
 namespace ShopService.BaseLinker
 {

@@ -1,22 +1,14 @@
-using ApiNORBEZA;
 using ApiKlient;
-using DaneKontrahentaLib;
-using EmailService;
 using Models;
 using Models.Cena;
-using Models.StawkaVat;
 using Models.Towar;
 using Models.Wydruk;
 using Models.Zamowienie;
-using ShopService;
 using ShopService.Interfaces;
 using System;
 using System.Collections.Generic;
-using System.ComponentModel.DataAnnotations;
-using System.Data;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography.X509Certificates;
 using Utilities;
 using Utilities.ExtentionsMethods;
 

@@ -1,5 +1,3 @@
-using ApiBuilder;
-using ApiBuilder.Builders;
 using ApiKlient;
 using Models;
 using Models.ListPrzewozowy;
@@ -7,11 +5,8 @@ using RestSharp;
 using ShopService.Interfaces;
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Linq;
 using System.Threading;
-using Telerik.WinControls;
-using Telerik.WinControls.UI;
 using Utilities;
 using Utilities.ExtentionsMethods;
 
@@ -241,12 +236,12 @@ namespace ShopService.BaseLinker
             // id.
             if (kntId is null && settings.KontrahenciIdentyfikujPoNip && !string.IsNullOrEmpty(order.invoice_nip))
             {
-                Kontrahent kontrahent = modelsService.Kontrahent.PobierzKontrahentaErpNaPodstawieNip(order.invoice_nip);
+                Models.Kontrahent.KontrahentBase kontrahent = modelsService.Kontrahent.PobierzKontrahentaErpNaPodstawieNip(order.invoice_nip);
                 kntId = kontrahent?.Id;
             }
             if (kntId is null && settings.KontrahenciIdentyfikujPoEmail && !string.IsNullOrEmpty(order.email))
             {
-                Kontrahent kontrahent = modelsService.Kontrahent.PobierzKontrahentaErpNaPodstawieEmail(order.email);
+                Models.Kontrahent.KontrahentBase kontrahent = modelsService.Kontrahent.PobierzKontrahentaErpNaPodstawieEmail(order.email);
                 kntId = kontrahent?.Id;
             }
             return kntId;

@@ -8,11 +8,7 @@ using RestSharp;
 using Utilities;
 using Utilities.ExtentionsMethods;
 
-using System.Text;
-using Encoding = System.Text.Encoding;
 using ShopService.Interfaces;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
-using ApiNORBEZA;
 
 namespace ShopService.BaseLinker
 {

@@ -3,15 +3,10 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Threading;
 using ShopService.Interfaces;
-using Telerik.WinControls.UI;
 using Models;
 using Utilities;
 using Utilities.ExtentionsMethods;
-using Telerik.WinControls;
-using Models.TwrGrupa;
 using Models.Towar;
-using static ShopService.ShopService;
-using ShopService.BaseLinker;
 
 namespace ShopService.BaseLinker
 {
@@ -289,7 +284,7 @@ namespace ShopService.BaseLinker
                         // After this call GrupaShopId is read with .Value to fill ParentShopId of
                         // child groups later in the same list. A child therefore gets its parent's
                         // shop ID only if the parent comes earlier in the list.
-                        var addResult = addInventoryCategory(firstInventory.inventory_id, group);
+                        addInventoryCategory(firstInventory.inventory_id, group);
 
                         // aktualizacja podległych grup
                         groupsToUpdateList.Where(x => x.ParentErpId == group.GrupaErpId).ToList().ForEach(x => x.ParentShopId = group.GrupaShopId.Value);

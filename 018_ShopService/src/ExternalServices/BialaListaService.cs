@@ -10,7 +10,7 @@ namespace ShopService.ExternalServices
 		/// <summary>
 		/// Timeout is in milliseconds. A timed-out request returns null Data instead of throwing.
 		/// </summary>
-		private RestClient restClient = new RestClient(@"https://wl-api.mf.gov.pl/"){ Timeout = 3000 };
+		private RestClient restClient = new RestClient(Models.Settings.GetInstance().BialaListaApiUrl){ Timeout = 3000 };
 		public BialaListaResponseModel PobierzInformacjeNaPodstawieNIP(string nip)
 		{
 			RestRequest request = new RestRequest(@"api/search/nip/{nip}", Method.GET);

@@ -4,7 +4,6 @@ using Models.Cena;
 using Models.Magazyn;
 using Models.Towar;
 using Models.TwrGrupa;
-using Models.Zamowienie;
 using System.Collections.Generic;
 
 namespace ShopService.Interfaces
