@@ -669,8 +669,11 @@ namespace CrystalWrapper
                     PrinterSettings settingsPrinter2 = new PrinterSettings();
                     PageSettings defaultsPrinter2 = new PageSettings(settingsPrinter2);
 
-                    var W = defaultsPrinter1.PaperSize.Width;
-                    var H = defaultsPrinter1.PaperSize.Height;
+                    // Mono without a CUPS printer throws InvalidPrinterException on every page-settings read:
+                    // the report then keeps its own A4 page.
+                    bool jestDrukarka = settingsPrinter1.IsValid;
+                    var W = jestDrukarka ? defaultsPrinter1.PaperSize.Width : 827;
+                    var H = jestDrukarka ? defaultsPrinter1.PaperSize.Height : 1169;
 
                     if ((widthMM != null) && (widthMM > 0))
                     {
@@ -744,7 +747,7 @@ namespace CrystalWrapper
                         defaultsPrinter1.PaperSize = new PaperSize("newsize", W, H);
                     }
 
-                    if (setWH || setMargin)
+                    if ((setWH || setMargin) && jestDrukarka)
                     {
                         report.PrintOptions.DissociatePageSizeAndPrinterPaperSize = true;
                         if (applyEarlier)

@@ -176,7 +176,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         /// </summary>
         public void CopyTo(PrinterSettings drukarka, PageSettings strona)
         {
-            drukarka.PrinterName = PrinterName;
+            if (!string.IsNullOrEmpty(PrinterName)) drukarka.PrinterName = PrinterName;
             strona.PaperSize = _papier;
             strona.Landscape = PaperOrientation == PaperOrientation.Landscape;
             strona.Margins = new Margins(PageMargins.leftMargin * 100 / 1440, PageMargins.rightMargin * 100 / 1440, PageMargins.topMargin * 100 / 1440, PageMargins.bottomMargin * 100 / 1440);

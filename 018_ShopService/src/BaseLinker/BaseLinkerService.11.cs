@@ -1,6 +1,4 @@
 using Models;
-using Models.TwrAtrybut;
-using Models.Zamowienie;
 using RestSharp;
 using ShopService.Interfaces;
 using System;
@@ -8,11 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Utilities;
 using Utilities.ExtentionsMethods;
-using System.Data;
-using Telerik.WinControls.Data;
-using System.Drawing.Printing;
-using Telerik.WinControls.UI;
-using Models.StawkaVat;
 using Models.Cena;
 using Models.TwrGrupa;
 using OptimaWydrukiKlient;

@@ -1,5 +1,3 @@
-using Models;
-using ShopService.BaseLinker;
 using ShopService.Interfaces;
 
 namespace ShopService.BaseLinker

@@ -1,8 +1,3 @@
-using ApiKlient;
-using DaneKontrahentaLib;
-using Models;
-using Newtonsoft.Json;
-using RestSharp;
 using ShopService.Interfaces;
 using System;
 using System.Text;

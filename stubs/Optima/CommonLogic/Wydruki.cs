@@ -3,6 +3,7 @@
 // rendered: a print exports a one-page PDF listing the print, its filter, copies and variables.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Optima.Common.Logic.DynamicParametersLanguage;
@@ -94,7 +95,7 @@ namespace Optima.Common.Logic.Wydruki
                 "Kopie " + IloscKopii
             };
             if (zmienne != null)
-                linie.AddRange(zmienne.Values.Select(z => $"Zmienna {z.Name} ({z.ValueType}) = {z.Value}"));
+                linie.AddRange(zmienne.Values.Select(z => string.Format(CultureInfo.InvariantCulture, "Zmienna {0} [{1}] = {2}", z.Name, z.ValueType, z.Value)));
             PlikPdf.Zapisz(plik, linie);
         }
     }
