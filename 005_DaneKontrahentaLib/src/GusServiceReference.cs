@@ -1,6 +1,7 @@
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
+using System.Transactions;
 
 namespace DaneKontrahentaLib.GusServiceReference
 {
@@ -39,10 +40,27 @@ namespace DaneKontrahentaLib.GusServiceReference
         {
         }
 
-        public string Zaloguj(string pKluczUzytkownika) => Channel.Zaloguj(pKluczUzytkownika);
+        public string Zaloguj(string pKluczUzytkownika) => wywolaj(() => Channel.Zaloguj(pKluczUzytkownika));
 
-        public string DaneSzukajPodmioty(ParametryWyszukiwania pParametryWyszukiwania) => Channel.DaneSzukajPodmioty(pParametryWyszukiwania);
+        public string DaneSzukajPodmioty(ParametryWyszukiwania pParametryWyszukiwania) => wywolaj(() => Channel.DaneSzukajPodmioty(pParametryWyszukiwania));
 
-        public bool Wyloguj(string pIdentyfikatorSesji) => Channel.Wyloguj(pIdentyfikatorSesji);
+        public bool Wyloguj(string pIdentyfikatorSesji) => wywolaj(() => Channel.Wyloguj(pIdentyfikatorSesji));
+
+        /// <summary>
+        /// Under Mono a call through this binding leaves a transaction of its own as Transaction.Current,
+        /// and every SqlConnection opened afterwards on the thread fails; the caller's one is put back.
+        /// </summary>
+        private static T wywolaj<T>(System.Func<T> wywolanie)
+        {
+            Transaction poprzednia = Transaction.Current;
+            try
+            {
+                return wywolanie();
+            }
+            finally
+            {
+                Transaction.Current = poprzednia;
+            }
+        }
     }
 }

@@ -143,7 +143,14 @@ namespace Dialogs
                 {
                     // The handle is not cleared here. SecondFormHandleDestroyed clears it once the
                     // window is gone.
-                    PostMessage(this.secondThreadFormHandle, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
+                    try { PostMessage(this.secondThreadFormHandle, WM_CLOSE, IntPtr.Zero, IntPtr.Zero); }
+                    catch (TypeLoadException)
+                    {
+                        // Mono has no User32 PostMessage (no library or no entry point), so the
+                        // close is queued on the window's own thread instead.
+                        Control form = Control.FromHandle(this.secondThreadFormHandle);
+                        form?.BeginInvoke(new Action(((Form)form).Close));
+                    }
                 }
                 if (this.progressForm != null)
                 {

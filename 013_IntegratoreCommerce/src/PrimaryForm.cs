@@ -39,6 +39,8 @@ namespace Integrator_eCommerce
                     MessageBox.Show("Nie udało się wczytać ustawień programu. Uzupełnij ustawienia połączenia z bazą danych.");
 
                 ModelsService.GetInstance().Konfiguracja();
+                ShopService.ShopClient.GetInstance().Konfiguracja();
+                EmailService.EmailClient.GetInstance().Konfiguracja(Settings.GetInstance(), "Integrator eCommerce");
                 LicencjaManager.PobierzLicencjeProgramu();
                 DostosowanieWidokuDoLicencji();
             }

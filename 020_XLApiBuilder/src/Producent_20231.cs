@@ -27,9 +27,7 @@ namespace XLApiBuilder
 
         public override BaseProducentBuilder Nazwa(string nazwa)
         {
-            // Writes the name into the same field as Kod, so whichever of the two is called last
-            // wins.
-            this.Producent.Akronim = nazwa;
+            this.Producent.Nazwa1 = nazwa;
             return this;
         }
 

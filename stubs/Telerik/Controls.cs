@@ -180,6 +180,8 @@ namespace Telerik.WinControls.UI
 
     public class RadDateTimePicker : DateTimePicker, ISupportInitialize
     {
+        /// <summary>Text that is no date in the current format (a designer's sample in another language) is ignored, as Value sets the date.</summary>
+        public override string Text { get { return base.Text; } set { try { base.Text = value; } catch (FormatException) { } } }
         public void BeginInit() { }
         public void EndInit() { }
     }

@@ -619,10 +619,13 @@ namespace Telerik.WinControls.UI
         {
             new XElement("GridLayout", Columns.Select(c => new XElement("Column",
                 new XAttribute("Name", c.Name ?? ""), new XAttribute("Width", c.Width), new XAttribute("IsVisible", c.IsVisible),
-                new XAttribute("SortOrder", c.SortOrder)))).Save(fileName);
+                new XAttribute("SortOrder", c.SortOrder), c.FilterDescriptor == null ? null : new XElement("Filter",
+                    new XAttribute("PropertyName", c.FilterDescriptor.PropertyName ?? ""), new XAttribute("Operator", c.FilterDescriptor.Operator),
+                    new XAttribute("IsFilterEditor", c.FilterDescriptor.IsFilterEditor), c.FilterDescriptor.Value == null ? null : new XAttribute("Type", c.FilterDescriptor.Value.GetType().FullName),
+                    c.FilterDescriptor.Value == null ? null : new XAttribute("Value", Convert.ToString(c.FilterDescriptor.Value, System.Globalization.CultureInfo.InvariantCulture)))))).Save(fileName);
         }
 
-        /// <summary>Reads a layout written by <see cref="SaveLayout"/>: columns with their width, visibility and order.</summary>
+        /// <summary>Reads a layout written by <see cref="SaveLayout"/>: columns with their width, visibility, sort, filter and order.</summary>
         public void LoadLayout(string fileName)
         {
             var saved = XElement.Load(fileName).Elements("Column").ToList();
@@ -634,6 +637,14 @@ namespace Telerik.WinControls.UI
                 c.Width = (int)x.Attribute("Width");
                 c.IsVisible = (bool)x.Attribute("IsVisible");
                 c.SortOrder = (RadSortOrder)Enum.Parse(typeof(RadSortOrder), (string)x.Attribute("SortOrder"));
+                var f = x.Element("Filter");
+                c.FilterDescriptor = f == null ? null : new FilterDescriptor
+                {
+                    PropertyName = (string)f.Attribute("PropertyName"),
+                    Operator = (FilterOperator)Enum.Parse(typeof(FilterOperator), (string)f.Attribute("Operator")),
+                    IsFilterEditor = (bool)f.Attribute("IsFilterEditor"),
+                    Value = f.Attribute("Value") == null ? null : Convert.ChangeType((string)f.Attribute("Value"), Type.GetType((string)f.Attribute("Type")), System.Globalization.CultureInfo.InvariantCulture),
+                };
                 ordered.Add(c);
             }
             var rest = Columns.Where(c => !ordered.Contains(c)).ToList();

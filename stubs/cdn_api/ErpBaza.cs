@@ -12,11 +12,15 @@ namespace ErpStandIn
     public class ErpBaza
     {
         /// <summary>
-        /// Server of the ERP databases (a connection string without a database), from the
-        /// ERP_SQL_SERWER environment variable; by default the SQL Server stand-in on this machine.
+        /// Registry key of the ERP installation's own settings: value Serwer is the SQL Server that
+        /// holds the ERP databases (a connection string without a database). The program hands the
+        /// API only the company (database) and the operator; the real ERP finds the server in its
+        /// installation's configuration the same way.
         /// </summary>
-        public static string Serwer => Environment.GetEnvironmentVariable("ERP_SQL_SERWER")
-            ?? "Data Source=127.0.0.1,14330;User ID=sa;Password=sa;Encrypt=false";
+        public const string Klucz = @"Software\ErpStandIn";
+
+        public static string Serwer => Microsoft.Win32.Registry.CurrentUser.OpenSubKey(Klucz)?.GetValue("Serwer") as string
+            ?? throw new Exception(@"Instalacja ERP nie ma ustawionego serwera SQL (HKEY_CURRENT_USER\" + Klucz + ", wartość Serwer).");
 
         public string ConnString { get; }
         private readonly Dictionary<string, HashSet<string>> _kolumny = new Dictionary<string, HashSet<string>>(StringComparer.OrdinalIgnoreCase);

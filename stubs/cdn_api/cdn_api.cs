@@ -362,7 +362,12 @@ namespace cdn_api
                 { "Twr_GIDNumer", gid }, { "Twr_GIDTyp", 16 }, { "Twr_GIDFirma", 1 }, { "Twr_Kod", info.Kod }, { "Twr_Nazwa", info.Nazwa ?? "" },
                 { "Twr_EAN", info.EAN }, { "Twr_Jm", info.Jm }, { "Twr_Katalog", info.Symbol }, { "Twr_Typ", info.Typ }, { "Twr_Archiwalny", 0 },
                 { "Twr_StawkaPod", ErpBaza.Liczba(info.StawkaPod) }, { "Twr_StawkaPodSpr", ErpBaza.Liczba(info.StawkaPodSpr) },
-                { "Twr_GrupaPod", info.GrupaPod }, { "Twr_GrupaPodSpr", info.GrupaPodSpr }, { "Twr_CenaSpr", info.CenaSpr }, { "Twr_TwGNumer", info.TwGNumer }
+                { "Twr_GrupaPod", info.GrupaPod }, { "Twr_GrupaPodSpr", info.GrupaPodSpr }, { "Twr_CenaSpr", info.CenaSpr }
+            });
+            // A product belongs to its group through a row of the group tree.
+            b.Wstaw("cdn.TwrGrupy", new Dictionary<string, object>
+            {
+                { "TwG_GIDTyp", 16 }, { "TwG_GIDNumer", gid }, { "TwG_GrONumer", info.TwGNumer }, { "TwG_Kod", info.Kod }, { "TwG_Nazwa", info.Nazwa ?? "" }
             });
             info.GIDNumer = id = gid;
             _karty[gid] = s;

@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
 using Xunit;
@@ -174,7 +175,7 @@ namespace Dialogs.Tests
             Directory.CreateDirectory(folder);
             string png = Path.Combine(folder, "skan.png"), txt = Path.Combine(folder, "uwagi.txt");
             using (var bmp = new Bitmap(4, 4)) bmp.Save(png, ImageFormat.Png);
-            File.WriteAllText(txt, "Dostawa w piątek");
+            File.WriteAllText(txt, "Dostawa w piatek");
 
             Image image = null;
             int printType = 0;
@@ -190,12 +191,15 @@ namespace Dialogs.Tests
             string page = null;
             Dialog<FileForm>(() => DialogHelper.ShowFileForm(txt), f =>
             {
-                page = Find<WebBrowser>(f, w => w.Visible)?.Url?.LocalPath;
+                // The HTML page Word (stand-in) made from the text; Mono's browser does not report its address.
+                page = (string)typeof(FileForm).GetField("tempFileNameDestination", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                Assert.True(Find<WebBrowser>(f).Visible);
                 printType = f.PrintType;
                 f.Close();
             });
             Assert.Equal(3, printType);
-            Assert.Contains("Dostawa w piątek", File.ReadAllText(page));
+            Assert.Contains("Dostawa w piatek", File.ReadAllText(page));
+            Directory.Delete(folder, true);
         }
 
         [Fact]

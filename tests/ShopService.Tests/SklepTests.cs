@@ -144,6 +144,25 @@ namespace SklepTesty
         }
 
         [Fact]
+        public void PrzesylanieTowarow_TworzyProduktZProducentem()
+        {
+            Sql("INSERT INTO CDN.TwrGrupy (TwG_GIDNumer, TwG_GrONumer, TwG_GidTyp, TwG_Kod, TwG_Nazwa, TwG_CzasModyfikacji) VALUES (0, -1, -16, 'Grupy', 'Grupy', 0), (10, 0, -16, 'NAPOJE', 'Napoje', 0)");
+            Sql("INSERT INTO CDN.Producenci (Prd_Kod, Prd_Nazwa) VALUES ('SADY', 'Sady Polskie')");
+            Sql("INSERT INTO CDN.Towary (Twr_Kod, Twr_Nazwa, Twr_EAN, Twr_Opis, Twr_PrdID, Twr_TwGGIDNumer, Twr_NieAktywny, Twr_Stawka, Twr_Flaga, Twr_TS_Mod) VALUES ('SOK1', 'Sok jabłkowy', '5901234123457', 'Opis', 1, 10, 0, 23, 2, GETDATE())");
+            settings.PrzesTowTworzenieKod = settings.PrzesTowTworzenieEan = settings.PrzesTowTworzenieProducent = true;
+
+            Sklep.AktualizujTowary();
+
+            var produkty = Api("getInventoryProductsList", new { inventory_id = 1, page = 1 })["products"];
+            var produkt = Api("getInventoryProductsData", new { inventory_id = 1, products = new[] { (int)produkty.First.First["id"] } })["products"].First.First;
+            Assert.Equal("SOK1", (string)produkt["sku"]);
+            Assert.Equal("Sok jabłkowy", (string)produkt["text_fields"]["name"]);
+            Assert.Equal("Sady Polskie", (string)Api("getInventoryManufacturers")["manufacturers"].Single(x => (int)x["manufacturer_id"] == (int)produkt["manufacturer_id"])["name"]);
+            Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM norbeza.CtiECommerceSynchroTowary WHERE EST_ShopID IS NOT NULL")));
+            Assert.Empty(bledy);
+        }
+
+        [Fact]
         public void GusService_ZwracaDaneFirmyIZapamietujeJe()
         {
             var wynik = GusService.PobierzDaneKontrahentaSerwisuGus("526-025-02-74");

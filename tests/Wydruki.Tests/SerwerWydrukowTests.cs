@@ -14,12 +14,12 @@ namespace Wydruki.Tests
         private readonly Serwery _serwery;
         public SerwerWydrukowTests(Serwery serwery) { _serwery = serwery; }
 
-        private static DaneDoWydrukuAPI Dane(SystemERP system) => new DaneDoWydrukuAPI
+        private DaneDoWydrukuAPI Dane(SystemERP system) => new DaneDoWydrukuAPI
         {
             System = system,
             API_User = "ADMIN",
             API_Haslo = "tajne",
-            API_Firma = system == SystemERP.XL ? "XLW" : "OPTW",
+            API_Firma = system == SystemERP.XL ? _serwery.XL : _serwery.Optima,
             WydrukID = 7,
             ZrodloID = 3,
             FormatID = 2,
@@ -89,14 +89,14 @@ namespace Wydruki.Tests
                 MSSQL_Server = _serwery.SerwerSql,
                 MSSQL_User = "sa",
                 MSSQL_Password = Serwery.Haslo,
-                MSSQL_Database = "OPTW",
+                MSSQL_Database = _serwery.Optima,
                 WartosciParametrow = { { "NrDok", "FS/1/2024" } }
             };
 
             Assert.Equal(dane.ResultPath, Klient.WykonajWydrukCrystal(dane, Serwery.SerwerWydrukow));
             var pdf = File.ReadAllText(dane.ResultPath);
             Assert.Contains("Parametr NrDok = FS/1/2024", pdf);
-            Assert.Contains($"Tabela TraNag: serwer {_serwery.SerwerSql}, baza OPTW, uzytkownik sa", pdf);
+            Assert.Contains($"Tabela TraNag: serwer {_serwery.SerwerSql}, baza {_serwery.Optima}, uzytkownik sa", pdf);
         }
     }
 }

@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using ErpStandIn;
@@ -242,7 +243,31 @@ namespace CDNBase
         public override bool TrySetMember(SetMemberBinder binder, object value)
         {
             Ustaw(binder.Name, value);
+            // A VAT rate given as text ("23.00 %") sets the number beside it.
+            if ((binder.Name == "StawkaVat" || binder.Name == "StawkaVatZak") && decimal.TryParse(Regex.Match(Convert.ToString(value), @"^\s*[\d.]+").Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out var st))
+                Ustaw(binder.Name == "StawkaVat" ? "Stawka" : "StawkaZak", st);
             return true;
+        }
+
+        /// <summary>
+        /// A property that was never set holds an empty object, which reads as unset: equal to
+        /// null, "" and 0, and converted to the type's empty value.
+        /// </summary>
+        internal bool Pusty => _def == null && _wartosci.Count == 0;
+
+        public override bool TryBinaryOperation(BinaryOperationBinder binder, object arg, out object result)
+        {
+            result = null;
+            if (!Pusty || (binder.Operation != ExpressionType.Equal && binder.Operation != ExpressionType.NotEqual)) return false;
+            bool pusta = arg == null || arg as string == "" || (!(arg is string) && arg is IConvertible && Convert.ToDecimal(arg) == 0);
+            result = binder.Operation == ExpressionType.Equal ? pusta : !pusta;
+            return true;
+        }
+
+        public override bool TryConvert(ConvertBinder binder, out object result)
+        {
+            result = binder.Type == typeof(string) ? "" : binder.Type.IsValueType ? Activator.CreateInstance(binder.Type) : null;
+            return Pusty;
         }
 
         public override bool TryInvokeMember(InvokeMemberBinder binder, object[] args, out object result)
@@ -259,7 +284,7 @@ namespace CDNBase
             return false;
         }
 
-        private object Wartosc(string nazwa) => _wartosci.TryGetValue(nazwa, out var v) ? v : null;
+        private object Wartosc(string nazwa) => _wartosci.TryGetValue(nazwa, out var v) && !(v is Rekord r && r.Pusty) ? v : null;
         private static int IdRekordu(object o) => o is Rekord r ? r.ID : 0;
 
         internal void Usun()
@@ -277,10 +302,9 @@ namespace CDNBase
             var t = _def.Tabela.ToUpperInvariant();
             if (t == "CDN.TRANAG")
             {
-                w["TrN_PodmiotID"] = IdRekordu(Wartosc("Podmiot"));
-                w["TrN_OdbID"] = IdRekordu(Wartosc("Odbiorca"));
-                w["TrN_FPlId"] = IdRekordu(Wartosc("FormaPlatnosci"));
-                w["TrN_MagZrdId"] = Wartosc("MagazynZrodlowyID");
+                // A document read back keeps what this session did not set.
+                foreach (var p in new[] { "Podmiot=TrN_PodmiotID", "Odbiorca=TrN_OdbID", "FormaPlatnosci=TrN_FPlId", "MagazynZrodlowyID=TrN_MagZrdId" }.Select(x => x.Split('=')))
+                    if (ID == 0 || Wartosc(p[0]) != null) w[p[1]] = p[0].EndsWith("ID") ? Wartosc(p[0]) : IdRekordu(Wartosc(p[0]));
                 foreach (var a in new[] { "Pod", "Odb" })
                     if (Wartosc(a + "Adres") is Rekord adr)
                         foreach (var p in new[] { "Ulica", "NrDomu", "NrLokalu", "Miasto", "KodPocztowy", "Kraj", "Wojewodztwo" })
@@ -301,8 +325,17 @@ namespace CDNBase
                     foreach (var p in new[] { "Ulica", "NrDomu", "NrLokalu", "Miasto", "KodPocztowy", "Kraj", "Wojewodztwo" })
                         w["Knt_" + p] = adr.Wartosc(p);
                 var kraj = (Wartosc("NumerNIP") as Rekord)?.Wartosc("NIPKraj");
-                w["Knt_NipKraj"] = kraj;
-                w["Knt_NipPelny"] = kraj + "" + Wartosc("Nip");
+                if (ID == 0 || kraj != null)
+                {
+                    w["Knt_NipKraj"] = kraj;
+                    w["Knt_NipPelny"] = kraj + "" + Wartosc("Nip");
+                }
+            }
+            else if (t == "CDN.DOKATRYBUTY" && Convert.ToInt32(Wartosc("DeAID") ?? 0) == 0)
+            {
+                var dea = b.Wartosc("select DeA_DeAId from CDN.DefAtrybuty where DeA_Kod=@K", new Dictionary<string, object> { { "K", Wartosc("Kod") ?? "" } });
+                if (dea == null) throw new Exception("Nie znaleziono atrybutu " + Wartosc("Kod") + ".");
+                w["DAt_DeAId"] = dea;
             }
             else if (t == "CDN.TRAELEM" && Convert.ToInt32(Wartosc("TowarID") ?? 0) == 0)
             {

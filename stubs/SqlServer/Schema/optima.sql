@@ -15,7 +15,8 @@ CREATE TABLE CDN.DokAtrybuty (DAt_DAtID int IDENTITY(1,1) PRIMARY KEY, DAt_TrNId
 CREATE TABLE CDN.DokDefinicje (DDf_DDfID int IDENTITY(1,1) PRIMARY KEY, DDf_Symbol nvarchar(10), DDf_Klasa int, DDf_Nieaktywna tinyint DEFAULT 0, DDf_Numeracja nvarchar(100))
 CREATE TABLE CDN.FormyPlatnosci (FPl_FPlId int IDENTITY(1,1) PRIMARY KEY, FPl_Nazwa nvarchar(40), FPl_NieAktywny tinyint DEFAULT 0)
 CREATE TABLE CDN.Grupy (Gru_GruID int IDENTITY(1,1) PRIMARY KEY, Gru_Nazwa nvarchar(50), Gru_Typ int)
-CREATE TABLE CDN.Kontrahenci (Knt_KntId int IDENTITY(1,1) PRIMARY KEY, Knt_Kod nvarchar(50), Knt_Email nvarchar(255), Knt_Nip nvarchar(20), Knt_NipPelny nvarchar(20), Knt_Nieaktywny tinyint DEFAULT 0)
+CREATE TABLE CDN.Kontrahenci (Knt_KntId int IDENTITY(1,1) PRIMARY KEY, Knt_Kod nvarchar(50), Knt_Email nvarchar(255), Knt_Nip nvarchar(20), Knt_NipPelny nvarchar(20), Knt_Nieaktywny tinyint DEFAULT 0,
+  Knt_Nazwa1 nvarchar(255), Knt_Telefon nvarchar(50), Knt_NipKraj nvarchar(3), Knt_Ulica nvarchar(100), Knt_KodPocztowy nvarchar(10), Knt_Miasto nvarchar(50), Knt_Kraj nvarchar(50))
 CREATE TABLE CDN.Magazyny (Mag_MagId int IDENTITY(1,1) PRIMARY KEY, Mag_Symbol nvarchar(20), Mag_Nazwa nvarchar(50), Mag_NieAktywny tinyint DEFAULT 0)
 CREATE TABLE CDN.Producenci (Prd_PrdId int IDENTITY(1,1) PRIMARY KEY, Prd_Kod nvarchar(50), Prd_Nazwa nvarchar(255))
 CREATE TABLE CDN.TraNag (TrN_TrNID int IDENTITY(1,1) PRIMARY KEY, TrN_TypDokumentu int, TrN_Rodzaj int, TrN_Bufor smallint DEFAULT 0, TrN_Anulowany smallint DEFAULT 0,
@@ -24,7 +25,8 @@ CREATE TABLE CDN.TraNag (TrN_TrNID int IDENTITY(1,1) PRIMARY KEY, TrN_TypDokumen
   TrN_OdbNazwa1 nvarchar(255), TrN_OdbNazwa2 nvarchar(255), TrN_OdbNazwa3 nvarchar(255), TrN_OdbUlica nvarchar(100), TrN_OdbNrDomu nvarchar(20), TrN_OdbNrLokalu nvarchar(20),
   TrN_OdbMiasto nvarchar(50), TrN_OdbKodPocztowy nvarchar(10), TrN_OdbKraj nvarchar(50), TrN_PodNipE nvarchar(20),
   TrN_PodNazwa1 nvarchar(255), TrN_PodNazwa2 nvarchar(255), TrN_PodNazwa3 nvarchar(255), TrN_PodUlica nvarchar(100), TrN_PodNrDomu nvarchar(20), TrN_PodNrLokalu nvarchar(20),
-  TrN_PodMiasto nvarchar(50), TrN_PodKodPocztowy nvarchar(10), TrN_PodKraj nvarchar(50))
+  TrN_PodMiasto nvarchar(50), TrN_PodKodPocztowy nvarchar(10), TrN_PodKraj nvarchar(50),
+  TrN_NumerNr int, TrN_NumerObcy nvarchar(50), TrN_PodmiotID int, TrN_OdbID int, TrN_MagZrdId int)
 CREATE TABLE CDN.TraElem (TrE_TrEID int IDENTITY(1,1) PRIMARY KEY, TrE_TrNId int, TrE_TwrId int, TrE_TwrKod nvarchar(50), TrE_TwrNazwa nvarchar(255), TrE_TwrEAN nvarchar(40),
   TrE_TwrTyp smallint, TrE_Ilosc decimal(15,4), TrE_WartoscBruttoWal decimal(15,2), TrE_Stawka decimal(5,2), TrE_Flaga smallint, TrE_MagId int)
 -- links between documents (an order and the invoices or receipts made from it), read by CDN.powiazania

@@ -19,6 +19,7 @@ CREATE TABLE CDN.DaneObiekty (DAO_Id int IDENTITY(1,1) PRIMARY KEY, DAO_DABId in
 CREATE TABLE CDN.DokDefinicje (Dok_Id int IDENTITY(1,1) PRIMARY KEY, Dok_GIDTyp smallint)
 CREATE TABLE CDN.DokRelacje (DoR_Id int, DoR_MSTyp smallint, DoR_MSNumer int)
 CREATE TABLE CDN.Serie (SER_GIDNumer int IDENTITY(1,1) PRIMARY KEY, SER_Nazwa nvarchar(5))
+CREATE TABLE CDN.OpeKarty (Ope_GIDNumer int IDENTITY(1,1) PRIMARY KEY, Ope_Ident nvarchar(20) NOT NULL, Ope_Haslo nvarchar(50) DEFAULT '')
 CREATE TABLE CDN.KntKarty (Knt_GIDNumer int IDENTITY(1,1) PRIMARY KEY, Knt_GIDTyp smallint DEFAULT 32, Knt_GIDFirma int DEFAULT 1, Knt_Akronim nvarchar(20), Knt_Archiwalny smallint DEFAULT 0,
   Knt_Nazwa1 nvarchar(50) DEFAULT '', Knt_Nazwa2 nvarchar(50) DEFAULT '', Knt_Nazwa3 nvarchar(50) DEFAULT '', Knt_Nip nvarchar(13) DEFAULT '', Knt_NipE nvarchar(20) DEFAULT '',
   Knt_NipPrefiks nvarchar(2) DEFAULT '', Knt_EMail nvarchar(255) DEFAULT '', Knt_Telefon1 nvarchar(30) DEFAULT '', Knt_Ulica nvarchar(30) DEFAULT '', Knt_Adres nvarchar(30) DEFAULT '',
