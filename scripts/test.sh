@@ -5,12 +5,14 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build Integrator.sln -nologo -v q -clp:ErrorsOnly
 export MONO_IOMAP=all
+# The program's settings, tasks and logs (under LocalApplicationData) go to a folder of the run's own.
+export XDG_DATA_HOME=$(mktemp -d)
 # The SQL Server stand-in, on its own data folder; tests create and drop their databases in it.
 export SQLSTANDIN_PORT=${SQLSTANDIN_PORT:-14330} SQLSTANDIN_USER=sa SQLSTANDIN_PASSWORD='StandIn1!'
 export SQLSTANDIN_DATA=$(mktemp -d)
 dotnet stubs/SqlServer/bin/Debug/SqlServerStandIn.dll --port "$SQLSTANDIN_PORT" --data "$SQLSTANDIN_DATA" > "$SQLSTANDIN_DATA/server.log" 2>&1 &
 sqlserver=$!
-trap 'kill $sqlserver 2>/dev/null; rm -rf "$SQLSTANDIN_DATA"' EXIT
+trap 'kill $sqlserver 2>/dev/null; rm -rf "$SQLSTANDIN_DATA" "$XDG_DATA_HOME"' EXIT
 for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$SQLSTANDIN_PORT) 2>/dev/null && break; sleep 0.2; done
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"

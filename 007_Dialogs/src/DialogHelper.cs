@@ -42,6 +42,10 @@ namespace Dialogs
         /// ShowFakeProgress overwrites it, so only the latest window gets closed.
         /// </summary>
         IntPtr secondThreadFormHandle = IntPtr.Zero;
+        /// <summary>
+        /// The latest fake progress window's thread; HideProgress waits for it to end.
+        /// </summary>
+        Thread secondThread;
 
         /// <summary>
         /// Runs on the new thread. Application.Run gives the form its own message loop and returns
@@ -51,7 +55,7 @@ namespace Dialogs
         {
             System.Windows.Forms.Application.Run(state as System.Windows.Forms.Form);
         }
-        public void RunInNewThread(RadForm form, bool isBackground)
+        public Thread RunInNewThread(RadForm form, bool isBackground)
         {
             // A form that already has a handle is bound to a thread, so each form can be started
             // this way only once, before it is shown.
@@ -62,6 +66,7 @@ namespace Dialogs
             // When true, the window does not keep the process alive after the other threads exit.
             t.IsBackground = isBackground;
             t.Start(form);
+            return t;
         }
 
         /// <summary>
@@ -106,7 +111,7 @@ namespace Dialogs
             // and may exist before this method returns.
             form.HandleCreated += SecondFormHandleCreated;
             form.HandleDestroyed += SecondFormHandleDestroyed;
-            this.RunInNewThread(form, true);
+            this.secondThread = this.RunInNewThread(form, true);
         }
 
 
@@ -158,6 +163,13 @@ namespace Dialogs
                     // Cleared so the next ShowProgress can open a new window.
                     this.progressForm = null;
                 }
+                // Waits until the fake window has closed and its thread has ended, so a caller
+                // that exits next (the print server) does not abort that background thread in
+                // the middle of disposing the form. Not on that thread itself, which calls here
+                // from SecondFormHandleCreated.
+                Thread watek = this.secondThread;
+                if (watek != null && watek != Thread.CurrentThread)
+                    watek.Join(5000);
             }
             catch { }
         }

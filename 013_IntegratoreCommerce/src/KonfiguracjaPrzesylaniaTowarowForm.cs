@@ -1,5 +1,6 @@
 using Models;
 using Models.TwrAtrybut;
+using TwrAtrybut = Models.TwrAtrybut;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -11,6 +11,7 @@ using System.IO;
 using Models.Towar;
 using ShopService;
 using Models.Atrybut;
+using Zdjecie = Models.Zdjecie;
 
 namespace Integrator_eCommerce
 {

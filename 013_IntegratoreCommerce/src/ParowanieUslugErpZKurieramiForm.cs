@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Integrator_eCommerce.Logika;
 using Models;
 
 using Utilities;
 using Models.Atrybut;
 using System.Threading.Tasks;
-using Usluga;
 using Models.Towar;
 
 namespace Integrator_eCommerce

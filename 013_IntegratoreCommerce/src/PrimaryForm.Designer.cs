@@ -36,8 +36,17 @@ namespace Integrator_eCommerce
             this.postepLbl = new System.Windows.Forms.ToolStripStatusLabel();
             this.polaczenieErpTP = new System.Windows.Forms.TabPage();
             this.polaczenieErpUC = new Integrator_eCommerce.PolaczenieErpUC();
+            this.zamowieniaTP = new System.Windows.Forms.TabPage();
+            this.zamowieniaUC = new Integrator_eCommerce.ZamowieniaUC();
+            this.towaryTP = new System.Windows.Forms.TabPage();
+            this.towaryUC = new Integrator_eCommerce.TowaryUC();
+            this.serwisTP = new System.Windows.Forms.TabPage();
+            this.serwisUC = new Integrator_eCommerce.SerwisUC();
             this.zakladkiTC.SuspendLayout();
             this.polaczenieErpTP.SuspendLayout();
+            this.zamowieniaTP.SuspendLayout();
+            this.towaryTP.SuspendLayout();
+            this.serwisTP.SuspendLayout();
             this.statusSS.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -58,6 +67,39 @@ namespace Integrator_eCommerce
             // 
             this.polaczenieErpUC.Dock = System.Windows.Forms.DockStyle.Fill;
             this.polaczenieErpUC.Name = "polaczenieErpUC";
+            // 
+            // zamowieniaTP (added to zakladkiTC only while a licence is loaded)
+            // 
+            this.zamowieniaTP.Controls.Add(this.zamowieniaUC);
+            this.zamowieniaTP.Name = "zamowieniaTP";
+            this.zamowieniaTP.Text = "Zamówienia";
+            // 
+            // zamowieniaUC
+            // 
+            this.zamowieniaUC.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.zamowieniaUC.Name = "zamowieniaUC";
+            // 
+            // towaryTP (shown only with a licence, see zakladkiLicencjonowane)
+            // 
+            this.towaryTP.Controls.Add(this.towaryUC);
+            this.towaryTP.Name = "towaryTP";
+            this.towaryTP.Text = "Towary";
+            // 
+            // towaryUC
+            // 
+            this.towaryUC.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.towaryUC.Name = "towaryUC";
+            // 
+            // serwisTP (shown only with a licence, see zakladkiLicencjonowane)
+            // 
+            this.serwisTP.Controls.Add(this.serwisUC);
+            this.serwisTP.Name = "serwisTP";
+            this.serwisTP.Text = "Serwis";
+            // 
+            // serwisUC
+            // 
+            this.serwisUC.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.serwisUC.Name = "serwisUC";
             // 
             // statusSS
             // 
@@ -90,6 +132,9 @@ namespace Integrator_eCommerce
             this.Load += new System.EventHandler(this.PrimaryForm_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.PrimaryForm_FormClosing);
             this.polaczenieErpTP.ResumeLayout(false);
+            this.zamowieniaTP.ResumeLayout(false);
+            this.towaryTP.ResumeLayout(false);
+            this.serwisTP.ResumeLayout(false);
             this.zakladkiTC.ResumeLayout(false);
             this.statusSS.ResumeLayout(false);
             this.statusSS.PerformLayout();
@@ -106,6 +151,12 @@ namespace Integrator_eCommerce
         private System.Windows.Forms.ToolStripStatusLabel postepLbl;
         private System.Windows.Forms.TabPage polaczenieErpTP;
         private PolaczenieErpUC polaczenieErpUC;
+        private System.Windows.Forms.TabPage zamowieniaTP;
+        private ZamowieniaUC zamowieniaUC;
+        private System.Windows.Forms.TabPage towaryTP;
+        private TowaryUC towaryUC;
+        private System.Windows.Forms.TabPage serwisTP;
+        private SerwisUC serwisUC;
         /// <summary>Tabs shown only while a licence is loaded.</summary>
         private readonly System.Collections.Generic.List<System.Windows.Forms.TabPage> zakladkiLicencjonowane = new System.Collections.Generic.List<System.Windows.Forms.TabPage>();
     }

@@ -27,6 +27,10 @@ namespace Integrator_eCommerce
         public PrimaryForm(bool czyPoprawneWczytanieUstawien)
         {
             InitializeComponent();
+            // Licensed tabs, in the order they are shown.
+            zakladkiLicencjonowane.Add(towaryTP);
+            zakladkiLicencjonowane.Add(zamowieniaTP);
+            zakladkiLicencjonowane.Add(serwisTP);
             this.czyPoprawneWczytanieUstawien = czyPoprawneWczytanieUstawien;
             Utilities.ProgressBar.GetInstance().Zmiana += postepZmiana;
         }
@@ -88,7 +92,7 @@ namespace Integrator_eCommerce
                 return;
             zakladkiTC.Enabled = true;
             postepPB.Visible = false;
-            postepLbl.Text = "";
+            // The label keeps the job's closing summary (with its error count) in view.
             UseWaitCursor = false;
         }
 

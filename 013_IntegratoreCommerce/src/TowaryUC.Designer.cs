@@ -45,6 +45,7 @@ namespace Integrator_eCommerce
             this.konfiguracjaPobieraniaTowarowBtn = new Telerik.WinControls.UI.RadButton();
             this.konfiguracjaCenBtn = new Telerik.WinControls.UI.RadButton();
             this.konfiguracjaMagazynowBtn = new Telerik.WinControls.UI.RadButton();
+            this.konfiguracjaZdjecBtn = new Telerik.WinControls.UI.RadButton();
             this.StanyMagAktualizacjaRoznicowaChB = new Telerik.WinControls.UI.RadCheckBox();
             this.CenyAktualizacjaRoznicowaChB = new Telerik.WinControls.UI.RadCheckBox();
             this.TowaryAktualizacjaRoznicowaChB = new Telerik.WinControls.UI.RadCheckBox();
@@ -341,6 +342,7 @@ namespace Integrator_eCommerce
             this.tableLayoutPanel2.Controls.Add(this.konfiguracjaPobieraniaTowarowBtn, 0, 1);
             this.tableLayoutPanel2.Controls.Add(this.konfiguracjaCenBtn, 1, 0);
             this.tableLayoutPanel2.Controls.Add(this.konfiguracjaMagazynowBtn, 0, 0);
+            this.tableLayoutPanel2.Controls.Add(this.konfiguracjaZdjecBtn, 0, 3);
             this.tableLayoutPanel2.Dock = System.Windows.Forms.DockStyle.Top;
             this.tableLayoutPanel2.Location = new System.Drawing.Point(2, 18);
             this.tableLayoutPanel2.Name = "tableLayoutPanel2";
@@ -403,6 +405,13 @@ namespace Integrator_eCommerce
             this.konfiguracjaCenBtn.TabIndex = 23;
             this.konfiguracjaCenBtn.Text = "Ceny";
             this.konfiguracjaCenBtn.Click += new System.EventHandler(this.konfiguracjaCenBtn_Click);
+            // 
+            // konfiguracjaZdjecBtn
+            // 
+            this.konfiguracjaZdjecBtn.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.konfiguracjaZdjecBtn.Name = "konfiguracjaZdjecBtn";
+            this.konfiguracjaZdjecBtn.Text = "Zdjęcia";
+            this.konfiguracjaZdjecBtn.Click += new System.EventHandler(this.konfiguracjaZdjecBtn_Click);
             // 
             // konfiguracjaMagazynowBtn
             // 
@@ -541,6 +550,7 @@ namespace Integrator_eCommerce
         private Telerik.WinControls.UI.RadScrollablePanel radScrollablePanel1;
         private Telerik.WinControls.UI.RadGroupBox radGroupBox1;
         private Telerik.WinControls.UI.RadButton konfiguracjaMagazynowBtn;
+        private Telerik.WinControls.UI.RadButton konfiguracjaZdjecBtn;
         private Telerik.WinControls.UI.RadButton przesylanieTowarowBtn;
         private Telerik.WinControls.UI.RadCheckBox TowaryAktualizacjaRoznicowaChB;
         private Telerik.WinControls.UI.RadButton konfiguracjaCenBtn;

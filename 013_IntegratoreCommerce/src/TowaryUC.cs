@@ -371,6 +371,22 @@ namespace Integrator_eCommerce
             }
         }
 
+        private void konfiguracjaZdjecBtn_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                using (KonfiguracjaZrodlaZdjecForm frm = new KonfiguracjaZrodlaZdjecForm())
+                {
+                    frm.ShowDialog();
+                }
+            }
+            catch (Exception ex)
+            {
+                ex.ErrorLog();
+                MessageBox.Show("Wystąpił błąd " + ex.Message);
+            }
+        }
+
         private void TowaryPrzesylanieAtrybutowChB_CheckStateChanged(object sender, EventArgs e)
         {
             Settings.GetInstance().TowaryPrzesylanieAtrybutow = TowaryPrzesylanieAtrybutowChB.Checked;

@@ -124,7 +124,8 @@ namespace Integrator_eCommerce
                             return false;
                     }
                 }
-                client.ShopService.PobierzZamowienia(clientAPI, zamowienieId);
+                // Waits for the whole download, so the caller's PrzetwarzanieZadanStop comes after it.
+                client.ShopService.PobierzZamowienia(clientAPI, zamowienieId).GetAwaiter().GetResult();
 
                 return true;
             }

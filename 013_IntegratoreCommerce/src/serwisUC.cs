@@ -11,7 +11,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Utilities;
 using Utilities.ExtentionsMethods;
-using WeryfikacjaKompatybilnosciZOptimaLib;
 
 namespace Integrator_eCommerce
 {

@@ -45,9 +45,10 @@ namespace ShopService
                 OutputPath = string.Format("{0}{1}.pdf", Path.GetTempPath(), Guid.NewGuid())
             };
 
-            // The print server is looked up next to the running process's main module, not in the
-            // working directory.
-            string sciezkaSerwera = Path.Combine(Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName), "SerwerWydrukowUniwersalny\\OptimaWydrukiSerwer.exe");
+            // The print server is looked up beside the program, not in the working directory. The
+            // program's folder is the application base, since under Mono the process's main module
+            // is the mono runtime itself, and the path is joined per part for Mono's separators.
+            string sciezkaSerwera = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SerwerWydrukowUniwersalny", "OptimaWydrukiSerwer.exe");
 
             return OptimaWydrukiKlient.OptimaWydrukiKlient.WykonajWydruk(daneDoWydruku, sciezkaSerwera);
         }

@@ -250,7 +250,7 @@ class Shop
                 {
                     var inv = invoices.Find(p["invoice_id"], "ERROR_INVOICE_NOT_FOUND");
                     string file = (string)p["file"] ?? "";
-                    if (file.StartsWith("data:")) Convert.FromBase64String(file[5..]);
+                    if (file.StartsWith("data:")) { if (!Encoding.ASCII.GetString(Convert.FromBase64String(file[5..])).StartsWith("%PDF")) throw new ApiError("ERROR_FILE", "File is not a PDF"); }
                     else if (!file.StartsWith("url:")) throw new ApiError("ERROR_FILE", "File must start with data: or url:");
                     inv["file"] = file; inv["external_invoice_number"] = (string)p["external_invoice_number"] ?? "";
                     return new();

@@ -96,10 +96,11 @@ namespace Telerik.WinControls.UI
                 var args = new CheckStateChangingEventArgs(CheckState, value);
                 CheckStateChanging?.Invoke(this, args);
                 if (args.Cancel) return;
-                Checked = target;
+                // The others in the group go off first, so the one switched on raises the last event.
                 if (target && Parent != null)
                     foreach (Control c in Parent.Controls)
                         if (c != this && c is RadRadioButton rb && rb.Checked) rb.Checked = false;
+                Checked = target;
             }
         }
         public ToggleState ToggleState { get { return Toggle.From(CheckState); } set { CheckState = Toggle.To(value); } }

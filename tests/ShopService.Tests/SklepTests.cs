@@ -1,4 +1,6 @@
 using DaneKontrahentaLib;
+using ApiBuilder;
+using ApiKlient;
 using Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -12,6 +14,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Threading;
+using Integrator_eCommerce.Helpers;
+using Microsoft.Win32;
 using Xunit;
 
 namespace SklepTesty
@@ -37,7 +42,10 @@ namespace SklepTesty
 
         public SklepTests()
         {
-            Sql("EXEC sp_standin_create_erp 'optima', '" + baza + "'", "master");
+            Sql("EXEC sp_standin_create_erp 'optima', '" + baza + "', '" + baza + "_KNF'", "master");
+            Sql("INSERT INTO CDN.Operatorzy (Ope_Kod, Ope_Haslo) VALUES ('ADMIN', 'tajne')", baza + "_KNF");
+            using (var klucz = Registry.CurrentUser.CreateSubKey(@"Software\ErpStandIn"))
+                klucz.SetValue("Serwer", $"Data Source=127.0.0.1,{Port};User ID=sa;Password={Haslo};Encrypt=false");
             sklepUrl = Uruchom("BaseLinker", "");
             string[] zewnetrzne = Uruchom("ExternalServices", "--mail " + maile).Split(' ');
             rejestry = procesy.Last();
@@ -47,6 +55,10 @@ namespace SklepTesty
             settings.MssqlUser = "sa";
             settings.MssqlHaslo = Haslo;
             settings.MssqlNT = false;
+            settings.MssqlBazaKonfiguracyjna = baza + "_KNF";
+            settings.ErpFirma = baza;
+            settings.ErpUser = "ADMIN";
+            settings.ErpHaslo = "tajne";
             settings.ShopApiToken = "test-token";
             settings.ShopApiUrl = sklepUrl;
             settings.BialaListaApiUrl = zewnetrzne[0];
@@ -69,6 +81,8 @@ namespace SklepTesty
             procesy.ForEach(x => { if (!x.HasExited) x.Kill(); });
             SqlConnection.ClearAllPools();
             Sql("DROP DATABASE " + baza, "master");
+            Sql("DROP DATABASE " + baza + "_KNF", "master");
+            if (Directory.Exists(maile)) Directory.Delete(maile, true);
         }
 
         /// <summary>Starts a built stand-in on free loopback ports and returns the address it prints.</summary>
@@ -79,14 +93,60 @@ namespace SklepTesty
             return proces.StandardOutput.ReadLine().Substring("LISTENING ".Length);
         }
 
+        private SqlConnection Polaczenie(string bazaDanych = null) => new SqlConnection("Server=127.0.0.1," + Port + ";Database=" + (bazaDanych ?? baza) + ";User ID=sa;Password=" + Haslo + ";Encrypt=false;Pooling=false");
+
         private object Sql(string zapytanie, string bazaDanych = null)
         {
-            using (var polaczenie = new SqlConnection("Server=127.0.0.1," + Port + ";Database=" + (bazaDanych ?? baza) + ";User ID=sa;Password=" + Haslo + ";Encrypt=false;Pooling=false"))
+            using (var polaczenie = Polaczenie(bazaDanych))
             {
                 polaczenie.Open();
                 return new SqlCommand(zapytanie, polaczenie).ExecuteScalar();
             }
         }
+
+        /// <summary>Inserts rows (the values one row after another) into a table of the ERP database.</summary>
+        private void Wstaw(string tabela, string kolumny, params object[] wartosci)
+        {
+            int n = kolumny.Split(',').Length;
+            var wiersze = Enumerable.Range(0, wartosci.Length / n).Select(w => "(" + string.Join(",", Enumerable.Range(w * n, n).Select(i => "@p" + i)) + ")");
+            using (var polaczenie = Polaczenie())
+            using (var polecenie = new SqlCommand($"INSERT INTO {tabela} ({kolumny}) VALUES {string.Join(",", wiersze)}", polaczenie))
+            {
+                for (int i = 0; i < wartosci.Length; i++) polecenie.Parameters.AddWithValue("@p" + i, wartosci[i] ?? DBNull.Value);
+                polaczenie.Open();
+                polecenie.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>An ERP product (Optima) already sent to the shop: the card, the shop product and the sync row; returns the shop id.</summary>
+        private int TowarWSklepie(string kod)
+        {
+            Wstaw("CDN.Towary", "Twr_Kod,Twr_Nazwa", kod, "Towar " + kod);
+            int id = (int)Api("addInventoryProduct", new { inventory_id = 1, sku = kod, text_fields = new { name = "Towar " + kod } })["product_id"];
+            Wstaw("norbeza.CtiECommerceSynchroTowary", "EST_ErpID,EST_ShopID", Convert.ToInt32(Sql("SELECT Twr_TwrId FROM CDN.Towary WHERE Twr_Kod='" + kod + "'")), id);
+            return id;
+        }
+
+        /// <summary>ERP product groups: NAPOJE (10) under the root, SOKI (11) under NAPOJE.</summary>
+        private void GrupyErp() => Wstaw("CDN.TwrGrupy", "TwG_GIDNumer,TwG_GrONumer,TwG_GidTyp,TwG_Kod,TwG_Nazwa,TwG_CzasModyfikacji", 0, -1, -16, "Grupy", "Grupy", 0, 10, 0, -16, "NAPOJE", "Napoje", 0, 11, 10, -16, "SOKI", "Soki", 0);
+
+        private JToken ProduktWSklepie(int id) => Api("getInventoryProductsData", new { inventory_id = 1, products = new[] { id } })["products"][id.ToString()];
+
+        /// <summary>The ERP API client as the program's tabs create it.</summary>
+        private KlientAPI Klient() => new KlientAPI(new ApiDaneDoLogowania(settings.ErpFirma, settings.ErpUser, settings.ErpHaslo, WersjaApiHelper.WersjaApi(), "", settings.UtworzConnectionStringDoDB("", 400)));
+
+        /// <summary>Waits for a job that goes on in the background (the order import awaits the VIES check) to show its end on the progress bar.</summary>
+        private static void Czekaj(string koniec)
+        {
+            for (int i = 0; i < 300 && !Utilities.ProgressBar.GetInstance().Tekst.StartsWith(koniec); i++) Thread.Sleep(100);
+            Assert.StartsWith(koniec, Utilities.ProgressBar.GetInstance().Tekst);
+        }
+
+        /// <summary>A one-product order with delivery put into the shop, as a marketplace would.</summary>
+        private int Zamowienie(string nip, string kraj, string kodKraju, string platnosc = "Przelew") =>
+            (int)Api("addOrder", new { order_status_id = 1, email = "kupiec@example.com", phone = "500100200", payment_method = platnosc, delivery_method = "Kurier", delivery_price = 15m, currency = "PLN",
+                invoice_fullname = "Jan Nowak", invoice_company = "Firma", invoice_nip = nip, invoice_address = "Polna 1", invoice_postcode = "00-001", invoice_city = "Miasto", invoice_country = kraj, invoice_country_code = kodKraju,
+                want_invoice = 1, products = new[] { new { sku = "SOK1", name = "Sok", price_brutto = 12.3m, tax_rate = 23, quantity = 2 } } })["order_id"];
 
         /// <summary>Calls the shop API directly, as the shop's own panel would.</summary>
         private JObject Api(string metoda, object parametry = null)
@@ -132,7 +192,7 @@ namespace SklepTesty
         [Fact]
         public void PrzesylanieGrupTowarowych_TworzyKategorieWSklepie()
         {
-            Sql("INSERT INTO CDN.TwrGrupy (TwG_GIDNumer, TwG_GrONumer, TwG_GidTyp, TwG_Kod, TwG_Nazwa, TwG_CzasModyfikacji) VALUES (0, -1, -16, 'Grupy', 'Grupy', 0), (10, 0, -16, 'NAPOJE', 'Napoje', 0), (11, 10, -16, 'SOKI', 'Soki', 0)");
+            GrupyErp();
 
             Sklep.AktualizujGrupyTowarowe();
 
@@ -159,6 +219,186 @@ namespace SklepTesty
             Assert.Equal("Sok jabłkowy", (string)produkt["text_fields"]["name"]);
             Assert.Equal("Sady Polskie", (string)Api("getInventoryManufacturers")["manufacturers"].Single(x => (int)x["manufacturer_id"] == (int)produkt["manufacturer_id"])["name"]);
             Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM norbeza.CtiECommerceSynchroTowary WHERE EST_ShopID IS NOT NULL")));
+            Assert.Empty(bledy);
+        }
+
+        [Fact]
+        public void PrzesylanieCenIStanow_WedlugSparowanychGrupCenIMagazynow()
+        {
+            int produkt = TowarWSklepie("SOK1");
+            Wstaw("CDN.TwrCeny", "TwC_TwrID,TwC_TwCNumer,TwC_Typ,TwC_Wartosc", 1, 2, 2, 12.3456m);
+            Wstaw("norbeza.CtiECommerceCenySparowane", "EC_ErpID,EC_ShopID,EC_ShopCenaTyp,EC_Przelicznik", 2, 1, 2, 100m);
+            Wstaw("CDN.Magazyny", "Mag_Symbol,Mag_Nazwa", "MAG", "Magazyn");
+            Wstaw("CDN.TwrIlosci", "TwI_TwrId,TwI_MagId,TwI_Data,TwI_Ilosc", 1, 1, DateTime.Today.AddDays(-1), 7m);
+            Wstaw("norbeza.CtiECommerceMagazynySparowane", "EM_ErpID,EM_ShopID", 1, 1);
+
+            Sklep.AktualizujCeny();
+            Sklep.AktualizujStanyMagazynowe();
+
+            var dane = ProduktWSklepie(produkt);
+            Assert.Equal(12.35m, (decimal)dane["prices"]["1"]);
+            Assert.Equal(7m, (decimal)dane["stock"]["bl_1"]);
+            Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM norbeza.CtiECommerceSynchroTwrCeny")));
+            Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM norbeza.CtiECommerceSynchroStanyMag WHERE ESM_StanMagErp = 7")));
+            Assert.Empty(bledy);
+        }
+
+        [Fact]
+        public void ParowanieGrupITowarow_ZWariantamiIBez()
+        {
+            GrupyErp();
+            int napoje = (int)Api("addInventoryCategory", new { inventory_id = 1, name = "NAPOJE", parent_id = 0 })["category_id"];
+            int soki = (int)Api("addInventoryCategory", new { inventory_id = 1, name = "SOKI", parent_id = napoje })["category_id"];
+            Wstaw("CDN.Towary", "Twr_Kod,Twr_Nazwa", "SOK1", "Sok", "SOK1-1L", "Sok 1 l");
+            int produkt = (int)Api("addInventoryProduct", new { inventory_id = 1, sku = "SOK1" })["product_id"];
+            int wariant = (int)Api("addInventoryProduct", new { inventory_id = 1, parent_id = produkt, sku = "SOK1-1L" })["product_id"];
+
+            Sklep.ParujGrupyTowarowe();
+            Sklep.ParujTowary(false);
+            Assert.Equal(produkt, Convert.ToInt32(Sql("SELECT EST_ShopID FROM norbeza.CtiECommerceSynchroTowary WHERE EST_ErpID = 1")));
+            Assert.Null(Sql("SELECT EST_ShopID FROM norbeza.CtiECommerceSynchroTowary WHERE EST_ErpID = 2"));
+            Sklep.ParujTowary(true);
+
+            Assert.Equal(wariant, Convert.ToInt32(Sql("SELECT EST_ShopID FROM norbeza.CtiECommerceSynchroTowary WHERE EST_ErpID = 2")));
+            Assert.Equal(soki, Convert.ToInt32(Sql("SELECT ESG_ShopID FROM norbeza.CtiECommerceSynchroTwrGrupy WHERE ESG_ErpID = 11 AND ESG_ShopParentID = " + napoje)));
+            Assert.Empty(bledy);
+        }
+
+        [Fact]
+        public void PobieranieZamowien_TworzyLubDopasowujeKontrahentaIDokumentOrazRaport()
+        {
+            Wstaw("CDN.Towary", "Twr_Kod,Twr_Nazwa,Twr_Typ", "SOK1", "Sok", 1, "KURIER", "Kurier", 0);
+            Wstaw("CDN.FormyPlatnosci", "FPl_Nazwa", "PRZELEW");
+            Wstaw("CDN.Kontrahenci", "Knt_Kod,Knt_Nip,Knt_Nazwa1", "STALY", "7770001111", "Stały klient");
+            int pl = Zamowienie("526-025-02-74", "Polska", "PL"), eu = Zamowienie("12345678", "Czechy", "CZ"), staly = Zamowienie("7770001111", "Polska", "PL"), zle = Zamowienie("", "Polska", "PL", "Gotówka");
+            settings.ZamowieniaPobieraneStatusy = new List<StatusZamowienia> { new StatusZamowienia(1, "Nowe zamówienia") };
+            settings.KontrahenciTworzenieNazwyPodmiotu.Zapytanie = Sklep.TworzeniePodmiotNazwaZapytanie;
+            settings.KontrahenciTworzenieKoduKontrahenta.Zapytanie = Sklep.TworzenieKntKodZapytanie;
+            settings.ZamowieniaTworzenieNazwyFormyPlatnosci.Zapytanie = Sklep.TworzenieFormaPlatnosciNazwaZapytanie;
+            settings.ZamowieniaTworzenieKoduUslugiDostawy.Zapytanie = Sklep.TworzenieUslugaDostawyKodZapytanie;
+            settings.KonfZamowieniaPoleDodatZapytanieList = new List<PoleDodatkoweZapytanie> { new PoleDodatkoweZapytanie(101, "Numer dokumentu ERP", "select @NrZamERP") };
+            settings.KontrahenciIdentyfikujPoNip = settings.KontrahenciWeryfikujWBialejLiscie = settings.KontrahenciPodatnikVatPodmiotGosp = settings.RaportowanieEmaiImportZamowien = true;
+
+            Sklep.PobierzZamowienia(Klient());
+            Czekaj("Import zamówień - Zakończono");
+
+            Assert.Equal(1, Convert.ToInt32(Sql("SELECT Knt_PodatekVat FROM CDN.Kontrahenci WHERE Knt_Nip = '5260250274'")));
+            Assert.Equal(1, Convert.ToInt32(Sql("SELECT Knt_PodatekVat FROM CDN.Kontrahenci WHERE Knt_Nip = '12345678'")));
+            Assert.Equal(3, Convert.ToInt32(Sql("SELECT COUNT(*) FROM CDN.Kontrahenci")));
+            foreach (int zamowienie in new[] { pl, eu, staly })
+            {
+                int dokument = Convert.ToInt32(Sql("SELECT ESZ_ErpID FROM norbeza.CtiECommerceSynchroZamowienia WHERE ESZ_ShopID = " + zamowienie));
+                Assert.Equal(2, Convert.ToInt32(Sql("SELECT COUNT(*) FROM CDN.TraElem WHERE TrE_TrNId = " + dokument)));
+                Assert.Equal(Sql("SELECT TrN_NumerPelny FROM CDN.TraNag WHERE TrN_TrNID = " + dokument), (string)Api("getOrders", new { order_id = zamowienie, include_custom_extra_fields = true })["orders"][0]["custom_extra_fields"]["101"]);
+            }
+            Assert.Equal("STALY", Sql("SELECT Knt_Kod FROM CDN.Kontrahenci JOIN CDN.TraNag ON TrN_PodmiotID = Knt_KntId JOIN norbeza.CtiECommerceSynchroZamowienia ON ESZ_ErpID = TrN_TrNID WHERE ESZ_ShopID = " + staly));
+            string mail = File.ReadAllText(Directory.GetFiles(maile).Single());
+            Assert.Equal($"Zamówienie id={zle} - nie znaleziono w ERP formy płatności GOTÓWKA", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(mail.Substring(mail.IndexOf("\r\n\r\n")))).Trim());
+        }
+
+        [Fact]
+        public void AktualizacjaStatusow_UstawiaOstatniOsiagnietyStatus()
+        {
+            int zamowienie = Zamowienie("", "Polska", "PL");
+            Wstaw("CDN.TraNag", "TrN_TypDokumentu,TrN_NumerPelny,TrN_NrListuPrzewozowego", 308, "RO/1/2024", "PKG1");
+            Wstaw("norbeza.CtiECommerceSynchroZamowienia", "ESZ_ErpID,ESZ_ShopID,ESZ_ShopStatusID,ESZ_DataDodaniaDoErp,ESZ_Kierunek", 1, zamowienie, 1, DateTime.Now, 0);
+            settings.StatusyPoPobraniu = 2;
+            settings.StatusyNadanieNrPrzewozowego = 3;
+
+            Sklep.AktualizujStatusyZamowien();
+
+            Assert.Equal(3, (int)Api("getOrders", new { order_id = zamowienie })["orders"][0]["order_status_id"]);
+            Assert.Equal(3, Convert.ToInt32(Sql("SELECT ESZ_ShopStatusID FROM norbeza.CtiECommerceSynchroZamowienia")));
+            Assert.Empty(bledy);
+        }
+
+        [Fact]
+        public void PrzesylanieFaktur_WystawiaFaktureIPrzesylaWydrukSerweraWydrukow()
+        {
+            int zamowienie = Zamowienie("", "Polska", "PL");
+            Wstaw("CDN.TraNag", "TrN_TypDokumentu,TrN_Rodzaj,TrN_NumerPelny", 308, 308000, "RO/1/2024", 302, 302000, "FA/1/2024");
+            Wstaw("CDN.TraNagRelacje", "TrR_TrNId,TrR_RelTrNId", 1, 2);
+            Wstaw("norbeza.CtiECommerceSynchroZamowienia", "ESZ_ErpID,ESZ_ShopID,ESZ_ShopStatusID,ESZ_DataDodaniaDoErp,ESZ_Kierunek", 1, zamowienie, 1, DateTime.Now, 0);
+            settings.WysylkaFakturSeriaFakturySklep = 1;
+            settings.WysylkaFakturGenerujPdfFaktury = true;
+
+            Sklep.PrzeslijFaktury(Klient());
+
+            var faktura = Api("getInvoices", new { order_id = zamowienie })["invoices"].Single();
+            Assert.Equal("FA/1/2024", (string)faktura["external_invoice_number"]);
+            Assert.True((bool)Sql("SELECT EWF_PrzeslanoWydruk FROM norbeza.CtiECommerceWysylkaFaktur WHERE EWF_ShopID = " + (int)faktura["invoice_id"]));
+            Assert.Empty(bledy);
+        }
+
+        [Fact]
+        public void PrzesylanieZamowien_TworzyZamowienieWSklepie()
+        {
+            Wstaw("CDN.TraNag", "TrN_TypDokumentu,TrN_NumerPelny,TrN_DataWys,TrN_Waluta,TrN_OdbEmail,TrN_OdbMiasto,TrN_OdbKraj", 308, "RO/1/2024", DateTime.Today, "PLN", "kupiec@example.com", "Kraków", "Polska");
+            Wstaw("CDN.TraElem", "TrE_TrNId,TrE_TwrKod,TrE_TwrNazwa,TrE_TwrTyp,TrE_Ilosc,TrE_WartoscBruttoWal,TrE_Stawka", 1, "SOK1", "Sok", 1, 2m, 24.6m, 23m, 1, "KURIER", "Kurier", 0, 1m, 15m, 23m);
+            settings.WysylkaZamRezerwacjeBufor = settings.WysylkaZamRezerwacjePotwierdzone = true;
+            settings.WysylkaZamStatusPrzeslanegoZamowienia = new StatusZamowienia(2, "W realizacji");
+
+            Sklep.PrzeslijZamowienia();
+
+            int zamowienie = Convert.ToInt32(Sql("SELECT ESZ_ShopID FROM norbeza.CtiECommerceSynchroZamowienia WHERE ESZ_ErpID = 1 AND ESZ_Kierunek = 1"));
+            var dane = Api("getOrders", new { order_id = zamowienie })["orders"][0];
+            Assert.Equal(new object[] { 2, "KURIER", 15m, "Kraków", "SOK1", 2m }, new object[] { (int)dane["order_status_id"], (string)dane["delivery_method"], (decimal)dane["delivery_price"], (string)dane["delivery_city"], (string)dane["products"].Single()["sku"], (decimal)dane["products"][0]["quantity"] });
+            Assert.Empty(bledy);
+        }
+
+        [Fact]
+        public void ListyPrzewozowe_WysylaneDoSklepuIPobieraneDoErp()
+        {
+            int wyslany = Zamowienie("", "Polska", "PL"), pobierany = Zamowienie("", "Polska", "PL");
+            Wstaw("CDN.TraNag", "TrN_TypDokumentu,TrN_NumerPelny,TrN_NrListuPrzewozowego", 308, "RO/1/2024", "PKG1", 308, "RO/2/2024", "");
+            Wstaw("CDN.TraElem", "TrE_TrNId,TrE_TwrKod,TrE_TwrTyp", 1, "KURIER", 0);
+            Wstaw("norbeza.CtiECommerceSynchroZamowienia", "ESZ_ErpID,ESZ_ShopID,ESZ_ShopStatusID,ESZ_DataDodaniaDoErp,ESZ_Kierunek", 1, wyslany, 1, DateTime.Now, 0, 2, pobierany, 1, DateTime.Now, 0);
+            Api("createPackageManual", new { order_id = pobierany, courier_code = "inpost", package_number = "PKG2", pickup_date = 0 });
+            settings.ZamKonfDodatPrzesylajNrListuZErp = true;
+            settings.ZamKonfDodatPoleListPrzewozowy = Utilities.PoleListPrzewozowyErpEnum.Naglowek;
+            settings.ZamKonfDodatPoleKurier = Utilities.PoleKurierErpEnum.UslugaTransportowa;
+            settings.ZamKonfDodatUslugaErpKurierList = new List<UslugaErpKurier> { new UslugaErpKurier(2, "KURIER", "dpd") };
+
+            Sklep.PrzeslijListPrzewozowy();
+            Sklep.PobierzListPrzewozowy(Klient());
+
+            var paczka = Api("getOrderPackages", new { order_id = wyslany })["packages"].Single();
+            Assert.Equal("PKG1 dpd", (string)paczka["courier_package_nr"] + " " + (string)paczka["courier_code"]);
+            Assert.Equal("PKG2", Sql("SELECT TrN_NrListuPrzewozowego FROM CDN.TraNag WHERE TrN_TrNID = 2"));
+            Assert.Equal(2, Convert.ToInt32(Sql("SELECT COUNT(*) FROM norbeza.GalleRiaSynchroListyPrzew")));
+            Assert.Empty(bledy);
+        }
+
+        [Fact]
+        public void PobieranieTowarowDoErp_TworzyKartotekiZProducentemICena()
+        {
+            int producent = (int)Api("addInventoryManufacturer", new { name = "Acme" })["manufacturer_id"];
+            foreach (var kod in new[] { "NOWY1", "NOWY2" })
+                Api("addInventoryProduct", new { inventory_id = 1, sku = kod, ean = "590" + kod, tax_rate = 23, manufacturer_id = producent, prices = new Dictionary<string, decimal> { { "1", 19.99m } }, text_fields = new { name = "Towar " + kod } });
+            Wstaw("norbeza.CtiECommerceCenySparowane", "EC_ErpID,EC_ShopID,EC_ShopCenaTyp,EC_Przelicznik", 2, 1, 2, 100m);
+
+            Sklep.PobierzTowaryDoErp(Klient());
+
+            Assert.Equal(2, Convert.ToInt32(Sql("SELECT COUNT(*) FROM CDN.Towary JOIN CDN.Producenci ON Prd_PrdId = Twr_PrdID JOIN CDN.TwrCeny ON TwC_TwrID = Twr_TwrId AND TwC_TwCNumer = 2 " +
+                "JOIN norbeza.CtiECommerceSynchroTowary ON EST_ErpID = Twr_TwrId WHERE Prd_Nazwa = 'Acme' AND TwC_Wartosc = 19.99 AND Twr_Nazwa = 'Towar ' + Twr_Kod AND Twr_EAN = '590' + Twr_Kod")));
+            Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM CDN.Producenci")));
+            Assert.Empty(bledy);
+        }
+
+        [Fact]
+        public void PrzesylanieZdjec_ZFolderuTowaru()
+        {
+            int produkt = TowarWSklepie("SOK1");
+            string folder = Path.Combine(maile, "zdjecia");
+            Directory.CreateDirectory(Path.Combine(folder, "SOK1"));
+            File.WriteAllBytes(Path.Combine(folder, "SOK1", "1.jpg"), new byte[] { 0xFF, 0xD8, 0xFF, 0xE0, 1, 2, 3 });
+            settings.KonfZdjeciaZrodlo = Models.Zdjecie.ZrodloZdjecEnum.Folder;
+            settings.KonfZdjeciaSciezkaFolderu = folder;
+
+            Sklep.PrzeslijZdjecia();
+
+            Assert.Equal("data:/9j/4AECAw==", (string)ProduktWSklepie(produkt)["images"]["0"]);
+            Assert.Equal("1.jpg", Sql("SELECT ESZ_Nazwa FROM norbeza.CtiECommerceSynchroZdjecia"));
             Assert.Empty(bledy);
         }
 

@@ -22,13 +22,13 @@ namespace ShopService.BaseLinker
     public partial class BaseLinkerService : ShopService, IShopService
     {
         /// <summary>
-        /// Imports the shop orders into the ERP. Every error is caught inside, so the async void
+        /// Imports the shop orders into the ERP. Every error is caught inside, so the awaiting
         /// caller is never handed an exception. A failure in one order is counted, logged and added
         /// to the email report, and the loop moves on to the next order. With zamowienieId set,
         /// only that order is imported, the confirmed-only setting is ignored, and the
         /// already-imported filtering is skipped.
         /// </summary>
-        public async void PobierzZamowienia(KlientAPI klientAPI, int? zamowienieId = null)
+        public async System.Threading.Tasks.Task PobierzZamowienia(KlientAPI klientAPI, int? zamowienieId = null)
         {
             
             // Quantity used for the delivery service line added near the end of each document.

@@ -90,7 +90,7 @@ namespace ShopService.Interfaces
         /// <summary>
         /// A null zamowienieId is the default; pass an id to act on a single order.
         /// </summary>
-        void PobierzZamowienia(KlientAPI klientAPI, int? zamowienieId = null);
+        System.Threading.Tasks.Task PobierzZamowienia(KlientAPI klientAPI, int? zamowienieId = null);
         /// <summary>
         /// A null zamowienieId is the default here as well.
         /// </summary>

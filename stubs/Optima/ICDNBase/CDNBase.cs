@@ -259,7 +259,7 @@ namespace CDNBase
         {
             result = null;
             if (!Pusty || (binder.Operation != ExpressionType.Equal && binder.Operation != ExpressionType.NotEqual)) return false;
-            bool pusta = arg == null || arg as string == "" || (!(arg is string) && arg is IConvertible && Convert.ToDecimal(arg) == 0);
+            bool pusta = arg == null || arg as string == "" || (arg is DateTime data ? data == default(DateTime) : !(arg is string) && arg is IConvertible && Convert.ToDecimal(arg) == 0);
             result = binder.Operation == ExpressionType.Equal ? pusta : !pusta;
             return true;
         }

@@ -16,7 +16,7 @@ CREATE TABLE CDN.DokDefinicje (DDf_DDfID int IDENTITY(1,1) PRIMARY KEY, DDf_Symb
 CREATE TABLE CDN.FormyPlatnosci (FPl_FPlId int IDENTITY(1,1) PRIMARY KEY, FPl_Nazwa nvarchar(40), FPl_NieAktywny tinyint DEFAULT 0)
 CREATE TABLE CDN.Grupy (Gru_GruID int IDENTITY(1,1) PRIMARY KEY, Gru_Nazwa nvarchar(50), Gru_Typ int)
 CREATE TABLE CDN.Kontrahenci (Knt_KntId int IDENTITY(1,1) PRIMARY KEY, Knt_Kod nvarchar(50), Knt_Email nvarchar(255), Knt_Nip nvarchar(20), Knt_NipPelny nvarchar(20), Knt_Nieaktywny tinyint DEFAULT 0,
-  Knt_Nazwa1 nvarchar(255), Knt_Telefon nvarchar(50), Knt_NipKraj nvarchar(3), Knt_Ulica nvarchar(100), Knt_KodPocztowy nvarchar(10), Knt_Miasto nvarchar(50), Knt_Kraj nvarchar(50))
+  Knt_Nazwa1 nvarchar(255), Knt_Telefon nvarchar(50), Knt_NipKraj nvarchar(3), Knt_Ulica nvarchar(100), Knt_KodPocztowy nvarchar(10), Knt_Miasto nvarchar(50), Knt_Kraj nvarchar(50), Knt_PodatekVat smallint DEFAULT 0)
 CREATE TABLE CDN.Magazyny (Mag_MagId int IDENTITY(1,1) PRIMARY KEY, Mag_Symbol nvarchar(20), Mag_Nazwa nvarchar(50), Mag_NieAktywny tinyint DEFAULT 0)
 CREATE TABLE CDN.Producenci (Prd_PrdId int IDENTITY(1,1) PRIMARY KEY, Prd_Kod nvarchar(50), Prd_Nazwa nvarchar(255))
 CREATE TABLE CDN.TraNag (TrN_TrNID int IDENTITY(1,1) PRIMARY KEY, TrN_TypDokumentu int, TrN_Rodzaj int, TrN_Bufor smallint DEFAULT 0, TrN_Anulowany smallint DEFAULT 0,
