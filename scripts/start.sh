@@ -60,7 +60,9 @@ if [ ! -f "$dane/settings.txt" ]; then
 }
 JSON
 fi
-program=013_IntegratoreCommerce/bin/Debug/Integrator_eCommerce.exe
+# The service tab registers the program through sc.exe, whose stand-in is found on PATH.
+export PATH="$PWD/stubs/ServiceManager/bin/Debug:$PATH"
+program=013_IntegratoreCommerce/bin/Debug/IntegratorBaseLinker.exe
 if [ -n "${DISPLAY:-}" ]; then
   mono "$program"
 else

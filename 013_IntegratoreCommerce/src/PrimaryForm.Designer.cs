@@ -41,12 +41,15 @@ namespace Integrator_eCommerce
             this.towaryTP = new System.Windows.Forms.TabPage();
             this.towaryUC = new Integrator_eCommerce.TowaryUC();
             this.serwisTP = new System.Windows.Forms.TabPage();
+            this.zadaniaTP = new System.Windows.Forms.TabPage();
+            this.zadaniaUC = new Integrator_eCommerce.ZadaniaUC();
             this.serwisUC = new Integrator_eCommerce.SerwisUC();
             this.zakladkiTC.SuspendLayout();
             this.polaczenieErpTP.SuspendLayout();
             this.zamowieniaTP.SuspendLayout();
             this.towaryTP.SuspendLayout();
             this.serwisTP.SuspendLayout();
+            this.zadaniaTP.SuspendLayout();
             this.statusSS.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -89,6 +92,17 @@ namespace Integrator_eCommerce
             // 
             this.towaryUC.Dock = System.Windows.Forms.DockStyle.Fill;
             this.towaryUC.Name = "towaryUC";
+            // 
+            // zadaniaTP (shown only with a licence, see zakladkiLicencjonowane)
+            // 
+            this.zadaniaTP.Controls.Add(this.zadaniaUC);
+            this.zadaniaTP.Name = "zadaniaTP";
+            this.zadaniaTP.Text = "Zadania";
+            // 
+            // zadaniaUC
+            // 
+            this.zadaniaUC.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.zadaniaUC.Name = "zadaniaUC";
             // 
             // serwisTP (shown only with a licence, see zakladkiLicencjonowane)
             // 
@@ -135,6 +149,7 @@ namespace Integrator_eCommerce
             this.zamowieniaTP.ResumeLayout(false);
             this.towaryTP.ResumeLayout(false);
             this.serwisTP.ResumeLayout(false);
+            this.zadaniaTP.ResumeLayout(false);
             this.zakladkiTC.ResumeLayout(false);
             this.statusSS.ResumeLayout(false);
             this.statusSS.PerformLayout();
@@ -150,6 +165,8 @@ namespace Integrator_eCommerce
         private System.Windows.Forms.ToolStripProgressBar postepPB;
         private System.Windows.Forms.ToolStripStatusLabel postepLbl;
         private System.Windows.Forms.TabPage polaczenieErpTP;
+        private System.Windows.Forms.TabPage zadaniaTP;
+        private ZadaniaUC zadaniaUC;
         private PolaczenieErpUC polaczenieErpUC;
         private System.Windows.Forms.TabPage zamowieniaTP;
         private ZamowieniaUC zamowieniaUC;

@@ -116,8 +116,26 @@ namespace Integrator_eCommerce
             {
                 case ZadanieTypEnum.PrzesylanieGrupTowarowych:
                     return Task.Run(() => shopService.AktualizujGrupyTowarowe());
+                case ZadanieTypEnum.PrzesylanieTowarowDoSklepu:
+                    return Task.Run(() => towaryUC.PrzesylanieTowarow());
+                case ZadanieTypEnum.PobieranieTowarowZeSklepu:
+                    return Task.Run(() => towaryUC.PobierzTowary());
+                case ZadanieTypEnum.PrzesylanieStanowMag:
+                    return Task.Run(() => towaryUC.PrzesylanieStanowMagazynowych());
+                case ZadanieTypEnum.PrzesylanieCen:
+                    return Task.Run(() => towaryUC.PrzesylanieCen());
+                case ZadanieTypEnum.PobieranieZamowien:
+                    return Task.Run(() => zamowieniaUC.PobieranieZamowien());
+                case ZadanieTypEnum.AktualizowanieStatusowZam:
+                    return Task.Run(() => zamowieniaUC.AktualizujStatusyZamowien());
+                case ZadanieTypEnum.PrzesylanieFaktur:
+                    return Task.Run(() => zamowieniaUC.PrzeslijFaktury());
                 case ZadanieTypEnum.PrzesylanieZdjec:
                     return Task.Run(() => shopService.PrzeslijZdjecia());
+                case ZadanieTypEnum.PrzesylanieNrListowPrzewozowych:
+                    return Task.Run(() => zamowieniaUC.PrzeslijNrListowPrzewozowy());
+                case ZadanieTypEnum.PobieranieNrListowPrzewozowych:
+                    return Task.Run(() => zamowieniaUC.PobierzNrListowPrzewozowy());
                 default:
                     throw new NotSupportedException(zadanieTyp.ToString());
             }

@@ -31,6 +31,7 @@ namespace Integrator_eCommerce
             zakladkiLicencjonowane.Add(towaryTP);
             zakladkiLicencjonowane.Add(zamowieniaTP);
             zakladkiLicencjonowane.Add(serwisTP);
+            zakladkiLicencjonowane.Add(zadaniaTP);
             this.czyPoprawneWczytanieUstawien = czyPoprawneWczytanieUstawien;
             Utilities.ProgressBar.GetInstance().Zmiana += postepZmiana;
         }
@@ -47,6 +48,7 @@ namespace Integrator_eCommerce
                 EmailService.EmailClient.GetInstance().Konfiguracja(Settings.GetInstance(), "Integrator eCommerce");
                 LicencjaManager.PobierzLicencjeProgramu();
                 DostosowanieWidokuDoLicencji();
+                uruchomHarmonogram();
             }
             catch (Exception ex)
             {

@@ -31,6 +31,7 @@ namespace Towary.Tests
         private readonly string folder = Path.Combine(Path.GetTempPath(), "towary-" + Guid.NewGuid().ToString("N"));
         private readonly Settings s = Settings.GetInstance();
         private string Logi => Path.Combine(folder, "Logs");
+        private string Zadania => Path.Combine(folder, "tasks.txt");
         private readonly Process sklep;
         private readonly string sklepUrl;
         private readonly PrimaryForm okno;
@@ -65,6 +66,7 @@ namespace Towary.Tests
             var program = typeof(PrimaryForm).Assembly.GetType("Integrator_eCommerce.Program");
             program.GetField("SciezkaDoUstawien").SetValue(null, Path.Combine(folder, "settings.txt"));
             program.GetField("SciezkaDoLogow").SetValue(null, Logi);
+            program.GetField("SciezkaDoZadan").SetValue(null, Zadania);
             AktualizacjaSkryptowDB.AktualizujSkryptyNaDB();
             Utilities.Logger.GetInstance().Konfiguracja(x => { }, x => { }, bledy.Add);
 
@@ -74,7 +76,7 @@ namespace Towary.Tests
             LicencjaManager.LicencjaProgramu = new LicencjonowanieLib.Licencja { NIP = "5260250274", CL_ProcesID = 1, DataKoncaAsysty = DateTime.Today.AddYears(1) };
             okno.DostosowanieWidokuDoLicencji();
             var zakladki = Znajdz<TabControl>(okno, "zakladkiTC");
-            Assert.Equal(new[] { "Połączenie ERP", "Towary", "Serwis" }, zakladki.TabPages.Cast<TabPage>().Select(x => x.Text).Where(x => x != "Zamówienia"));
+            Assert.Equal(new[] { "Połączenie ERP", "Towary", "Zamówienia", "Serwis", "Zadania" }, zakladki.TabPages.Cast<TabPage>().Select(x => x.Text));
             foreach (TabPage zakladka in zakladki.TabPages)
             {
                 zakladki.SelectedTab = zakladka;

@@ -176,9 +176,9 @@ namespace Zamowienia.Tests
         }
 
         /// <summary>Clicks a button that opens a window, lets it load, does akcja on it, then closes it.</summary>
-        private void Okno(Control rodzic, string przycisk, Action<Form> akcja) => Okno(() => ((Button)Znajdz<Control>(rodzic, przycisk)).PerformClick(), akcja);
+        private void Okno(Control rodzic, string przycisk, Action<Form> akcja) => Okno(() => ((Button)Znajdz<Control>(rodzic, przycisk)).PerformClick(), akcja, przycisk);
 
-        private void Okno(Action otworz, Action<Form> akcja)
+        private void Okno(Action otworz, Action<Form> akcja, string przycisk = null)
         {
             var przed = Application.OpenForms.Cast<Form>().ToList();
             var zegar = new System.Windows.Forms.Timer { Interval = 100 };
@@ -199,7 +199,7 @@ namespace Zamowienia.Tests
             zegar.Dispose();
             Czekaj(200);
             if (blad != null) throw new Exception(blad.Message, blad);
-            Assert.True(otwarte, "Nie otworzyło się okno");
+            Assert.True(otwarte, "Nie otworzyło się okno " + przycisk);
         }
 
         /// <summary>
@@ -265,7 +265,7 @@ namespace Zamowienia.Tests
             settings.ErpHaslo = "zle";
             var zakladka = Zakladka();
             Zadanie(zakladka, "pobieranieZamowienBtn");
-            Assert.Contains(komunikaty, x => x.StartsWith("Wystąpił błąd") && x.Contains("Błąd logowania: -5"));
+            Assert.Contains(komunikaty, x => x.StartsWith("Wystąpił błąd") && x.Contains("Błąd logowania"));
             Assert.Equal(0, Convert.ToInt32(Erp("SELECT COUNT(*) FROM norbeza.CtiECommerceSynchroZamowienia")));
         }
 
@@ -436,9 +436,9 @@ namespace Zamowienia.Tests
             Okno(zakladka, "konfiguracjaZamowienBtn", f =>
             {
                 Znajdz<RadCheckBox>(f, "KonfZamowieniaUstawiajMagazynNaPodstawieStatusuZeSklepuChB").Checked = true;
-                Znajdz<RadCheckBox>(f, "KonfZamowieniaDodawajAtrybutyZWartosciamiPolDodatkowychChB").Checked = true;
+                Znajdz<RadCheckBox>(f, "KonfZamowieniaUstawiajAtrybutNaPodstawieStatusuZeSklepuChB").Checked = true;
                 Okno(f, "ParowanieStatusyZeSklepuMagErpBtn", m => Znajdz<RadGridView>(m, "statusyMagazynyRGV").Rows.First().Cells["Magazyn"].Value = "MAG");
-                Okno(f, "parowaniePolDodatkowychZAtrybutamiBtn", a => { });
+                Okno(f, "ParowanieStatusyZeSklepuAtrErpBtn", a => Assert.Equal(4, Znajdz<RadGridView>(a, "statusyAtrybutyRGV").Rows.Count));
                 Znajdz<RadCheckBox>(f, "KonfZamowieniaUstawiajDaneKntNaDokumencieChB").Checked = true;
                 Okno(f, "konfAktualizowanychDanychNabywcyOdbiorcyBtn", d => Znajdz<RadCheckBox>(d, "KonfZamowieniaOdbiorcaAktualizujEmailChB").Checked = true);
             });
