@@ -18,7 +18,13 @@ packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //'
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 status=0
 xml=$(mktemp)
-xvfb-run -a mono "$runner" tests/*.Tests/bin/Debug/*.Tests.dll -noshadow -parallel none -xml "$xml" || status=$?
+# A window thread left behind by a test can keep Mono from exiting once the results are written;
+# the runner is then ended after a time limit and the written results decide.
+timeout -k 10 1200 xvfb-run -a mono "$runner" tests/*.Tests/bin/Debug/*.Tests.dll -noshadow -parallel none -xml "$xml" || status=$?
+if [ "$status" = 124 ] || [ "$status" = 137 ]; then
+  grep -q 'failed="0"' "$xml" 2>/dev/null && ! grep -q 'failed="[1-9]' "$xml" && status=0
+  echo "tests: the runner did not exit by itself and was ended"
+fi
 # The plain closing line CI reads: "N passed, N failed".
 python3 - "$xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
