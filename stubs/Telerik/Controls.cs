@@ -108,7 +108,12 @@ namespace Telerik.WinControls.UI
         protected override void OnClick(EventArgs e)
         {
             if (!Checked) IsChecked = true;
+            // Mono's own click toggles a button that does not check itself; one that does is left as it
+            // is once checked, so base only raises Click. A cancelled click raises none.
+            if (!Checked) return;
+            AutoCheck = true;
             base.OnClick(e);
+            AutoCheck = false;
         }
 
         protected override void OnCheckedChanged(EventArgs e)
@@ -176,6 +181,8 @@ namespace Telerik.WinControls.UI
     public class RadSpinEditor : NumericUpDown
     {
         public RadSpinEditor() { Maximum = 100; }
+        /// <summary>The number shown, typed or not: Mono's text box does not always report typing, which leaves its own Value behind.</summary>
+        public new decimal Value { get { ValidateEditText(); return base.Value; } set { base.Value = value; } }
         public decimal? NullableValue { get { return Value; } set { if (value.HasValue) Value = value.Value; } }
     }
 

@@ -10,6 +10,22 @@ namespace Telerik.WinControls.UI
         public RootRadElement RootElement { get; } = new RootRadElement();
         public void BeginInit() { }
         public void EndInit() { }
+
+        /// <summary>A cell still being edited in a grid is committed before the form's closing handlers read the grids.</summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            CommitEdits(this);
+            base.OnFormClosing(e);
+        }
+
+        private static void CommitEdits(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                (c as RadGridView)?.EndEdit();
+                CommitEdits(c);
+            }
+        }
     }
 
     public class RadButton : Button, ISupportInitialize

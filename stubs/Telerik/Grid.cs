@@ -177,9 +177,38 @@ namespace Telerik.WinControls.UI
         }
         internal override DataGridViewColumn CreateDgvColumn()
         {
-            var c = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.ComboBox, FlatStyle = FlatStyle.Flat };
+            var c = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.ComboBox, FlatStyle = FlatStyle.Flat, CellTemplate = new ComboCell() };
             if (dataSource != null) Fill(c);
             return c;
+        }
+
+        /// <summary>
+        /// Shows the DisplayMember of the item whose ValueMember is the cell's value, and stores the
+        /// ValueMember of the item picked (Mono's own cell shows the raw value and cannot parse a pick).
+        /// </summary>
+        private class ComboCell : DataGridViewComboBoxCell
+        {
+            private IEnumerable<object> Pozycje { get { return (ListBindingHelper.GetList(DataSource) as IEnumerable)?.Cast<object>() ?? Enumerable.Empty<object>(); } }
+            private object Wartosc(object item) { return ListBinding.Property(item, ValueMember); }
+            private string Tekst(object item) { return Convert.ToString(ListBinding.Property(item, DisplayMember)); }
+
+            protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+            {
+                var item = Pozycje.FirstOrDefault(x => Equals(Convert.ToString(Wartosc(x)), Convert.ToString(value)));
+                return base.GetFormattedValue(item == null ? value : Tekst(item), rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+            }
+
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                if (DataGridView?.EditingControl is ComboBox c) c.SelectedIndex = c.FindStringExact(Convert.ToString(initialFormattedValue));
+            }
+
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                var item = (DataGridView?.EditingControl as ComboBox)?.SelectedItem ?? Pozycje.FirstOrDefault(x => Tekst(x) == Convert.ToString(formattedValue));
+                return item != null ? Wartosc(item) : base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+            }
         }
     }
 
@@ -393,7 +422,13 @@ namespace Telerik.WinControls.UI
             int i = Dgv.Rows.Add(values);
             return grid.Wrap(Dgv.Rows[i]);
         }
-        public void Remove(GridViewRowInfo row) { if (row?.Row != null && !row.Row.IsNewRow) Dgv.Rows.Remove(row.Row); }
+        public void Remove(GridViewRowInfo row)
+        {
+            if (row?.Row == null || row.Row.IsNewRow) return;
+            // A bound row goes with its item, so the grid drops that row and no other.
+            if (grid.Binding != null) grid.Binding.Remove(row.DataBoundItem);
+            else Dgv.Rows.Remove(row.Row);
+        }
         public void RemoveAt(int index) { Remove(this[index]); }
         public void Clear()
         {
@@ -459,6 +494,7 @@ namespace Telerik.WinControls.UI
         private object dataSource;
         private BindingSource binding;
         private bool readOnly, rebuilding;
+        internal BindingSource Binding { get { return binding; } }
 
         public RadGridView()
         {
