@@ -180,9 +180,19 @@ namespace Telerik.WinControls.UI
 
     public class RadSpinEditor : NumericUpDown
     {
+        private bool reportingChange;
         public RadSpinEditor() { Maximum = 100; }
-        /// <summary>The number shown, typed or not: Mono's text box does not always report typing, which leaves its own Value behind.</summary>
-        public new decimal Value { get { ValidateEditText(); return base.Value; } set { base.Value = value; } }
+        /// <summary>
+        /// The number shown, typed or not: Mono's text box does not always report typing, which leaves its own
+        /// Value behind. While a new value is being reported the text still shows the old one, so it is not read then.
+        /// </summary>
+        public new decimal Value { get { if (!reportingChange) ValidateEditText(); return base.Value; } set { base.Value = value; } }
+        protected override void OnValueChanged(EventArgs e)
+        {
+            reportingChange = true;
+            try { base.OnValueChanged(e); }
+            finally { reportingChange = false; }
+        }
         public decimal? NullableValue { get { return Value; } set { if (value.HasValue) Value = value.Value; } }
     }
 

@@ -48,11 +48,12 @@ namespace Towary.Tests
         {
             TowarSparowany("SOK1", "Sok");
             TowarErp("WODA1", "Woda");
+            TowarSparowany("SOK2", "Sok 2");
             ProduktSklepu("SKLEP1");
             int napoje = (int)Api("addInventoryCategory", new { inventory_id = 1, name = "NAPOJE", parent_id = 0 })["category_id"];
             Api("addInventoryCategory", new { inventory_id = 1, name = "INNE", parent_id = 0 });
             Sql(baza, "INSERT INTO norbeza.CtiECommerceSynchroTwrGrupy (ESG_ErpID, ESG_ShopID, ESG_ShopParentID) VALUES (10, @p0, 0)", napoje);
-            string sparowane = null, niesparowane = null, grupy = null, niesparowaneGrupy = null;
+            string sparowane = null, pozostale = null, niesparowane = null, grupy = null, niesparowaneGrupy = null;
             Func<Form, string, string> kody = (f, siatka) => string.Join(",", Siatka(f, siatka).Rows.Select(x => x.Cells["Kod"].Value ?? x.Cells["SKU"].Value));
 
             Kliknij("listaSparowanychTowarowBtn", f =>
@@ -61,17 +62,18 @@ namespace Towary.Tests
                 if (sparowane == null)
                 {
                     sparowane = kody(f, "sparowaneTowaryRGV");
-                    Siatka(f, "sparowaneTowaryRGV").Rows[0].IsSelected = true;
+                    Siatka(f, "sparowaneTowaryRGV").Rows.First(x => (string)x.Cells["Kod"].Value == "SOK1").IsSelected = true;
                     Pozniej(Znajdz<Control>(f, "usunZaznaczonyBtn"));
                 }
-                return Siatka(f, "sparowaneTowaryRGV").Rows.Count == 0;
+                return Siatka(f, "sparowaneTowaryRGV").Rows.Count == 1 && (pozostale = kody(f, "sparowaneTowaryRGV")) != null;
             });
             Kliknij("listaNiesparowanychTowarowBtn", f => Zaladowana(f, "niesparowaneTowaryRGV") && (niesparowane = kody(f, "niesparowaneTowaryRGV")) != null);
             Kliknij("listaSparowanychGrupTowarowychBtn", f => Zaladowana(f, "sparowaneGrupyRGV") && (grupy = kody(f, "sparowaneGrupyRGV")) != null);
             Kliknij("listaNiesparowanychGrupTowarowychBtn", f => Zaladowana(f, "niesparowaneGrupyRGV") && (niesparowaneGrupy = kody(f, "niesparowaneGrupyRGV")) != null);
 
-            Assert.Equal("SOK1", sparowane);
-            Assert.Equal(0, Ile("norbeza.CtiECommerceSynchroTowary"));
+            Assert.Equal("SOK1,SOK2", sparowane);
+            Assert.Equal("SOK2", pozostale);
+            Assert.Equal(1, Ile("norbeza.CtiECommerceSynchroTowary"));
             // SOK1 was just unpaired, so it is listed on both sides now.
             Assert.Equal("SOK1,WODA1,SOK1,SKLEP1", niesparowane);
             Assert.Equal("NAPOJE", grupy);

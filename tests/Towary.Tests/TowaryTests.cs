@@ -189,6 +189,21 @@ namespace Towary.Tests
             return true;
         }
 
+        private static DataGridView Komorki(Form f, string siatka) => Siatka(f, siatka).Controls.OfType<DataGridView>().Single();
+
+        /// <summary>
+        /// Picks an item in a combo cell of a loaded grid as a user does, in the cell's editor, and leaves the edit
+        /// open for the window's closing to commit; false while the grid is still loading.
+        /// </summary>
+        private static bool WybierzWKomorce(Form f, string siatka, string kolumna, string pozycja)
+        {
+            if (!Zaladowana(f, siatka)) return false;
+            Siatka(f, siatka).Rows[0].Cells[kolumna].BeginEdit();
+            var lista = (ComboBox)Komorki(f, siatka).EditingControl;
+            lista.SelectedIndex = lista.FindStringExact(pozycja);
+            return true;
+        }
+
         private void TowarErp(string kod, string nazwa)
         {
             Sql(baza, "INSERT INTO CDN.Towary (Twr_Kod, Twr_Nazwa, Twr_Typ, Twr_Stawka, Twr_Flaga, Twr_NieAktywny, Twr_TwGGIDNumer, Twr_TS_Mod) VALUES (@p0, @p1, 1, 23, 2, 0, 10, GETDATE())", kod, nazwa);

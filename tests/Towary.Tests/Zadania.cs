@@ -43,7 +43,7 @@ namespace Towary.Tests
             Czekaj(300);
             Znajdz<RadDropDownList>(okno, "zadanieTypCB").SelectedValue = ZadanieTypEnum.PrzesylanieCen;
             Znajdz<RadDropDownList>(okno, "czasWykonaniaTypCB").SelectedValue = CzasWykonaniaTypEnum.CoMin;
-            Znajdz<RadSpinEditor>(okno, "powtarzanieCoMinSE").Value = 15;
+            Znajdz<RadSpinEditor>(okno, "powtarzanieCoMinSE").Text = "15";
             Kliknij("dodajBtn");
 
             var zapisane = Models.Zadanie.Zadanie.LoadTasks(Zadania).Single();

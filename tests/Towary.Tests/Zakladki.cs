@@ -42,7 +42,7 @@ namespace Towary.Tests
             TowarSparowany("WODA1", "Woda");
             Sql(baza, "INSERT INTO CDN.DefCeny (DfC_Nazwa, DfC_LP) VALUES ('Detaliczna', 1), ('Hurtowa', 2)");
             Sql(baza, "INSERT INTO CDN.TwrCeny (TwC_TwrID, TwC_TwCNumer, TwC_Typ, TwC_Wartosc) VALUES (1, 1, 2, 20), (1, 2, 2, 12.3456), (2, 2, 2, 3)");
-            Kliknij("konfiguracjaCenBtn", f => UstawKomorke(f, "cenyRGV", "ErpId", 2));
+            Kliknij("konfiguracjaCenBtn", f => WybierzWKomorce(f, "cenyRGV", "ErpId", "Hurtowa"));
             Assert.Equal(2, Convert.ToInt32(Sql(baza, "SELECT EC_ErpID FROM norbeza.CtiECommerceCenySparowane WHERE EC_ShopID = 1")));
             Znajdz<Control>(okno, "PrzesTowarowFiltrKoduTxtBox").Text = "SOK";
 
@@ -60,7 +60,11 @@ namespace Towary.Tests
             int woda = TowarSparowany("WODA1", "Woda");
             Sql(baza, "INSERT INTO CDN.Magazyny (Mag_Symbol, Mag_Nazwa) VALUES ('MAG', 'Magazyn')");
             Sql(baza, "INSERT INTO CDN.TwrIlosci (TwI_TwrId, TwI_MagId, TwI_Data, TwI_Ilosc) VALUES (1, 1, @p0, 7), (2, 1, @p0, 4)", DateTime.Today.AddDays(-1));
-            Kliknij("konfiguracjaMagazynowBtn", f => UstawKomorke(f, "magazynyRGV", "ErpId", 1));
+            Kliknij("konfiguracjaMagazynowBtn", f => WybierzWKomorce(f, "magazynyRGV", "ErpId", "MAG"));
+            Assert.Equal(1, Convert.ToInt32(Sql(baza, "SELECT EM_ErpID FROM norbeza.CtiECommerceMagazynySparowane")));
+            string pokazany = null;
+            Kliknij("konfiguracjaMagazynowBtn", f => Zaladowana(f, "magazynyRGV") && (pokazany = (string)Komorki(f, "magazynyRGV").Rows[0].Cells["ErpId"].FormattedValue) != null);
+            Assert.Equal("MAG", pokazany);
             Znajdz<Control>(okno, "PrzesTowarowFiltrNazwyTxtBox").Text = "Wo";
 
             Kliknij("przesylanieStanowMagazynowychBtn");
@@ -99,15 +103,16 @@ namespace Towary.Tests
             Sql(baza, "INSERT INTO CDN.DefAtrybuty (DeA_Kod, DeA_Typ, DeA_Format) VALUES ('KOLOR', 1, 1)");
             s.PrzesTowAtrybutyExportList = new System.Collections.Generic.List<int>();
             Api("addInventoryCategory", new { inventory_id = 1, name = "Napoje", parent_id = 0 });
-            bool otwarte = false, wybrane = false;
+            bool otwarte = false, wybrane = false, pokazane = false;
             Kliknij("konfiguracjaPrzesylaniaTowarowBtn", f =>
             {
                 if (!(f is KonfiguracjaPrzesylaniaTowarowForm))
                     return wybrane = UstawKomorke(f, "atrybutyRGV", "Wybrany", true);
                 if (!otwarte)
                 {
-                    Znajdz<RadRadioButton>(f, "PrzesTowOpisTowaruPoleOpisRB").IsChecked = true;
-                    Znajdz<RadRadioButton>(f, "PrzesTowOpisTowaruWpisESklepRB").IsChecked = true;
+                    Znajdz<RadRadioButton>(f, "PrzesTowOpisTowaruPoleOpisRB").PerformClick();
+                    Znajdz<RadRadioButton>(f, "PrzesTowOpisTowaruWpisESklepRB").PerformClick();
+                    pokazane = Znajdz<RadRadioButton>(f, "PrzesTowOpisTowaruWpisESklepRB").IsChecked && !Znajdz<RadRadioButton>(f, "PrzesTowOpisTowaruPoleOpisRB").IsChecked;
                     Pozniej(Znajdz<Control>(f, "wyborWysylanychAtrybutowBtn"));
                 }
                 otwarte = true;
@@ -115,12 +120,13 @@ namespace Towary.Tests
             });
             Assert.Equal(new[] { 1 }, s.PrzesTowAtrybutyExportList);
             Assert.Equal(Utilities.PrzesTowZrodloOpisuEnum.OPIS_SKLEPU, s.PrzesTowOpisTowaru);
+            Assert.True(pokazane);
 
             Kliknij("konfiguracjaWariantowBtn", f => (Znajdz<RadCheckBox>(f, "WariantyWysylajTwrWariantoweChB").Checked = true));
             Assert.True(s.WariantyWysylajTwrWariantowe);
 
             s.KonfZdjeciaPodmianaZnakowList = new System.Collections.Generic.List<Models.PodmianaZnaku>();
-            otwarte = wybrane = false;
+            otwarte = wybrane = pokazane = false;
             Kliknij("konfiguracjaZdjecBtn", f =>
             {
                 if (!(f is KonfiguracjaZrodlaZdjecForm))
@@ -132,7 +138,8 @@ namespace Towary.Tests
                 }
                 if (!otwarte)
                 {
-                    Znajdz<RadRadioButton>(f, "KonfZdjeciaZrodloFolderRB").IsChecked = true;
+                    Znajdz<RadRadioButton>(f, "KonfZdjeciaZrodloFolderRB").PerformClick();
+                    pokazane = Znajdz<RadRadioButton>(f, "KonfZdjeciaZrodloFolderRB").IsChecked;
                     Znajdz<Control>(f, "KonfZdjeciaSciezkaFolderuTxtBox").Text = folder;
                     Pozniej(Znajdz<Control>(f, "konfigPodmianyZnakowBtn"));
                 }
@@ -140,6 +147,7 @@ namespace Towary.Tests
                 return wybrane;
             });
             Assert.Equal(ZrodloZdjecEnum.Folder, s.KonfZdjeciaZrodlo);
+            Assert.True(pokazane);
             Assert.Equal(folder, s.KonfZdjeciaSciezkaFolderu);
             Assert.Single(s.KonfZdjeciaPodmianaZnakowList);
 

@@ -437,7 +437,14 @@ namespace Zamowienia.Tests
             {
                 Znajdz<RadCheckBox>(f, "KonfZamowieniaUstawiajMagazynNaPodstawieStatusuZeSklepuChB").Checked = true;
                 Znajdz<RadCheckBox>(f, "KonfZamowieniaUstawiajAtrybutNaPodstawieStatusuZeSklepuChB").Checked = true;
-                Okno(f, "ParowanieStatusyZeSklepuMagErpBtn", m => Znajdz<RadGridView>(m, "statusyMagazynyRGV").Rows.First().Cells["Magazyn"].Value = "MAG");
+                Okno(f, "ParowanieStatusyZeSklepuMagErpBtn", m =>
+                {
+                    // Picked in the cell's editor and left open: closing the window commits it.
+                    var siatka = Znajdz<RadGridView>(m, "statusyMagazynyRGV");
+                    siatka.Rows.First().Cells["Magazyn"].BeginEdit();
+                    var lista = (ComboBox)siatka.Controls.OfType<DataGridView>().Single().EditingControl;
+                    lista.SelectedIndex = lista.FindStringExact("MAG");
+                });
                 Okno(f, "ParowanieStatusyZeSklepuAtrErpBtn", a => Assert.Equal(4, Znajdz<RadGridView>(a, "statusyAtrybutyRGV").Rows.Count));
                 Znajdz<RadCheckBox>(f, "KonfZamowieniaUstawiajDaneKntNaDokumencieChB").Checked = true;
                 Okno(f, "konfAktualizowanychDanychNabywcyOdbiorcyBtn", d => Znajdz<RadCheckBox>(d, "KonfZamowieniaOdbiorcaAktualizujEmailChB").Checked = true);
