@@ -227,7 +227,7 @@ namespace Integrator_eCommerce
             this.panel1.Controls.Add(this.radGroupBox1);
             this.panel1.Location = new System.Drawing.Point(0, 0);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(540, 439);
+            this.panel1.Size = new System.Drawing.Size(540, 499);
             this.panel1.TabIndex = 29;
             // 
             // radGroupBox4
@@ -316,7 +316,7 @@ namespace Integrator_eCommerce
             this.radGroupBox1.HeaderText = "Ustawienia";
             this.radGroupBox1.Location = new System.Drawing.Point(0, 146);
             this.radGroupBox1.Name = "radGroupBox1";
-            this.radGroupBox1.Size = new System.Drawing.Size(540, 290);
+            this.radGroupBox1.Size = new System.Drawing.Size(540, 350);
             this.radGroupBox1.TabIndex = 23;
             this.radGroupBox1.Text = "Ustawienia";
             ((Telerik.WinControls.UI.GroupBoxHeader)(this.radGroupBox1.GetChildAt(0).GetChildAt(1))).GroupBoxStyle = Telerik.WinControls.UI.RadGroupBoxStyle.Office;
@@ -324,7 +324,7 @@ namespace Integrator_eCommerce
             // 
             // TowaryPrzesylanieAtrybutowChB
             // 
-            this.TowaryPrzesylanieAtrybutowChB.Location = new System.Drawing.Point(273, 214);
+            this.TowaryPrzesylanieAtrybutowChB.Location = new System.Drawing.Point(273, 274);
             this.TowaryPrzesylanieAtrybutowChB.Name = "TowaryPrzesylanieAtrybutowChB";
             this.TowaryPrzesylanieAtrybutowChB.Size = new System.Drawing.Size(176, 18);
             this.TowaryPrzesylanieAtrybutowChB.TabIndex = 32;
@@ -350,10 +350,10 @@ namespace Integrator_eCommerce
             this.tableLayoutPanel2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 60F));
             this.tableLayoutPanel2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 60F));
             this.tableLayoutPanel2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 60F));
+            this.tableLayoutPanel2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 60F));
             this.tableLayoutPanel2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
             this.tableLayoutPanel2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
-            this.tableLayoutPanel2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
-            this.tableLayoutPanel2.Size = new System.Drawing.Size(536, 184);
+            this.tableLayoutPanel2.Size = new System.Drawing.Size(536, 244);
             this.tableLayoutPanel2.TabIndex = 31;
             // 
             // konfiguracjaWariantowBtn
@@ -425,7 +425,7 @@ namespace Integrator_eCommerce
             // 
             // StanyMagAktualizacjaRoznicowaChB
             // 
-            this.StanyMagAktualizacjaRoznicowaChB.Location = new System.Drawing.Point(12, 262);
+            this.StanyMagAktualizacjaRoznicowaChB.Location = new System.Drawing.Point(12, 322);
             this.StanyMagAktualizacjaRoznicowaChB.Name = "StanyMagAktualizacjaRoznicowaChB";
             this.StanyMagAktualizacjaRoznicowaChB.Size = new System.Drawing.Size(252, 18);
             this.StanyMagAktualizacjaRoznicowaChB.TabIndex = 26;
@@ -434,7 +434,7 @@ namespace Integrator_eCommerce
             // 
             // CenyAktualizacjaRoznicowaChB
             // 
-            this.CenyAktualizacjaRoznicowaChB.Location = new System.Drawing.Point(12, 238);
+            this.CenyAktualizacjaRoznicowaChB.Location = new System.Drawing.Point(12, 298);
             this.CenyAktualizacjaRoznicowaChB.Name = "CenyAktualizacjaRoznicowaChB";
             this.CenyAktualizacjaRoznicowaChB.Size = new System.Drawing.Size(154, 18);
             this.CenyAktualizacjaRoznicowaChB.TabIndex = 25;
@@ -443,7 +443,7 @@ namespace Integrator_eCommerce
             // 
             // TowaryAktualizacjaRoznicowaChB
             // 
-            this.TowaryAktualizacjaRoznicowaChB.Location = new System.Drawing.Point(12, 214);
+            this.TowaryAktualizacjaRoznicowaChB.Location = new System.Drawing.Point(12, 274);
             this.TowaryAktualizacjaRoznicowaChB.Name = "TowaryAktualizacjaRoznicowaChB";
             this.TowaryAktualizacjaRoznicowaChB.Size = new System.Drawing.Size(179, 18);
             this.TowaryAktualizacjaRoznicowaChB.TabIndex = 24;
