@@ -495,6 +495,17 @@ namespace Telerik.WinControls.UI
         private BindingSource binding;
         private bool readOnly, rebuilding;
         internal BindingSource Binding { get { return binding; } }
+        private readonly Dictionary<object, Dictionary<DataGridViewColumn, object>> unbound = new Dictionary<object, Dictionary<DataGridViewColumn, object>>();
+
+        private void KeepUnbound(int row, int column)
+        {
+            if (row < 0 || column < 0 || row >= Dgv.Rows.Count) return;
+            var c = Dgv.Columns[column];
+            object item = Dgv.Rows[row].DataBoundItem;
+            if (item == null || !string.IsNullOrEmpty(c.DataPropertyName)) return;
+            if (!unbound.TryGetValue(item, out var values)) unbound[item] = values = new Dictionary<DataGridViewColumn, object>();
+            values[c] = Dgv.Rows[row].Cells[column].Value;
+        }
 
         public RadGridView()
         {
@@ -519,7 +530,18 @@ namespace Telerik.WinControls.UI
                 // Check boxes commit at once, so CellValueChanged comes with each tick.
                 if (Dgv.IsCurrentCellDirty && Dgv.CurrentCell is DataGridViewCheckBoxCell) Dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
             };
-            Dgv.CellValueChanged += (s, e) => RaiseCell(CellValueChanged, e.RowIndex, e.ColumnIndex);
+            Dgv.CellValueChanged += (s, e) =>
+            {
+                KeepUnbound(e.RowIndex, e.ColumnIndex);
+                RaiseCell(CellValueChanged, e.RowIndex, e.ColumnIndex);
+            };
+            // The DataGridView makes its bound rows anew when shown; values of columns with no field go with their item.
+            Dgv.DataBindingComplete += (s, e) =>
+            {
+                foreach (DataGridViewRow r in Dgv.Rows)
+                    if (r.DataBoundItem != null && unbound.TryGetValue(r.DataBoundItem, out var values))
+                        foreach (var v in values.Where(v => v.Key.Index >= 0).ToList()) r.Cells[v.Key.Index].Value = v.Value;
+            };
             Dgv.CellClick += (s, e) => RaiseCell(CellClick, e.RowIndex, e.ColumnIndex);
             Dgv.CellDoubleClick += (s, e) => RaiseCell(CellDoubleClick, e.RowIndex, e.ColumnIndex);
             Dgv.CellEndEdit += (s, e) => RaiseCell(CellEndEdit, e.RowIndex, e.ColumnIndex);

@@ -28,17 +28,31 @@ namespace Towary.Tests
         [Fact]
         public void ParowanieGrupITowarow_ZapisujePary()
         {
-            s.SerwisUsuwajNieaktualneParowaniaTowarow = false;
             TowarErp("SOK1", "Sok");
             TowarErp("WODA1", "Woda");
+            TowarErp("STARY1", "Stary");
+            // A pairing with a product the shop no longer has: stale, and removed once the user confirms.
+            Sql(baza, "INSERT INTO norbeza.CtiECommerceSynchroTowary (EST_ErpID, EST_ShopID) SELECT Twr_TwrId, 999 FROM CDN.Towary WHERE Twr_Kod = 'STARY1'");
             int napoje = (int)Api("addInventoryCategory", new { inventory_id = 1, name = "NAPOJE", parent_id = 0 })["category_id"];
             int sok = ProduktSklepu("SOK1");
+            Znajdz<RadCheckBox>(okno, "SerwisUsuwajNieaktualneParowaniaTowarowChB").Checked = true;
+            Znajdz<RadCheckBox>(okno, "SerwisPytajPrzedUsunieciemPowiazanTowarowChB").Checked = true;
+            string nieaktualne = null;
 
             Kliknij("parujGrupyTowaroweBtn");
-            Kliknij("parujTowaryBtn");
+            Kliknij("parujTowaryBtn", f =>
+            {
+                if (f.GetType().Name == "NieaktualneParowaniaTowarowForm" && nieaktualne == null)
+                {
+                    nieaktualne = string.Join(",", Siatka(f, "nieaktualneParowaniaRGV").Rows.Select(x => x.Cells["Kod"].Value));
+                    Znajdz<Button>(f, "zapiszBtn").PerformClick();
+                }
+                return false;
+            });
 
             Assert.Equal(napoje, Convert.ToInt32(Sql(baza, "SELECT ESG_ShopID FROM norbeza.CtiECommerceSynchroTwrGrupy WHERE ESG_ErpID = 10")));
             Assert.Equal(sok, Convert.ToInt32(Sql(baza, "SELECT EST_ShopID FROM norbeza.CtiECommerceSynchroTowary WHERE EST_ErpID = 1")));
+            Assert.Equal("STARY1", nieaktualne);
             Assert.Equal(1, Ile("norbeza.CtiECommerceSynchroTowary WHERE EST_ShopID IS NOT NULL"));
             Assert.Empty(bledy);
         }
