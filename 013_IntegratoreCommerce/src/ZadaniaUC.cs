@@ -43,8 +43,11 @@ namespace Integrator_eCommerce
             }
         }
 
-        private void odswiezListe()
+        /// <summary>Shows the tasks as they are now; PrimaryForm calls it after the scheduler has changed them.</summary>
+        internal void odswiezListe()
         {
+            if (primaryForm == null)
+                return;
             zadaniaRGV.DataSource = null;
             zadaniaRGV.DataSource = primaryForm.Zadania.ToList();
         }

@@ -74,12 +74,16 @@ namespace Towary.Tests
                 Zadanie(ZadanieTypEnum.PrzesylanieZdjec, CzasWykonaniaTypEnum.Jednorazowo, teraz.AddMinutes(-1)) });
             using (var nowe = NoweOkno())
             {
+                Znajdz<TabControl>(nowe, "zakladkiTC").SelectedTab = Znajdz<TabPage>(nowe, "zadaniaTP");
+                Czekaj(300);
                 Uruchom(nowe, teraz);
 
                 Assert.Contains(Api("getInventoryCategories", new { inventory_id = 1 })["categories"], x => (string)x["name"] == "NAPOJE");
                 Assert.Equal("data:/9j/4AECAw==", (string)DaneProduktu(produkt)["images"]["0"]);
                 var pozostale = Models.Zadanie.Zadanie.LoadTasks(Zadania);
                 Assert.Equal(teraz.AddMinutes(10), pozostale.Single().PlanowanyCzasWykonania);
+                // The task list shows what the file now holds.
+                Assert.Equal(teraz.AddMinutes(10), (DateTime)Znajdz<RadGridView>(nowe, "zadaniaRGV").Rows.Single().Cells["PlanowanyCzasWykonania"].Value);
 
                 // Before its interval the repeating task waits; after it, it runs again.
                 Uruchom(nowe, teraz.AddMinutes(5));
