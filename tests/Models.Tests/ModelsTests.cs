@@ -48,7 +48,9 @@ namespace Models.Tests
         {
             using (var b = new BazaErp(erp))
             {
-                b.M.CenaSparowana.ZapiszListeSparowanychCen(new List<CenaSparowana> { new CenaSparowana { ErpId = 1, ShopId = 5 } });
+                // Price 2 of T1 is net 10.00 in both ERPs: paired as gross, it gets 23 % VAT once.
+                BazaErp.Sql(b.Nazwa, b.Xl ? "update cdn.TwrKarty set Twr_StawkaPodSpr = 23 where Twr_Kod = 'T1'" : "update cdn.Towary set Twr_Stawka = 23 where Twr_Kod = 'T1'");
+                b.M.CenaSparowana.ZapiszListeSparowanychCen(new List<CenaSparowana> { new CenaSparowana { ErpId = 2, ShopId = 5 } });
                 b.M.Towar.AktualizujTabeleSynchronizacjiTowaru(1, 101);
                 var cena = Assert.Single(b.M.TwrCena.PobierzCenyTowarow());
                 Assert.Equal((1, 101, 5, 12.30m), (cena.TowarErpId, cena.TowarShopId, cena.CenaShopId, cena.Wartosc));

@@ -225,8 +225,10 @@ namespace SklepTesty
         [Fact]
         public void PrzesylanieCenIStanow_WedlugSparowanychGrupCenIMagazynow()
         {
-            int produkt = TowarWSklepie("SOK1");
-            Wstaw("CDN.TwrCeny", "TwC_TwrID,TwC_TwCNumer,TwC_Typ,TwC_Wartosc", 1, 2, 2, 12.3456m);
+            int produkt = TowarWSklepie("SOK1"), netto = TowarWSklepie("SOK2");
+            Sql("UPDATE CDN.Towary SET Twr_Stawka = 5 WHERE Twr_Kod = 'SOK2'");
+            // SOK2's price is net: 3.00 at 5 % reaches the gross shop price as 3.15, VAT added once.
+            Wstaw("CDN.TwrCeny", "TwC_TwrID,TwC_TwCNumer,TwC_Typ,TwC_Wartosc", 1, 2, 2, 12.3456m, 2, 2, 1, 3m);
             Wstaw("norbeza.CtiECommerceCenySparowane", "EC_ErpID,EC_ShopID,EC_ShopCenaTyp,EC_Przelicznik", 2, 1, 2, 100m);
             Wstaw("CDN.Magazyny", "Mag_Symbol,Mag_Nazwa", "MAG", "Magazyn");
             Wstaw("CDN.TwrIlosci", "TwI_TwrId,TwI_MagId,TwI_Data,TwI_Ilosc", 1, 1, DateTime.Today.AddDays(-1), 7m);
@@ -237,8 +239,9 @@ namespace SklepTesty
 
             var dane = ProduktWSklepie(produkt);
             Assert.Equal(12.35m, (decimal)dane["prices"]["1"]);
+            Assert.Equal(3.15m, (decimal)ProduktWSklepie(netto)["prices"]["1"]);
             Assert.Equal(7m, (decimal)dane["stock"]["bl_1"]);
-            Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM norbeza.CtiECommerceSynchroTwrCeny")));
+            Assert.Equal(2, Convert.ToInt32(Sql("SELECT COUNT(*) FROM norbeza.CtiECommerceSynchroTwrCeny")));
             Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM norbeza.CtiECommerceSynchroStanyMag WHERE ESM_StanMagErp = 7")));
             Assert.Empty(bledy);
         }

@@ -7,7 +7,6 @@ namespace Models.Cena
     {
         ERP,
         Netto,
-        Brutto,
-        netto = Netto
+        Brutto
     }
 }

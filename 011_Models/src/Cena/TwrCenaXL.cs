@@ -106,8 +106,11 @@ namespace Models.Cena
                 Console.WriteLine(query);
                 var cenyTowarowList = SQLHelper.DoQuery<TwrCenaXL>(query.ToString(), param).ToList();
 
+                // A net price paired with a gross shop price gets its VAT here, once, as in
+                // TwrCenaOptima: net 100 at 23 becomes 123.
+                cenyTowarowList.Where(x => x.CenaErpTyp == CenaTypEnum.Netto && x.CenaShopTyp == CenaTypEnum.Brutto).ToList().ForEach(x => x.Wartosc = x.Wartosc * (100 + x.Stawka) / 100);
                 // Math.Round defaults to banker's rounding, so 2.345 rounded to 2 places gives
-                // 2.34. No net/gross conversion is done for XL.
+                // 2.34.
                 cenyTowarowList.ForEach(x => x.Wartosc = Math.Round(x.Wartosc, settings.CenyIloscMiejscPoPrzecinku));
 
                 Logger.GetInstance().Trace(string.Format("TwrCenaXL - PobierzCenyTowarow - pobrano {0}", cenyTowarowList.Count));

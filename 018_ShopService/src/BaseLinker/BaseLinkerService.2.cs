@@ -48,14 +48,11 @@ namespace ShopService.BaseLinker
 				progressBar.Text("Eksport cen towarów - pobieranie cen towarów w ERP.");
 				var towaryCeny = modelsService.TwrCena.PobierzCenyTowarow(filtrKoduTowaru, filtrNazwyTowaru);
 
-				// A net price is grossed up by its VAT rate before rounding, e.g. 100 net at 23
-				// gives 123. The prices are changed in place, so the sync table later records the
-				// gross, rounded value.
+				// The ERP price loaders already convert between net and gross for the shop's price
+				// type, so VAT is not added here. The prices are changed in place, so the sync
+				// table later records the rounded value.
 				towaryCeny.ForEach(x =>
 				{
-					//Gdy jest cena netto to dodajemy podatek do ceny netto
-					if (x.CenaErpTyp == CenaTypEnum.netto)
-						x.Wartosc = x.Wartosc + (x.Wartosc * x.Stawka) / 100;
 					//Zaokrąglanie ceny
 					x.Wartosc = Math.Round(x.Wartosc, settings.CenyIloscMiejscPoPrzecinku);
 				});
