@@ -42,13 +42,13 @@ namespace Integrator_eCommerce
             Models.Settings ustawienia = Settings.GetInstance();
             ladowanieDanych = true;
 
-            // Any document type other than receipt or invoice falls through to 302.
+            // Optima's document classes: FA 302, PA 305, RO 308.
             if (ustawienia.KonfZamowieniaTypTworzonegoDok == TypTworzonegoDokEnum.ParagonFiskalny)
-                dokTyp = 308;
-            else if (ustawienia.KonfZamowieniaTypTworzonegoDok == TypTworzonegoDokEnum.FakturaSprzedazy)
                 dokTyp = 305;
-            else
+            else if (ustawienia.KonfZamowieniaTypTworzonegoDok == TypTworzonegoDokEnum.FakturaSprzedazy)
                 dokTyp = 302;
+            else
+                dokTyp = 308;
 
             var dokSymboleList = await Task.Run(() => ModelsService.GetInstance().DokDefinicja.PobierzDokDefinicje(dokTyp).Select(x => x.ErpSymbol).ToList());
             // Index 0 is the "Domyślny" placeholder; the handlers store null for it rather than

@@ -303,9 +303,14 @@ namespace SklepTesty
         public void AktualizacjaStatusow_UstawiaOstatniOsiagnietyStatus()
         {
             int zamowienie = Zamowienie("", "Polska", "PL");
-            Wstaw("CDN.TraNag", "TrN_TypDokumentu,TrN_NumerPelny,TrN_NrListuPrzewozowego", 308, "RO/1/2024", "PKG1");
+            Wstaw("CDN.TraNag", "TrN_TypDokumentu,TrN_NumerPelny,TrN_NrListuPrzewozowego,TrN_Bufor", 308, "RO/1/2024", "PKG1", 0, 302, "FA/1/2024", "", 0);
+            Wstaw("CDN.TraNagRelacje", "TrR_TrNId,TrR_RelTrNId", 1, 2);
             Wstaw("norbeza.CtiECommerceSynchroZamowienia", "ESZ_ErpID,ESZ_ShopID,ESZ_ShopStatusID,ESZ_DataDodaniaDoErp,ESZ_Kierunek", 1, zamowienie, 1, DateTime.Now, 0);
             settings.StatusyPoPobraniu = 2;
+            // A confirmed invoice made from the downloaded order (RO) sets its status.
+            settings.StatusyPotwierdzenieDokSprzedazay = 4;
+            Sklep.AktualizujStatusyZamowien();
+            Assert.Equal(4, (int)Api("getOrders", new { order_id = zamowienie })["orders"][0]["order_status_id"]);
             settings.StatusyNadanieNrPrzewozowego = 3;
 
             Sklep.AktualizujStatusyZamowien();

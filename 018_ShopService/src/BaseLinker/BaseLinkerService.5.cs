@@ -143,14 +143,14 @@ namespace ShopService.BaseLinker
 						if( typyPowiazanDok.Count > 0 )
 						{
 							// The sales document type passed to the ERP follows the configured
-							// document kind. When none of the three kinds match it stays 0.
+							// document kind, with Optima's codes: FA 302, PA 305, RO 308.
 							var dokSellTyp = 0;
 							if( settings.KonfZamowieniaTypTworzonegoDok == TypTworzonegoDokEnum.Faktura )
-								dokSellTyp = 308;
+								dokSellTyp = 302;
 							else if( settings.KonfZamowieniaTypTworzonegoDok == TypTworzonegoDokEnum.Paragon )
 								dokSellTyp = 305;
-							else if( settings.KonfZamowieniaTypTworzonegoDok == TypTworzonegoDokEnum.FakturaUproszczona )
-								dokSellTyp = 302;
+							else if( settings.KonfZamowieniaTypTworzonegoDok == TypTworzonegoDokEnum.RO )
+								dokSellTyp = 308;
 
 							dokumentyPowiazane = service.Dokument.PobierzDokumentyErpPowiazane( z.ErpId, dokSellTyp, typyPowiazanDok );
 						}
