@@ -387,7 +387,13 @@ namespace Zamowienia.Tests
                 Znajdz<RadCheckBox>(f, "KontrahenciIdentyfikujPoNipChB").Checked = true;
                 Znajdz<RadCheckBox>(f, "KontrahenciAktualizujKartotekiChB").Checked = true;
                 Okno(f, "konfAktualizowanychDanychBtn", d => Znajdz<RadCheckBox>(d, "KontrahenciAktualizujMiastoChB").Checked = true);
+                Okno(f, "konfTworzeniaNazwyOdbiorcyBtn", n =>
+                {
+                    Znajdz<Control>(n, "zapytanieSqlTxtBox").Text = "select 'ODB: '+@ImieNazwisko";
+                    ((Button)Znajdz<Control>(n, "zapiszZapytanieBtn")).PerformClick();
+                });
             });
+            settings.KonfZamowieniaUstawiajDaneKntNaDokumencie = settings.KonfZamowieniaOdbiorcaAktualizujNazwa = true;
             Okno(zakladka, "konfiguracjaDodatkowaBtn", f =>
             {
                 Znajdz<RadCheckBox>(f, "ZamKonfDodatDodawajAtrybutyDodatkoweChB").Checked = true;
@@ -411,6 +417,7 @@ namespace Zamowienia.Tests
             Assert.DoesNotContain(bledy, x => !x.StartsWith("{"));
             Assert.Equal("Miasto", Erp("SELECT Knt_Miasto FROM CDN.Kontrahenci WHERE Knt_Kod = 'STALY'"));
             Assert.Equal("PILNE", Erp("SELECT DAt_WartoscTxt FROM CDN.DokAtrybuty JOIN CDN.DefAtrybuty ON DeA_DeAId = DAt_DeAId WHERE DeA_Kod = 'UWAGI'"));
+            Assert.Equal("ODB: Jan Nowak", Erp("SELECT TrN_OdbNazwa1 FROM CDN.TraNag"));
             string numer = (string)Erp("SELECT TrN_NumerPelny FROM CDN.TraNag");
             Assert.Equal("ERP-" + numer, (string)Api("getOrders", new { order_id = zamowienie, include_custom_extra_fields = true })["orders"][0]["custom_extra_fields"]["101"]);
         }

@@ -425,8 +425,8 @@ namespace ShopService.BaseLinker
 		}
 
 		/// <summary>
-		/// The delivery address uses the same template as the invoicing party name. NIP is not
-		/// available here, so a template that refers to it gets no value from this dictionary.
+		/// The recipient name comes from the delivery address and the recipient template. NIP is
+		/// not available here, so a template that refers to it gets no value from this dictionary.
 		/// </summary>
 		private string utworzNazweOdbiorcy(Order order)
 		{
@@ -438,7 +438,7 @@ namespace ShopService.BaseLinker
 
 			var settings = Settings.GetInstance();
 
-			var result = settings.KontrahenciTworzenieNazwyPodmiotu.UtworzKodNazwe(data);
+			var result = settings.KontrahenciTworzenieNazwyOdbiorcy.UtworzKodNazwe(data);
 			return result;
 		}
 
