@@ -350,7 +350,7 @@ namespace SklepTesty
 
             int zamowienie = Convert.ToInt32(Sql("SELECT ESZ_ShopID FROM norbeza.CtiECommerceSynchroZamowienia WHERE ESZ_ErpID = 1 AND ESZ_Kierunek = 1"));
             var dane = Api("getOrders", new { order_id = zamowienie })["orders"][0];
-            Assert.Equal(new object[] { 2, "KURIER", 15m, "Kraków", "SOK1", 2m }, new object[] { (int)dane["order_status_id"], (string)dane["delivery_method"], (decimal)dane["delivery_price"], (string)dane["delivery_city"], (string)dane["products"].Single()["sku"], (decimal)dane["products"][0]["quantity"] });
+            Assert.Equal(new object[] { 2, "KURIER", 15m, "Kraków", "SOK1", 2m, 12.3m }, new object[] { (int)dane["order_status_id"], (string)dane["delivery_method"], (decimal)dane["delivery_price"], (string)dane["delivery_city"], (string)dane["products"].Single()["sku"], (decimal)dane["products"][0]["quantity"], (decimal)dane["products"][0]["price_brutto"] });
             Assert.Empty(bledy);
         }
 

@@ -28,7 +28,9 @@ namespace Models.DokumentPozycja
 
                 StringBuilder sql = new StringBuilder();
 
-                sql.AppendLine("select TrE_TwrNazwa[Nazwa],TrE_TwrEAN[EAN],TrE_TwrKod[Kod],TrE_Ilosc[Ilosc],TrE_WartoscBruttoWal[Brutto]");
+                // Brutto is the per-unit gross price, as for XL: the line's gross value over its
+                // quantity, e.g. 19.00 for 2 gives 9.50.
+                sql.AppendLine("select TrE_TwrNazwa[Nazwa],TrE_TwrEAN[EAN],TrE_TwrKod[Kod],TrE_Ilosc[Ilosc],round(TrE_WartoscBruttoWal/nullif(TrE_Ilosc,0),2)[Brutto]");
                 // The shop VAT rate is found by ERP flag and rate value. It is NULL when the rate
                 // has no pairing, and the query fails if the subquery returns more than one row.
                 sql.AppendLine(",(select EV_ShopStawkaWartosc from "+firmaBaza+".norbeza.CtiECommerceStawkiVatSparowane where EV_ErpStawkaFlaga=TrE_Flaga and EV_ErpStawkaWartosc=TrE_Stawka)[StawkaVat]");
