@@ -49,13 +49,13 @@ namespace Integrator_eCommerce
 
         /// <summary>
         /// Call this before loading the settings. The address check box and the address button
-        /// start hidden and become visible only for Optima. They are never hidden again in this
-        /// form.
+        /// start hidden and become visible only for XL, whose order download alone reads them.
+        /// They are never hidden again in this form.
         /// </summary>
         private void dostosowanieWidokuDoTypuErp()
         {
             Settings settings = Settings.GetInstance();
-            if (settings.ErpTyp == Utilities.ErpTypEnum.Optima)
+            if (settings.ErpTyp == Utilities.ErpTypEnum.SUBIEKT)
             {
                 KontrahenciUstawiajAdresDocelowyChB.Visible = true;
                 konfAdresowKontahentaBtn.Visible = true;

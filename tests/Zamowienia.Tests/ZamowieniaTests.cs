@@ -423,6 +423,36 @@ namespace Zamowienia.Tests
         }
 
         [Fact]
+        public void PobieranieZamowienXl_ZAdresemDocelowymUstawionymWOknieKontrahentow()
+        {
+            Firma("xl");
+            Erp("INSERT INTO CDN.TwrKarty (Twr_Kod, Twr_Nazwa, Twr_Typ) VALUES ('SOK1', 'Sok', 1), ('KURIER', 'Kurier', 4)");
+            Erp("INSERT INTO CDN.Konfig (Kon_Numer, Kon_Wartosc) VALUES (736, 'Przelew bankowy 14 dni')");
+            Erp("INSERT INTO CDN.Nazwy (Naz_GIDTyp, Naz_GIDLp, Naz_Nazwa, Naz_Nazwa1) VALUES (624, 1, 'A 23,00', '23.00 A 20')");
+            Erp("INSERT INTO norbeza.CtiECommerceStawkiVatSparowane (EV_ErpID, EV_ShopStawkaWartosc) VALUES (1, 23)");
+            Erp("INSERT INTO CDN.KntKarty (Knt_Akronim, Knt_Nip, Knt_Nazwa1) VALUES ('STALY', '7770001111', 'Stały klient')");
+            Zamowienie(1, "7770001111");
+            settings.ZamowieniaPobieraneStatusy.Add(new StatusZamowienia(1, "Nowe zamówienia"));
+            settings.ZamowieniaTworzenieNazwyFormyPlatnosci.Zapytanie = "select 'PRZELEW BANKOWY'";
+            settings.ZamowieniaTworzenieKoduUslugiDostawy.Zapytanie = "select 'KURIER'";
+            var zakladka = Zakladka();
+            Okno(zakladka, "pobieranieKontrahentowBtn", f =>
+            {
+                Znajdz<RadCheckBox>(f, "KontrahenciIdentyfikujPoNipChB").Checked = true;
+                var adresDocelowy = Znajdz<RadCheckBox>(f, "KontrahenciUstawiajAdresDocelowyChB");
+                Assert.True(adresDocelowy.Visible);
+                adresDocelowy.Checked = true;
+                Okno(f, "konfAdresowKontahentaBtn", a => Znajdz<RadCheckBox>(a, "KntAdresZgodneMiastoChB").Checked = true);
+            });
+
+            Zadanie(zakladka, "pobieranieZamowienBtn");
+
+            Assert.Empty(bledy);
+            Assert.Equal(1, Convert.ToInt32(Erp("SELECT COUNT(*) FROM CDN.ZamNag")));
+            Assert.Equal("Polna 1", Erp("SELECT KnA_Ulica FROM CDN.KntAdresy JOIN CDN.KntKarty ON Knt_GIDNumer = KnA_KntNumer WHERE Knt_Akronim = 'STALY' AND KnA_Miasto = 'Miasto'"));
+        }
+
+        [Fact]
         public void OknaKonfiguracji_LadujaListyIZapisujaWybor()
         {
             Firma();
@@ -456,11 +486,7 @@ namespace Zamowienia.Tests
                 Znajdz<RadRadioButton>(f, "ZamKonfDodatPoleKurierNaPodstawieUslugiRB").IsChecked = true;
                 Okno(f, "ZamKonfDodatParowanieUslugZKurieremBtn", u => Assert.Equal("KURIER", (string)Znajdz<RadGridView>(u, "uslugaKurierRGV").Rows.Single().Cells["UslugaErpKod"].Value));
             });
-            Okno(zakladka, "pobieranieKontrahentowBtn", f =>
-            {
-                Okno(f, "konfAdresowKontahentaBtn", a => Znajdz<RadCheckBox>(a, "KntAdresZgodneMiastoChB").Checked = true);
-                Okno(f, "konfTworzeniaKntWErpBtn", t => Znajdz<RadCheckBox>(t, "KontrahenciWeryfikujWBialejLiscieChB").Checked = true);
-            });
+            Okno(zakladka, "pobieranieKontrahentowBtn", f => Okno(f, "konfTworzeniaKntWErpBtn", t => Znajdz<RadCheckBox>(t, "KontrahenciWeryfikujWBialejLiscieChB").Checked = true));
             Assert.True(settings.KontrahenciWeryfikujWBialejLiscie);
             Assert.Empty(bledy);
         }
