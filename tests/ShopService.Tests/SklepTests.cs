@@ -225,8 +225,10 @@ namespace SklepTesty
         [Fact]
         public void PrzesylanieCenIStanow_WedlugSparowanychGrupCenIMagazynow()
         {
-            int produkt = TowarWSklepie("SOK1");
-            Wstaw("CDN.TwrCeny", "TwC_TwrID,TwC_TwCNumer,TwC_Typ,TwC_Wartosc", 1, 2, 2, 12.3456m);
+            int produkt = TowarWSklepie("SOK1"), netto = TowarWSklepie("SOK2");
+            Sql("UPDATE CDN.Towary SET Twr_Stawka = 5 WHERE Twr_Kod = 'SOK2'");
+            // SOK2's price is net: 3.00 at 5 % reaches the gross shop price as 3.15, VAT added once.
+            Wstaw("CDN.TwrCeny", "TwC_TwrID,TwC_TwCNumer,TwC_Typ,TwC_Wartosc", 1, 2, 2, 12.3456m, 2, 2, 1, 3m);
             Wstaw("norbeza.CtiECommerceCenySparowane", "EC_ErpID,EC_ShopID,EC_ShopCenaTyp,EC_Przelicznik", 2, 1, 2, 100m);
             Wstaw("CDN.Magazyny", "Mag_Symbol,Mag_Nazwa", "MAG", "Magazyn");
             Wstaw("CDN.TwrIlosci", "TwI_TwrId,TwI_MagId,TwI_Data,TwI_Ilosc", 1, 1, DateTime.Today.AddDays(-1), 7m);
@@ -237,8 +239,9 @@ namespace SklepTesty
 
             var dane = ProduktWSklepie(produkt);
             Assert.Equal(12.35m, (decimal)dane["prices"]["1"]);
+            Assert.Equal(3.15m, (decimal)ProduktWSklepie(netto)["prices"]["1"]);
             Assert.Equal(7m, (decimal)dane["stock"]["bl_1"]);
-            Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM norbeza.CtiECommerceSynchroTwrCeny")));
+            Assert.Equal(2, Convert.ToInt32(Sql("SELECT COUNT(*) FROM norbeza.CtiECommerceSynchroTwrCeny")));
             Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM norbeza.CtiECommerceSynchroStanyMag WHERE ESM_StanMagErp = 7")));
             Assert.Empty(bledy);
         }
@@ -300,9 +303,14 @@ namespace SklepTesty
         public void AktualizacjaStatusow_UstawiaOstatniOsiagnietyStatus()
         {
             int zamowienie = Zamowienie("", "Polska", "PL");
-            Wstaw("CDN.TraNag", "TrN_TypDokumentu,TrN_NumerPelny,TrN_NrListuPrzewozowego", 308, "RO/1/2024", "PKG1");
+            Wstaw("CDN.TraNag", "TrN_TypDokumentu,TrN_NumerPelny,TrN_NrListuPrzewozowego,TrN_Bufor", 308, "RO/1/2024", "PKG1", 0, 302, "FA/1/2024", "", 0);
+            Wstaw("CDN.TraNagRelacje", "TrR_TrNId,TrR_RelTrNId", 1, 2);
             Wstaw("norbeza.CtiECommerceSynchroZamowienia", "ESZ_ErpID,ESZ_ShopID,ESZ_ShopStatusID,ESZ_DataDodaniaDoErp,ESZ_Kierunek", 1, zamowienie, 1, DateTime.Now, 0);
             settings.StatusyPoPobraniu = 2;
+            // A confirmed invoice made from the downloaded order (RO) sets its status.
+            settings.StatusyPotwierdzenieDokSprzedazay = 4;
+            Sklep.AktualizujStatusyZamowien();
+            Assert.Equal(4, (int)Api("getOrders", new { order_id = zamowienie })["orders"][0]["order_status_id"]);
             settings.StatusyNadanieNrPrzewozowego = 3;
 
             Sklep.AktualizujStatusyZamowien();
@@ -342,7 +350,7 @@ namespace SklepTesty
 
             int zamowienie = Convert.ToInt32(Sql("SELECT ESZ_ShopID FROM norbeza.CtiECommerceSynchroZamowienia WHERE ESZ_ErpID = 1 AND ESZ_Kierunek = 1"));
             var dane = Api("getOrders", new { order_id = zamowienie })["orders"][0];
-            Assert.Equal(new object[] { 2, "KURIER", 15m, "Kraków", "SOK1", 2m }, new object[] { (int)dane["order_status_id"], (string)dane["delivery_method"], (decimal)dane["delivery_price"], (string)dane["delivery_city"], (string)dane["products"].Single()["sku"], (decimal)dane["products"][0]["quantity"] });
+            Assert.Equal(new object[] { 2, "KURIER", 15m, "Kraków", "SOK1", 2m, 12.3m }, new object[] { (int)dane["order_status_id"], (string)dane["delivery_method"], (decimal)dane["delivery_price"], (string)dane["delivery_city"], (string)dane["products"].Single()["sku"], (decimal)dane["products"][0]["quantity"], (decimal)dane["products"][0]["price_brutto"] });
             Assert.Empty(bledy);
         }
 

@@ -387,7 +387,13 @@ namespace Zamowienia.Tests
                 Znajdz<RadCheckBox>(f, "KontrahenciIdentyfikujPoNipChB").Checked = true;
                 Znajdz<RadCheckBox>(f, "KontrahenciAktualizujKartotekiChB").Checked = true;
                 Okno(f, "konfAktualizowanychDanychBtn", d => Znajdz<RadCheckBox>(d, "KontrahenciAktualizujMiastoChB").Checked = true);
+                Okno(f, "konfTworzeniaNazwyOdbiorcyBtn", n =>
+                {
+                    Znajdz<Control>(n, "zapytanieSqlTxtBox").Text = "select 'ODB: '+@ImieNazwisko";
+                    ((Button)Znajdz<Control>(n, "zapiszZapytanieBtn")).PerformClick();
+                });
             });
+            settings.KonfZamowieniaUstawiajDaneKntNaDokumencie = settings.KonfZamowieniaOdbiorcaAktualizujNazwa = true;
             Okno(zakladka, "konfiguracjaDodatkowaBtn", f =>
             {
                 Znajdz<RadCheckBox>(f, "ZamKonfDodatDodawajAtrybutyDodatkoweChB").Checked = true;
@@ -411,8 +417,39 @@ namespace Zamowienia.Tests
             Assert.DoesNotContain(bledy, x => !x.StartsWith("{"));
             Assert.Equal("Miasto", Erp("SELECT Knt_Miasto FROM CDN.Kontrahenci WHERE Knt_Kod = 'STALY'"));
             Assert.Equal("PILNE", Erp("SELECT DAt_WartoscTxt FROM CDN.DokAtrybuty JOIN CDN.DefAtrybuty ON DeA_DeAId = DAt_DeAId WHERE DeA_Kod = 'UWAGI'"));
+            Assert.Equal("ODB: Jan Nowak", Erp("SELECT TrN_OdbNazwa1 FROM CDN.TraNag"));
             string numer = (string)Erp("SELECT TrN_NumerPelny FROM CDN.TraNag");
             Assert.Equal("ERP-" + numer, (string)Api("getOrders", new { order_id = zamowienie, include_custom_extra_fields = true })["orders"][0]["custom_extra_fields"]["101"]);
+        }
+
+        [Fact]
+        public void PobieranieZamowienXl_ZAdresemDocelowymUstawionymWOknieKontrahentow()
+        {
+            Firma("xl");
+            Erp("INSERT INTO CDN.TwrKarty (Twr_Kod, Twr_Nazwa, Twr_Typ) VALUES ('SOK1', 'Sok', 1), ('KURIER', 'Kurier', 4)");
+            Erp("INSERT INTO CDN.Konfig (Kon_Numer, Kon_Wartosc) VALUES (736, 'Przelew bankowy 14 dni')");
+            Erp("INSERT INTO CDN.Nazwy (Naz_GIDTyp, Naz_GIDLp, Naz_Nazwa, Naz_Nazwa1) VALUES (624, 1, 'A 23,00', '23.00 A 20')");
+            Erp("INSERT INTO norbeza.CtiECommerceStawkiVatSparowane (EV_ErpID, EV_ShopStawkaWartosc) VALUES (1, 23)");
+            Erp("INSERT INTO CDN.KntKarty (Knt_Akronim, Knt_Nip, Knt_Nazwa1) VALUES ('STALY', '7770001111', 'Stały klient')");
+            Zamowienie(1, "7770001111");
+            settings.ZamowieniaPobieraneStatusy.Add(new StatusZamowienia(1, "Nowe zamówienia"));
+            settings.ZamowieniaTworzenieNazwyFormyPlatnosci.Zapytanie = "select 'PRZELEW BANKOWY'";
+            settings.ZamowieniaTworzenieKoduUslugiDostawy.Zapytanie = "select 'KURIER'";
+            var zakladka = Zakladka();
+            Okno(zakladka, "pobieranieKontrahentowBtn", f =>
+            {
+                Znajdz<RadCheckBox>(f, "KontrahenciIdentyfikujPoNipChB").Checked = true;
+                var adresDocelowy = Znajdz<RadCheckBox>(f, "KontrahenciUstawiajAdresDocelowyChB");
+                Assert.True(adresDocelowy.Visible);
+                adresDocelowy.Checked = true;
+                Okno(f, "konfAdresowKontahentaBtn", a => Znajdz<RadCheckBox>(a, "KntAdresZgodneMiastoChB").Checked = true);
+            });
+
+            Zadanie(zakladka, "pobieranieZamowienBtn");
+
+            Assert.Empty(bledy);
+            Assert.Equal(1, Convert.ToInt32(Erp("SELECT COUNT(*) FROM CDN.ZamNag")));
+            Assert.Equal("Polna 1", Erp("SELECT KnA_Ulica FROM CDN.KntAdresy JOIN CDN.KntKarty ON Knt_GIDNumer = KnA_KntNumer WHERE Knt_Akronim = 'STALY' AND KnA_Miasto = 'Miasto'"));
         }
 
         [Fact]
@@ -422,13 +459,13 @@ namespace Zamowienia.Tests
             Erp("INSERT INTO CDN.Magazyny (Mag_Symbol, Mag_Nazwa) VALUES ('MAG', 'Magazyn główny')");
             Erp("INSERT INTO CDN.DefAtrybuty (DeA_Kod, DeA_Typ, DeA_Format) VALUES ('KNT', 2, 1)");
             Erp("INSERT INTO CDN.Towary (Twr_Kod, Twr_Nazwa, Twr_Typ) VALUES ('KURIER', 'Kurier', 0)");
-            Erp("INSERT INTO CDN.DokDefinicje (DDf_Symbol, DDf_Klasa, DDf_Numeracja) VALUES ('FS', 302, '@symbol/@numer')");
+            Erp("INSERT INTO CDN.DokDefinicje (DDf_Symbol, DDf_Klasa, DDf_Numeracja) VALUES ('FS', 302, '@symbol/@numer'), ('RO', 308, '@symbol/@numer')");
             var zakladka = Zakladka();
             Func<Form, string, List<string>> pozycje = (f, lista) => Znajdz<RadDropDownList>(f, lista).Items.Select(x => x.Text).ToList();
 
             Okno(zakladka, "konfiguracjaSymboleBtn", f =>
             {
-                Assert.Equal(new[] { "Domyślny", "FS" }, pozycje(f, "SymboleZamSymbolPodGospodarczyCB"));
+                Assert.Equal(new[] { "Domyślny", "RO" }, pozycje(f, "SymboleZamSymbolPodGospodarczyCB"));
                 Assert.NotNull(Szablon(f, "zaawansowanaKonfSymboluZamBtn"));
             });
             Okno(zakladka, "konfiguracjaSerieBtn", f => Assert.Equal("Domyślny", pozycje(f, "SerieZamSeriiOsFizycznaCB")[0]));
@@ -456,11 +493,7 @@ namespace Zamowienia.Tests
                 Znajdz<RadRadioButton>(f, "ZamKonfDodatPoleKurierNaPodstawieUslugiRB").IsChecked = true;
                 Okno(f, "ZamKonfDodatParowanieUslugZKurieremBtn", u => Assert.Equal("KURIER", (string)Znajdz<RadGridView>(u, "uslugaKurierRGV").Rows.Single().Cells["UslugaErpKod"].Value));
             });
-            Okno(zakladka, "pobieranieKontrahentowBtn", f =>
-            {
-                Okno(f, "konfAdresowKontahentaBtn", a => Znajdz<RadCheckBox>(a, "KntAdresZgodneMiastoChB").Checked = true);
-                Okno(f, "konfTworzeniaKntWErpBtn", t => Znajdz<RadCheckBox>(t, "KontrahenciWeryfikujWBialejLiscieChB").Checked = true);
-            });
+            Okno(zakladka, "pobieranieKontrahentowBtn", f => Okno(f, "konfTworzeniaKntWErpBtn", t => Znajdz<RadCheckBox>(t, "KontrahenciWeryfikujWBialejLiscieChB").Checked = true));
             Assert.True(settings.KontrahenciWeryfikujWBialejLiscie);
             Assert.Empty(bledy);
         }

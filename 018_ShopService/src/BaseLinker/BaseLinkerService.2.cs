@@ -48,14 +48,11 @@ namespace ShopService.BaseLinker
 				progressBar.Text("Eksport cen towarów - pobieranie cen towarów w ERP.");
 				var towaryCeny = modelsService.TwrCena.PobierzCenyTowarow(filtrKoduTowaru, filtrNazwyTowaru);
 
-				// A net price is grossed up by its VAT rate before rounding, e.g. 100 net at 23
-				// gives 123. The prices are changed in place, so the sync table later records the
-				// gross, rounded value.
+				// The ERP price loaders already convert between net and gross for the shop's price
+				// type, so VAT is not added here. The prices are changed in place, so the sync
+				// table later records the rounded value.
 				towaryCeny.ForEach(x =>
 				{
-					//Gdy jest cena netto to dodajemy podatek do ceny netto
-					if (x.CenaErpTyp == CenaTypEnum.netto)
-						x.Wartosc = x.Wartosc + (x.Wartosc * x.Stawka) / 100;
 					//Zaokrąglanie ceny
 					x.Wartosc = Math.Round(x.Wartosc, settings.CenyIloscMiejscPoPrzecinku);
 				});
@@ -428,8 +425,8 @@ namespace ShopService.BaseLinker
 		}
 
 		/// <summary>
-		/// The delivery address uses the same template as the invoicing party name. NIP is not
-		/// available here, so a template that refers to it gets no value from this dictionary.
+		/// The recipient name comes from the delivery address and the recipient template. NIP is
+		/// not available here, so a template that refers to it gets no value from this dictionary.
 		/// </summary>
 		private string utworzNazweOdbiorcy(Order order)
 		{
@@ -441,7 +438,7 @@ namespace ShopService.BaseLinker
 
 			var settings = Settings.GetInstance();
 
-			var result = settings.KontrahenciTworzenieNazwyPodmiotu.UtworzKodNazwe(data);
+			var result = settings.KontrahenciTworzenieNazwyOdbiorcy.UtworzKodNazwe(data);
 			return result;
 		}
 
