@@ -1,6 +1,6 @@
 // Part of the ERP API stand-ins (cdn_api, Optima): writes what the program saves as rows of the
-// ERP tables on the SQL Server the connection string names. Only the columns the table has are
-// written, so the same values serve every schema the SQL Server stand-in ships.
+// ERP tables on the SQL Server the connection string names. A value for a column the table lacks
+// is an error, as it would be on the real database.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -101,18 +101,27 @@ namespace ErpStandIn
 
         public void Wstaw(string tabela, IDictionary<string, object> wartosci)
         {
-            var k = Kolumny(tabela);
-            var w = wartosci.Where(p => k.Contains(p.Key)).ToDictionary(p => p.Key, p => p.Value);
+            var w = Sprawdz(tabela, wartosci);
             Wykonaj("insert into " + tabela + " (" + string.Join(",", w.Keys) + ") values (" + string.Join(",", w.Keys.Select(n => "@" + n)) + ")", w);
         }
 
         public void Zmien(string tabela, IDictionary<string, object> wartosci, string warunek, IDictionary<string, object> par)
         {
-            var k = Kolumny(tabela);
-            var w = wartosci.Where(p => k.Contains(p.Key)).ToDictionary(p => p.Key, p => p.Value);
+            var w = Sprawdz(tabela, wartosci);
             if (w.Count == 0) return;
+            string zmiany = string.Join(",", w.Keys.Select(n => n + "=@" + n));
             foreach (var p in par) w["w_" + p.Key] = p.Value;
-            Wykonaj("update " + tabela + " set " + string.Join(",", wartosci.Keys.Where(k.Contains).Select(n => n + "=@" + n)) + " where " + warunek.Replace("@", "@w_"), w);
+            Wykonaj("update " + tabela + " set " + zmiany + " where " + warunek.Replace("@", "@w_"), w);
+        }
+
+        /// <summary>
+        /// The values to write, each to a column the table has.
+        /// </summary>
+        private Dictionary<string, object> Sprawdz(string tabela, IDictionary<string, object> wartosci)
+        {
+            var brak = wartosci.Keys.Where(n => !Kolumny(tabela).Contains(n)).ToList();
+            if (brak.Count > 0) throw new Exception("Tabela " + tabela + " nie ma kolumn: " + string.Join(", ", brak) + ".");
+            return new Dictionary<string, object>(wartosci);
         }
 
         /// <summary>

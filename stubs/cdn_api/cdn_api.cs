@@ -24,6 +24,13 @@ namespace cdn_api
         /// XL dates are days counted from 1800-12-28; 0 means today.
         /// </summary>
         private static DateTime Data(int dni) => dni > 0 ? new DateTime(1800, 12, 28).AddDays(dni) : DateTime.Today;
+        private static int Dni(DateTime data) => (int)(data - new DateTime(1800, 12, 28)).TotalDays;
+
+        /// <summary>
+        /// The API numbers order types 1-6; the database keeps them (ZaN_ZamTyp) as the codes the
+        /// ERP's own queries use: 2688, 2816, 640, 768, 1152 (purchase order), 1280 (sales order).
+        /// </summary>
+        private static int TypZamowienia(int typ) => typ >= 1 && typ <= 6 ? new[] { 2688, 2816, 640, 768, 1152, 1280 }[typ - 1] : typ;
 
         private static int Blad(int kod, string opis)
         {
@@ -83,8 +90,8 @@ namespace cdn_api
         private static Dictionary<string, object> Towar(ErpBaza b, string kod, int numer)
         {
             var w = numer > 0
-                ? b.Wiersze("select Twr_GIDNumer, Twr_Kod, Twr_Nazwa, Twr_Typ from cdn.TwrKarty where Twr_GIDNumer=@N", new Dictionary<string, object> { { "N", numer } })
-                : b.Wiersze("select Twr_GIDNumer, Twr_Kod, Twr_Nazwa, Twr_Typ from cdn.TwrKarty where Twr_Kod=@K", new Dictionary<string, object> { { "K", kod ?? "" } });
+                ? b.Wiersze("select Twr_GIDNumer, Twr_Kod, Twr_Nazwa, Twr_Typ, Twr_StawkaPod, Twr_StawkaPodSpr from cdn.TwrKarty where Twr_GIDNumer=@N", new Dictionary<string, object> { { "N", numer } })
+                : b.Wiersze("select Twr_GIDNumer, Twr_Kod, Twr_Nazwa, Twr_Typ, Twr_StawkaPod, Twr_StawkaPodSpr from cdn.TwrKarty where Twr_Kod=@K", new Dictionary<string, object> { { "K", kod ?? "" } });
             return w.Count > 0 ? w[0] : null;
         }
 
@@ -105,7 +112,7 @@ namespace cdn_api
                 { "TrN_ZaNNumer", info.ZamNumer }, { "TrN_ZaNTyp", info.ZamTyp },
                 { "TrN_KntNumer", knt }, { "TrN_KntTyp", 32 }, { "TrN_KnDNumer", info.KnDNumer }, { "TrN_Korekta", info.Korekta },
                 { "TrN_DokumentObcy", info.DokumentObcy }, { "TrN_Waluta", info.Waluta }, { "TrN_Opis", info.Opis },
-                { "TrN_FlagaNB", info.NB }, { "TrN_Data2", data }
+                { "TrN_FlagaNB", info.NB }, { "TrN_Data2", Dni(data) }
             });
             info.GIDNumer = gid;
             info.GIDTyp = info.Typ;
@@ -193,16 +200,19 @@ namespace cdn_api
             int knt = Kontrahent(b, info.Akronim, info.KntNumer);
             if (knt == 0 && !string.IsNullOrEmpty(info.Akronim)) return Blad(3, "Nie znaleziono kontrahenta " + info.Akronim + ".");
             var data = Data(info.DataWystawienia);
+            int typ = TypZamowienia(info.Typ);
             int gid = b.Nastepny("cdn.ZamNag", "ZaN_GIDNumer");
-            int numer = b.Nastepny("cdn.ZamNag", "ZaN_ZamNumer", "ZaN_ZamTyp=@T and ZaN_ZamRok=@R", new Dictionary<string, object> { { "T", info.Typ }, { "R", data.Year } });
+            int numer = b.Nastepny("cdn.ZamNag", "ZaN_ZamNumer", "ZaN_ZamTyp=@T and ZaN_ZamRok=@R", new Dictionary<string, object> { { "T", typ }, { "R", data.Year } });
             b.Wstaw("cdn.ZamNag", new Dictionary<string, object>
             {
-                { "ZaN_GIDNumer", gid }, { "ZaN_GIDTyp", 960 }, { "ZaN_GIDFirma", 1 }, { "ZaN_ZamTyp", info.Typ }, { "ZaN_Rodzaj", 4 },
-                { "ZaN_Stan", 1 }, { "ZaN_DataWystawienia", info.DataWystawienia }, { "ZaN_Waluta", info.Waluta }, { "ZaN_FlagaNB", info.FlagaNB },
+                { "ZaN_GIDNumer", gid }, { "ZaN_GIDTyp", 960 }, { "ZaN_GIDFirma", 1 }, { "ZaN_ZamTyp", typ }, { "ZaN_Rodzaj", 4 },
+                { "ZaN_Stan", 1 }, { "ZaN_DataWystawienia", Dni(data) }, { "ZaN_Waluta", info.Waluta }, { "ZaN_FlagaNB", info.FlagaNB },
                 { "ZaN_KntNumer", knt }, { "ZaN_KntTyp", 32 }, { "ZaN_KnDNumer", info.KnDNumer > 0 ? info.KnDNumer : knt },
                 { "ZaN_ZamNumer", numer }, { "ZaN_ZamRok", data.Year }, { "ZaN_ZamSeria", info.ZamSeria ?? "" }, { "ZaN_ZamMiesiac", data.Month },
-                { "ZaN_DokumentObcy", info.DokumentObcy }, { "ZaN_Opis", info.Opis }
+                { "ZaN_DokumentObcy", info.DokumentObcy }
             });
+            // The order's description is kept beside it, where the ERP's own queries read it.
+            if (!string.IsNullOrEmpty(info.Opis)) b.Wstaw("cdn.ZaNOpisy", new Dictionary<string, object> { { "ZnO_ZamNumer", gid }, { "ZnO_Opis", info.Opis } });
             info.GIDNumer = gid;
             info.Numer = numer;
             info.Rok = data.Year;
@@ -217,14 +227,20 @@ namespace cdn_api
             var b = d.Sesja.Baza;
             var twr = Towar(b, info.Towar, info.TwrNumer);
             if (twr == null) return Blad(4, "Nie znaleziono towaru " + info.Towar + ".");
-            int lp = b.Nastepny("cdn.ZamElem", "ZaE_GIDLp", "ZaE_GIDNumer=@G", new Dictionary<string, object> { { "G", d.GIDNumer } });
+            var par = new Dictionary<string, object> { { "G", d.GIDNumer } };
+            int lp = b.Nastepny("cdn.ZamElem", "ZaE_GIDLp", "ZaE_GIDNumer=@G", par);
+            // The line's value (gross or net, as the order is) sets its price; a line given no VAT
+            // rate takes the product card's: the purchase rate on a purchase order, else the sales one.
+            decimal ilosc = ErpBaza.Liczba(info.Ilosc), wartosc = ErpBaza.Liczba(info.Wartosc);
+            var stawka = !string.IsNullOrEmpty(info.StawkaVAT) ? (object)ErpBaza.Liczba(info.StawkaVAT)
+                : twr[Convert.ToInt32(b.Wartosc("select ZaN_ZamTyp from cdn.ZamNag where ZaN_GIDNumer=@G", par)) == 1152 ? "Twr_StawkaPod" : "Twr_StawkaPodSpr"];
             b.Wstaw("cdn.ZamElem", new Dictionary<string, object>
             {
                 { "ZaE_GIDNumer", d.GIDNumer }, { "ZaE_GIDTyp", 960 }, { "ZaE_GIDLp", lp },
                 { "ZaE_TwrNumer", twr["Twr_GIDNumer"] }, { "ZaE_TwrKod", twr["Twr_Kod"] }, { "ZaE_TwrTyp", twr["Twr_Typ"] },
                 { "ZaE_TwrNazwa", string.IsNullOrEmpty(info.Nazwa) ? twr["Twr_Nazwa"] : info.Nazwa },
-                { "ZaE_Ilosc", ErpBaza.Liczba(info.Ilosc) }, { "ZaE_CenaUzgodniona", ErpBaza.Liczba(info.CenaOferowana) },
-                { "ZaE_StawkaPod", ErpBaza.Liczba(info.StawkaVAT) }, { "ZaE_FlagaVAT", 2 }, { "ZaE_Opis", info.Opis }
+                { "ZaE_Ilosc", ilosc }, { "ZaE_CenaUzgodniona", wartosc != 0 && ilosc != 0 ? Math.Round(wartosc / ilosc, 2) : ErpBaza.Liczba(info.CenaOferowana) },
+                { "ZaE_StawkaPod", stawka }, { "ZaE_FlagaVAT", 2 }, { "ZaE_Opis", info.Opis }
             });
             info.GIDLp = lp;
             info.TwrNumer = Convert.ToInt32(twr["Twr_GIDNumer"]);
@@ -261,6 +277,7 @@ namespace cdn_api
             if (info.TrybZamkniecia == 1)
             {
                 b.Wykonaj("delete from cdn.ZamElem where ZaE_GIDNumer=@G", par);
+                b.Wykonaj("delete from cdn.ZaNOpisy where ZnO_ZamNumer=@G", par);
                 b.Wykonaj("delete from cdn.ZamNag where ZaN_GIDNumer=@G", par);
             }
             else

@@ -7,11 +7,11 @@ CREATE TABLE CDN.TwrKarty (Twr_GIDNumer int IDENTITY(1,1) PRIMARY KEY, Twr_GIDTy
   Twr_Nazwa nvarchar(255), Twr_Nazwa1 nvarchar(255), Twr_EAN nvarchar(40), Twr_Typ smallint DEFAULT 1, Twr_Archiwalny smallint DEFAULT 0, Twr_Jm nvarchar(8) DEFAULT 'szt.',
   Twr_Katalog nvarchar(40), Twr_CenaSpr smallint DEFAULT 1, Twr_StawkaPod decimal(5,2) DEFAULT 23, Twr_StawkaPodSpr decimal(5,2) DEFAULT 23, Twr_FlagaVat smallint DEFAULT 2,
   Twr_FlagaVatSpr smallint DEFAULT 2, Twr_PrdNumer int DEFAULT 0, Twr_PrdTyp smallint DEFAULT 0, Twr_PrdFirma int DEFAULT 0, Twr_LastModL int DEFAULT 0,
-  Twr_WagaBrutto decimal(15,4), Twr_Opis nvarchar(max), Twr_KodDostawcy nvarchar(40), Twr_NumerKat nvarchar(40))
+  Twr_WagaBrutto decimal(15,4), Twr_Opis nvarchar(max), Twr_KodDostawcy nvarchar(40), Twr_NumerKat nvarchar(40), Twr_GrupaPod nvarchar(2) DEFAULT 'A', Twr_GrupaPodSpr nvarchar(2) DEFAULT 'A')
 CREATE TABLE CDN.TwrCeny (TwC_ID int IDENTITY(1,1) PRIMARY KEY, TwC_TwrNumer int, TwC_TwrTyp smallint DEFAULT 16, TwC_TwrFirma int DEFAULT 1, TwC_TwrLp int, TwC_TcnId int,
   TwC_Waluta nvarchar(3) DEFAULT 'PLN', TwC_Wartosc decimal(15,4) DEFAULT 0, TwC_CzasModyfikacji int DEFAULT 0)
 CREATE TABLE CDN.TwrCenyNag (TCN_Id int IDENTITY(1,1) PRIMARY KEY, TCN_Nazwa nvarchar(40), TCN_RodzajCeny smallint DEFAULT 1, TCN_DataOd int DEFAULT 0, TCN_WalutaCenySprzedazy nvarchar(3) DEFAULT 'PLN')
-CREATE TABLE CDN.Atrybuty (Atr_Id int IDENTITY(1,1) PRIMARY KEY, Atr_AtkId int, Atr_ObiNumer int, Atr_OBITyp smallint, Atr_OBILp int DEFAULT 0, Atr_OBISubLp int DEFAULT 0, Atr_Wartosc nvarchar(1024))
+CREATE TABLE CDN.Atrybuty (Atr_Id int IDENTITY(1,1) PRIMARY KEY, Atr_AtkId int, Atr_ObiNumer int, Atr_OBITyp smallint, Atr_OBIFirma int DEFAULT 1, Atr_OBILp int DEFAULT 0, Atr_OBISubLp int DEFAULT 0, Atr_Wartosc nvarchar(1024))
 CREATE TABLE CDN.AtrybutyKlasy (AtK_ID int IDENTITY(1,1) PRIMARY KEY, AtK_Nazwa nvarchar(40), AtK_Typ smallint DEFAULT 1)
 CREATE TABLE CDN.AtrybutyObiekty (AtO_Id int IDENTITY(1,1) PRIMARY KEY, AtO_AtKId int, AtO_GIDTyp smallint)
 CREATE TABLE CDN.DaneBinarne (DAB_ID int IDENTITY(1,1) PRIMARY KEY, DAB_TypId int, DAB_CzasModyfikacji int, DAB_Dane varbinary(max))
@@ -24,25 +24,30 @@ CREATE TABLE CDN.KntKarty (Knt_GIDNumer int IDENTITY(1,1) PRIMARY KEY, Knt_GIDTy
   Knt_Nazwa1 nvarchar(50) DEFAULT '', Knt_Nazwa2 nvarchar(50) DEFAULT '', Knt_Nazwa3 nvarchar(50) DEFAULT '', Knt_Nip nvarchar(13) DEFAULT '', Knt_NipE nvarchar(20) DEFAULT '',
   Knt_NipPrefiks nvarchar(2) DEFAULT '', Knt_EMail nvarchar(255) DEFAULT '', Knt_Telefon1 nvarchar(30) DEFAULT '', Knt_Ulica nvarchar(30) DEFAULT '', Knt_Adres nvarchar(30) DEFAULT '',
   Knt_Miasto nvarchar(30) DEFAULT '', Knt_KodP nvarchar(10) DEFAULT '', Knt_Kraj nvarchar(2) DEFAULT 'PL', Knt_Wojewodztwo nvarchar(20) DEFAULT '', Knt_ExpoKraj smallint DEFAULT 0,
-  Knt_WSTO smallint DEFAULT 0, Knt_FormaPl smallint DEFAULT 0, Knt_Rabat decimal(5,2) DEFAULT 0, Knt_Cena smallint DEFAULT 0)
+  Knt_WSTO smallint DEFAULT 0, Knt_FormaPl smallint DEFAULT 0, Knt_Rabat decimal(5,2) DEFAULT 0, Knt_Cena smallint DEFAULT 0, Knt_Status smallint DEFAULT 0, Knt_PlatnikVat smallint DEFAULT 0)
 CREATE TABLE CDN.KntAdresy (KnA_GIDNumer int IDENTITY(1,1) PRIMARY KEY, KnA_KntNumer int, KnA_KntTyp smallint DEFAULT 32, KnA_Nazwa1 nvarchar(50) DEFAULT '', KnA_Nazwa2 nvarchar(50) DEFAULT '',
-  KnA_Nazwa3 nvarchar(50) DEFAULT '', KnA_Ulica nvarchar(30) DEFAULT '', KnA_Miasto nvarchar(30) DEFAULT '', KnA_KodP nvarchar(10) DEFAULT '')
+  KnA_Nazwa3 nvarchar(50) DEFAULT '', KnA_Ulica nvarchar(30) DEFAULT '', KnA_Miasto nvarchar(30) DEFAULT '', KnA_KodP nvarchar(10) DEFAULT '', KnA_Akronim nvarchar(20) DEFAULT '',
+  KnA_NipE nvarchar(20) DEFAULT '', KnA_NipPrefiks nvarchar(2) DEFAULT '', KnA_Telefon1 nvarchar(30) DEFAULT '', KnA_EMail nvarchar(255) DEFAULT '', KnA_Kraj nvarchar(2) DEFAULT 'PL', KnA_Wysylkowy smallint DEFAULT 0)
 CREATE TABLE CDN.KntOpisy (KnO_KntTyp smallint, KnO_KntFirma int, KnO_KntNumer int, KnO_KntLp int, KnO_Typ smallint, KnO_Opis nvarchar(max))
 CREATE TABLE CDN.Konfig (Kon_Lp int IDENTITY(1,1) PRIMARY KEY, Kon_Numer int, Kon_Wartosc nvarchar(1024), Kon_Archiwalny smallint DEFAULT 0)
 CREATE TABLE CDN.Magazyny (MAG_GIDNumer int IDENTITY(1,1) PRIMARY KEY, MAG_Kod nvarchar(10), MAG_Nazwa nvarchar(30), Mag_Zablokowany smallint DEFAULT 0)
 CREATE TABLE CDN.Nazwy (Naz_GIDTyp smallint, Naz_GIDLp int, Naz_Nazwa nvarchar(40), Naz_Nazwa1 nvarchar(40), Naz_Archiwalny smallint DEFAULT 0)
 CREATE TABLE CDN.TraNag (TrN_GIDNumer int IDENTITY(1,1) PRIMARY KEY, TrN_GIDTyp smallint, TrN_GIDFirma int DEFAULT 1, TrN_GIDLp int DEFAULT 0, TrN_SpiNumer int DEFAULT 0,
   TrN_SpiTyp smallint DEFAULT 0, TrN_SpiFirma int DEFAULT 0, TrN_SpiLp int DEFAULT 0, TrN_Stan smallint DEFAULT 1, TrN_ZaNNumer int DEFAULT 0, TrN_ZaNTyp smallint DEFAULT 0,
-  TrN_TrNTyp smallint DEFAULT 0, TrN_TrNNumer int, TrN_TrNRok smallint, TrN_TrNSeria nvarchar(5) DEFAULT '', TrN_TrNMiesiac smallint DEFAULT 0)
+  TrN_TrNTyp smallint DEFAULT 0, TrN_TrNNumer int, TrN_TrNRok smallint, TrN_TrNSeria nvarchar(5) DEFAULT '', TrN_TrNMiesiac smallint DEFAULT 0, TrN_KntNumer int, TrN_KntTyp smallint DEFAULT 32,
+  TrN_KnDNumer int, TrN_Korekta smallint DEFAULT 0, TrN_DokumentObcy nvarchar(40) DEFAULT '', TrN_Waluta nvarchar(3) DEFAULT 'PLN', TrN_Opis nvarchar(max), TrN_FlagaNB nvarchar(1) DEFAULT 'N',
+  TrN_Data2 int, TrN_Anulowany smallint DEFAULT 0)
+CREATE TABLE CDN.TraElem (TrE_GIDNumer int, TrE_GIDTyp smallint, TrE_GIDLp int, TrE_TwrNumer int, TrE_TwrKod nvarchar(40), TrE_TwrNazwa nvarchar(255), TrE_Ilosc decimal(15,4),
+  TrE_Cena decimal(15,4), TrE_Wartosc decimal(15,2), TrE_StawkaPod decimal(5,2), TrE_Rabat decimal(5,2) DEFAULT 0, TrE_Opis nvarchar(max))
 CREATE TABLE CDN.TwrGrupy (TwG_GIDNumer int, TwG_GIDTyp smallint, TwG_GrONumer int, TwG_Kod nvarchar(40), TwG_Nazwa nvarchar(255), TwG_CzasModyfikacji int DEFAULT 0)
 CREATE TABLE CDN.TwrOpisy (TwO_TwrNumer int, TwO_Jezyk smallint DEFAULT 0, TwO_Opis nvarchar(max))
 -- stock per item and warehouse, summed by CDN.DokSumaStanowTowaru
 CREATE TABLE CDN.TwrZasoby (TwZ_Id int IDENTITY(1,1) PRIMARY KEY, TwZ_TwrNumer int, TwZ_MagNumer int, TwZ_Ilosc decimal(15,4) DEFAULT 0)
 CREATE TABLE CDN.ZamNag (ZaN_GIDNumer int IDENTITY(1,1) PRIMARY KEY, ZaN_GIDTyp smallint DEFAULT 960, ZaN_ZamTyp smallint DEFAULT 1280, ZaN_Rodzaj smallint DEFAULT 4, ZaN_Stan smallint DEFAULT 1,
   ZaN_DataWystawienia int, ZaN_Waluta nvarchar(3) DEFAULT 'PLN', ZaN_FormaNazwa nvarchar(30), ZaN_FlagaNB nvarchar(1) DEFAULT 'N', ZaN_KntNumer int, ZaN_KntTyp smallint DEFAULT 32,
-  ZaN_KnDNumer int, ZaN_ZamNumer int, ZaN_ZamRok smallint, ZaN_ZamSeria nvarchar(5) DEFAULT '', ZaN_ZamMiesiac smallint DEFAULT 0)
-CREATE TABLE CDN.ZamElem (ZaE_GIDNumer int, ZaE_GIDLp int DEFAULT 1, ZaE_TwrNumer int, ZaE_TwrKod nvarchar(40), ZaE_TwrNazwa nvarchar(255), ZaE_TwrTyp smallint DEFAULT 1,
-  ZaE_Ilosc decimal(15,4), ZaE_CenaUzgodniona decimal(15,4), ZaE_StawkaPod decimal(5,2), ZaE_FlagaVAT smallint DEFAULT 2, ZaE_FlagaNB nvarchar(1) DEFAULT 'N', ZaE_MagNumer int)
+  ZaN_KnDNumer int, ZaN_ZamNumer int, ZaN_ZamRok smallint, ZaN_ZamSeria nvarchar(5) DEFAULT '', ZaN_ZamMiesiac smallint DEFAULT 0, ZaN_GIDFirma int DEFAULT 1, ZaN_DokumentObcy nvarchar(40) DEFAULT '')
+CREATE TABLE CDN.ZamElem (ZaE_GIDNumer int, ZaE_GIDTyp smallint DEFAULT 960, ZaE_GIDLp int DEFAULT 1, ZaE_TwrNumer int, ZaE_TwrKod nvarchar(40), ZaE_TwrNazwa nvarchar(255), ZaE_TwrTyp smallint DEFAULT 1,
+  ZaE_Ilosc decimal(15,4), ZaE_CenaUzgodniona decimal(15,4), ZaE_StawkaPod decimal(5,2), ZaE_FlagaVAT smallint DEFAULT 2, ZaE_FlagaNB nvarchar(1) DEFAULT 'N', ZaE_MagNumer int, ZaE_Opis nvarchar(max))
 CREATE TABLE CDN.ZaNOpisy (ZnO_ZamNumer int, ZnO_Opis nvarchar(max))
 CREATE TABLE CDN.Firma (Frm_GIDNumer int IDENTITY(1,1) PRIMARY KEY, Frm_Nazwa1 nvarchar(50), Frm_Nazwa2 nvarchar(50), Frm_Nazwa3 nvarchar(50), Frm_NIP nvarchar(20), Frm_Miasto nvarchar(30), Frm_Ulica nvarchar(30))
 GO
