@@ -6,6 +6,7 @@ using Models;
 using System;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using Utilities;
 using Xunit;
 
@@ -157,26 +158,31 @@ namespace ErpApi.Tests
         }
 
         /// <summary>
-        /// The order as the shop sync builds it, then reopened for the waybill number: Optima keeps
-        /// it on the document, XL in a document attribute.
+        /// The order as the shop sync builds it (a product line and a delivery line given no VAT
+        /// rate), then reopened for the waybill number: Optima keeps it on the document, XL in a
+        /// document attribute. XL's own order query then finds the order.
         /// </summary>
         [Theory, InlineData("optima"), InlineData("xl")]
         public void Order_IsCreatedWithLinesBuyerRecipientAndAttributes_ThenGetsItsWaybill(string erp)
         {
             Firma(erp);
-            if (optima) Erp("INSERT INTO CDN.DefAtrybuty (DeA_Kod, DeA_Typ) VALUES ('KANAL', 4), ('LIST', 4)");
+            if (optima) Erp("INSERT INTO CDN.DefAtrybuty (DeA_Kod, DeA_Typ) VALUES ('KANAL', 4), ('LIST', 4); INSERT INTO CDN.Magazyny (Mag_Symbol) VALUES ('MAG')");
             else Erp("INSERT INTO CDN.AtrybutyKlasy (AtK_Nazwa) VALUES ('KANAL'), ('LIST')");
             using (var api = Klient())
             {
                 int kupujacy = Kontrahent(api, "KUP"), odbiorca = Kontrahent(api, "ODB"), towar = Towar(api, "KUB2");
+                var kurier = api.Towar.DodajNowyTowar().Kod("KUR").Nazwa("Kurier").Jm("szt").Typ(ApiNORBEZA.Slowniki.TwrTyp.Usluga);
+                int usluga = (optima ? kurier.StawkaVat(8m, true, true, 2) : kurier.StawkaVat("A 8,00")).Zapisz().Twr_Id;
                 api.Dokumenty.UtworzNowaSesje();
                 var dok = api.Dokumenty.TypPrzetwarzanegoDokumentu((ApiNORBEZA.Slowniki.DokXlTyp)1)
-                    .DodajNowyDokument(optima ? 308 : 6).UstawKontrahenta(kupujacy).UstawOdbiorce(odbiorca)
-                    .UstawOdbiorcaNazwa("Anna Nowak").UstawWalute("PLN").UstawUwagi("Zamówienie 7").UstawNumerObcy("Zamówienie 7");
+                    .DodajNowyDokument(optima ? 308 : 6).UstawKontrahenta(kupujacy).UstawOdbiorce(odbiorca).UstawTypNettoBrutto(2)
+                    .UstawOdbiorcaNazwa("Anna Nowak").UstawWalute("PLN").UstawUwagi("Zamówienie 7").UstawNumerObcy("Zamówienie 7").UstawMagazynZrodlowy("MAG");
                 // XL numbers the order when its header is saved; the sync then reopens it for the lines.
                 if (!optima) { dok.ZapiszNaglowekDokumentu(); dok = api.Dokumenty.OtworzDokument(dok.ZapiszDokument().TrN_ID, 6); }
                 if (optima) dok.DodajAdresOdbiorcy().Ulica("Leśna 2").KodPocztowy("30-001").Miasto("Kraków").Kraj("Polska");
                 dok.DodajPozycjeDokumentu().UstawIdTowaru(towar).UstawIlosc(3).UstawStawkeVAT(optima ? 23m : (decimal?)null, optima ? "" : "A 23,00").UstawWartosc(59.97m, true, true);
+                dok.ZapiszPozycjeDokumentu();
+                dok.DodajPozycjeDokumentu().UstawIdTowaru(usluga).UstawIlosc(1).UstawWartosc(15m, true, true);
                 dok.ZapiszPozycjeDokumentu();
                 dok.DodajAtrybut().Kod("KANAL").Wartosc("sklep").Zapisz();
                 var wynik = dok.ZapiszDokument();
@@ -188,14 +194,22 @@ namespace ErpApi.Tests
 
                 if (optima)
                 {
-                    Assert.Equal(1L, Convert.ToInt64(Erp("SELECT COUNT(*) FROM CDN.TraNag WHERE TrN_TrNID=@p0 AND TrN_PodmiotID=@p1 AND TrN_OdbID=@p2 AND TrN_OdbMiasto='Kraków' AND TrN_NrListuPrzewozowego='PX123'", wynik.TrN_ID, kupujacy, odbiorca)));
-                    Assert.Equal(3m, Convert.ToDecimal(Erp("SELECT TrE_Ilosc FROM CDN.TraElem WHERE TrE_TrNId=@p0 AND TrE_TwrId=@p1", wynik.TrN_ID, towar)));
+                    Assert.Equal(1L, Convert.ToInt64(Erp("SELECT COUNT(*) FROM CDN.TraNag WHERE TrN_TrNID=@p0 AND TrN_PodmiotID=@p1 AND TrN_OdbID=@p2 AND TrN_OdbMiasto='Kraków' AND TrN_NrListuPrzewozowego='PX123' AND TrN_MagZrdId=1", wynik.TrN_ID, kupujacy, odbiorca)));
+                    Assert.Equal(3m, Convert.ToDecimal(Erp("SELECT TrE_Ilosc FROM CDN.TraElem WHERE TrE_TrNId=@p0 AND TrE_TwrId=@p1 AND TrE_TwrKod='KUB2'", wynik.TrN_ID, towar)));
+                    Assert.Equal(8m, Convert.ToDecimal(Erp("SELECT TrE_Stawka FROM CDN.TraElem WHERE TrE_TrNId=@p0 AND TrE_TwrKod='KUR' AND TrE_TwrTyp=0", wynik.TrN_ID)));
                     Assert.Equal("sklep", Erp("SELECT DAt_WartoscTxt FROM CDN.DokAtrybuty JOIN CDN.DefAtrybuty ON DeA_DeAId=DAt_DeAId WHERE DAt_TrNId=@p0 AND DeA_Kod='KANAL'", wynik.TrN_ID));
                 }
                 else
                 {
-                    Assert.Equal(1L, Convert.ToInt64(Erp("SELECT COUNT(*) FROM CDN.ZamNag WHERE ZaN_GIDNumer=@p0 AND ZaN_KntNumer=@p1 AND ZaN_KnDNumer=@p2", wynik.TrN_ID, kupujacy, odbiorca)));
-                    Assert.Equal(3m, Convert.ToDecimal(Erp("SELECT ZaE_Ilosc FROM CDN.ZamElem WHERE ZaE_GIDNumer=@p0 AND ZaE_TwrNumer=@p1", wynik.TrN_ID, towar)));
+                    Assert.Equal(1L, Convert.ToInt64(Erp("SELECT COUNT(*) FROM CDN.ZamNag WHERE ZaN_GIDNumer=@p0 AND ZaN_KntNumer=@p1 AND ZaN_KnDNumer=@p2 AND ZaN_DokumentObcy='Zamówienie 7'", wynik.TrN_ID, kupujacy, odbiorca)));
+                    Assert.Equal(19.99m, Convert.ToDecimal(Erp("SELECT ZaE_CenaUzgodniona FROM CDN.ZamElem WHERE ZaE_GIDNumer=@p0 AND ZaE_TwrNumer=@p1 AND ZaE_Ilosc=3", wynik.TrN_ID, towar)));
+                    Assert.Equal(8m, Convert.ToDecimal(Erp("SELECT ZaE_StawkaPod FROM CDN.ZamElem WHERE ZaE_GIDNumer=@p0 AND ZaE_TwrNumer=@p1", wynik.TrN_ID, usluga)));
+                    // The ERP's own query of sales orders to send to the shop.
+                    Settings.GetInstance().WysylkaZamRezerwacjeBufor = Settings.GetInstance().WysylkaZamRezerwacjePotwierdzone = true;
+                    ModelsService.GetInstance().Konfiguracja();
+                    Integrator_eCommerce.AktualizacjaSkryptowDB.AktualizujSkryptyNaDB();
+                    var zamowienie = ModelsService.GetInstance().Zamowienie.PobierzZamowieniaDoWysylki().Single();
+                    Assert.Equal(new object[] { wynik.TrN_ID, "Zamówienie 7", "KUR", 15d }, new object[] { zamowienie.ErpId, zamowienie.Opis, zamowienie.MetodaDostawy, zamowienie.KosztDostawy });
                     Assert.Equal("PX123", Erp("SELECT Atr_Wartosc FROM CDN.Atrybuty JOIN CDN.AtrybutyKlasy ON AtK_ID=Atr_AtkId WHERE Atr_ObiNumer=@p0 AND AtK_Nazwa='LIST'", wynik.TrN_ID));
                 }
             }

@@ -267,8 +267,11 @@ namespace SklepTesty
         [Fact]
         public void PobieranieZamowien_TworzyLubDopasowujeKontrahentaIDokumentOrazRaport()
         {
-            Wstaw("CDN.Towary", "Twr_Kod,Twr_Nazwa,Twr_Typ", "SOK1", "Sok", 1, "KURIER", "Kurier", 0);
+            Wstaw("CDN.Towary", "Twr_Kod,Twr_Nazwa,Twr_Typ,Twr_Stawka", "SOK1", "Sok", 1, 23m, "KURIER", "Kurier", 0, 8m);
             Wstaw("CDN.FormyPlatnosci", "FPl_Nazwa", "PRZELEW");
+            Wstaw("CDN.Magazyny", "Mag_Symbol", "MAG");
+            settings.KonfZamowieniaUstawiajMagazynNaPodstawieStatusuZeSklepu = true;
+            settings.KonfZamowieniaStatusMagazynList = new List<StatusMagazyn> { new StatusMagazyn(1, "Nowe zamówienia", "MAG") };
             Wstaw("CDN.Kontrahenci", "Knt_Kod,Knt_Nip,Knt_Nazwa1", "STALY", "7770001111", "Stały klient");
             int pl = Zamowienie("526-025-02-74", "Polska", "PL"), eu = Zamowienie("12345678", "Czechy", "CZ"), staly = Zamowienie("7770001111", "Polska", "PL"), zle = Zamowienie("", "Polska", "PL", "Gotówka");
             settings.ZamowieniaPobieraneStatusy = new List<StatusZamowienia> { new StatusZamowienia(1, "Nowe zamówienia") };
@@ -289,6 +292,9 @@ namespace SklepTesty
             {
                 int dokument = Convert.ToInt32(Sql("SELECT ESZ_ErpID FROM norbeza.CtiECommerceSynchroZamowienia WHERE ESZ_ShopID = " + zamowienie));
                 Assert.Equal(2, Convert.ToInt32(Sql("SELECT COUNT(*) FROM CDN.TraElem WHERE TrE_TrNId = " + dokument)));
+                // The delivery line, given no VAT rate, is the service's with the rate of its card; the warehouse follows the order's status.
+                Assert.Equal(8m, Convert.ToDecimal(Sql("SELECT TrE_Stawka FROM CDN.TraElem WHERE TrE_TwrKod = 'KURIER' AND TrE_TwrTyp = 0 AND TrE_TrNId = " + dokument)));
+                Assert.Equal(1, Convert.ToInt32(Sql("SELECT TrN_MagZrdId FROM CDN.TraNag WHERE TrN_TrNID = " + dokument)));
                 Assert.Equal(Sql("SELECT TrN_NumerPelny FROM CDN.TraNag WHERE TrN_TrNID = " + dokument), (string)Api("getOrders", new { order_id = zamowienie, include_custom_extra_fields = true })["orders"][0]["custom_extra_fields"]["101"]);
             }
             Assert.Equal("STALY", Sql("SELECT Knt_Kod FROM CDN.Kontrahenci JOIN CDN.TraNag ON TrN_PodmiotID = Knt_KntId JOIN norbeza.CtiECommerceSynchroZamowienia ON ESZ_ErpID = TrN_TrNID WHERE ESZ_ShopID = " + staly));
@@ -376,11 +382,14 @@ namespace SklepTesty
             foreach (var kod in new[] { "NOWY1", "NOWY2" })
                 Api("addInventoryProduct", new { inventory_id = 1, sku = kod, ean = "590" + kod, tax_rate = 23, manufacturer_id = producent, prices = new Dictionary<string, decimal> { { "1", 19.99m } }, text_fields = new { name = "Towar " + kod } });
             Wstaw("norbeza.CtiECommerceCenySparowane", "EC_ErpID,EC_ShopID,EC_ShopCenaTyp,EC_Przelicznik", 2, 1, 2, 100m);
+            settings.PobTowarowDomyslnaJm = "kg";
+            settings.PobTowarowDomyslnyTyp = (int)ApiNORBEZA.Slowniki.TwrTyp.Produkt;
 
             Sklep.PobierzTowaryDoErp(Klient());
 
             Assert.Equal(2, Convert.ToInt32(Sql("SELECT COUNT(*) FROM CDN.Towary JOIN CDN.Producenci ON Prd_PrdId = Twr_PrdID JOIN CDN.TwrCeny ON TwC_TwrID = Twr_TwrId AND TwC_TwCNumer = 2 " +
-                "JOIN norbeza.CtiECommerceSynchroTowary ON EST_ErpID = Twr_TwrId WHERE Prd_Nazwa = 'Acme' AND TwC_Wartosc = 19.99 AND Twr_Nazwa = 'Towar ' + Twr_Kod AND Twr_EAN = '590' + Twr_Kod")));
+                "JOIN norbeza.CtiECommerceSynchroTowary ON EST_ErpID = Twr_TwrId WHERE Prd_Nazwa = 'Acme' AND TwC_Wartosc = 19.99 AND Twr_Nazwa = 'Towar ' + Twr_Kod AND Twr_EAN = '590' + Twr_Kod " +
+                "AND Twr_JM = 'kg' AND Twr_Typ = 1 AND Twr_Produkt = 1")));
             Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM CDN.Producenci")));
             Assert.Empty(bledy);
         }

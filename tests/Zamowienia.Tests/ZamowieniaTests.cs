@@ -371,7 +371,7 @@ namespace Zamowienia.Tests
             Firma();
             Erp("INSERT INTO CDN.Towary (Twr_Kod, Twr_Nazwa, Twr_Typ) VALUES ('SOK1', 'Sok', 1), ('KURIER', 'Kurier', 0)");
             Erp("INSERT INTO CDN.FormyPlatnosci (FPl_Nazwa) VALUES ('PRZELEW')");
-            Erp("INSERT INTO CDN.Kontrahenci (Knt_Kod, Knt_Nip, Knt_Nazwa1, Knt_Miasto) VALUES ('STALY', '7770001111', 'Stały klient', 'Stare')");
+            Erp("INSERT INTO CDN.Kontrahenci (Knt_Kod, Knt_Nip, Knt_Nazwa1, Knt_Miasto, Knt_Ulica, Knt_KodPocztowy) VALUES ('STALY', '7770001111', 'Stały klient', 'Stare', 'Stara 5', '11-111')");
             Erp("INSERT INTO CDN.DefAtrybuty (DeA_Kod, DeA_Typ, DeA_Format) VALUES ('UWAGI', 4, 1)");
             int zamowienie = Zamowienie(1, "7770001111");
             settings.ZamowieniaPobieraneStatusy.Add(new StatusZamowienia(1, "Nowe zamówienia"));
@@ -409,7 +409,7 @@ namespace Zamowienia.Tests
 
             // Besides errors, the shop layer logs the extra fields it sends at error level.
             Assert.DoesNotContain(bledy, x => !x.StartsWith("{"));
-            Assert.Equal("Miasto", Erp("SELECT Knt_Miasto FROM CDN.Kontrahenci WHERE Knt_Kod = 'STALY'"));
+            Assert.Equal("Miasto Stara 5 11-111", Erp("SELECT Knt_Miasto + ' ' + Knt_Ulica + ' ' + Knt_KodPocztowy FROM CDN.Kontrahenci WHERE Knt_Kod = 'STALY'"));
             Assert.Equal("PILNE", Erp("SELECT DAt_WartoscTxt FROM CDN.DokAtrybuty JOIN CDN.DefAtrybuty ON DeA_DeAId = DAt_DeAId WHERE DeA_Kod = 'UWAGI'"));
             string numer = (string)Erp("SELECT TrN_NumerPelny FROM CDN.TraNag");
             Assert.Equal("ERP-" + numer, (string)Api("getOrders", new { order_id = zamowienie, include_custom_extra_fields = true })["orders"][0]["custom_extra_fields"]["101"]);

@@ -284,6 +284,7 @@ namespace CDNBase
             return false;
         }
 
+        private static readonly string[] PolaAdresu = { "Ulica", "NrDomu", "NrLokalu", "Miasto", "KodPocztowy", "Kraj", "Wojewodztwo" };
         private object Wartosc(string nazwa) => _wartosci.TryGetValue(nazwa, out var v) && !(v is Rekord r && r.Pusty) ? v : null;
         private static int IdRekordu(object o) => o is Rekord r ? r.ID : 0;
 
@@ -302,13 +303,14 @@ namespace CDNBase
             var t = _def.Tabela.ToUpperInvariant();
             if (t == "CDN.TRANAG")
             {
-                // A document read back keeps what this session did not set.
-                foreach (var p in new[] { "Podmiot=TrN_PodmiotID", "Odbiorca=TrN_OdbID", "FormaPlatnosci=TrN_FPlId", "MagazynZrodlowyID=TrN_MagZrdId" }.Select(x => x.Split('=')))
-                    if (ID == 0 || Wartosc(p[0]) != null) w[p[1]] = p[0].EndsWith("ID") ? Wartosc(p[0]) : IdRekordu(Wartosc(p[0]));
+                // A document read back keeps what this session did not set; a warehouse is set by
+                // its id or as an object.
+                foreach (var p in new[] { "Podmiot=TrN_PodmiotID", "Odbiorca=TrN_OdbID", "FormaPlatnosci=TrN_FPlId", "MagazynZrodlowyID=TrN_MagZrdId", "MagazynZrodlowy=TrN_MagZrdId" }.Select(x => x.Split('=')))
+                    if (Wartosc(p[0]) != null) w[p[1]] = p[0].EndsWith("ID") ? Wartosc(p[0]) : IdRekordu(Wartosc(p[0]));
                 foreach (var a in new[] { "Pod", "Odb" })
                     if (Wartosc(a + "Adres") is Rekord adr)
-                        foreach (var p in new[] { "Ulica", "NrDomu", "NrLokalu", "Miasto", "KodPocztowy", "Kraj", "Wojewodztwo" })
-                            w["TrN_" + a + p] = adr.Wartosc(p == "NrDomu" ? "NrDomu" : p);
+                        foreach (var p in PolaAdresu.Where(p => adr.Wartosc(p) != null))
+                            w["TrN_" + a + p] = adr.Wartosc(p);
                 if (ID == 0)
                 {
                     var ddf = (Wartosc("Numerator") as Rekord)?.Wartosc("DefinicjaDokumentu") as Rekord;
@@ -321,8 +323,9 @@ namespace CDNBase
             }
             else if (t == "CDN.KONTRAHENCI")
             {
+                // Only the address fields set are changed.
                 if (Wartosc("Adres") is Rekord adr)
-                    foreach (var p in new[] { "Ulica", "NrDomu", "NrLokalu", "Miasto", "KodPocztowy", "Kraj", "Wojewodztwo" })
+                    foreach (var p in PolaAdresu.Where(p => adr.Wartosc(p) != null))
                         w["Knt_" + p] = adr.Wartosc(p);
                 var kraj = (Wartosc("NumerNIP") as Rekord)?.Wartosc("NIPKraj");
                 if (ID == 0 || kraj != null)
@@ -337,11 +340,18 @@ namespace CDNBase
                 if (dea == null) throw new Exception("Nie znaleziono atrybutu " + Wartosc("Kod") + ".");
                 w["DAt_DeAId"] = dea;
             }
-            else if (t == "CDN.TRAELEM" && Convert.ToInt32(Wartosc("TowarID") ?? 0) == 0)
+            else if (t == "CDN.TRAELEM")
             {
-                var twr = b.Wartosc("select Twr_TwrId from CDN.Towary where Twr_Kod=@K", new Dictionary<string, object> { { "K", Wartosc("TowarKod") ?? "" } });
-                if (twr == null) throw new Exception("Nie znaleziono towaru " + Wartosc("TowarKod") + ".");
-                w["TrE_TwrId"] = twr;
+                // A line takes its product's id, code, type and name, and the VAT rate when none
+                // was set, from the product card.
+                int twrId = Convert.ToInt32(Wartosc("TowarID") ?? 0);
+                var twr = b.Wiersze("select * from CDN.Towary where " + (twrId > 0 ? "Twr_TwrId=@K" : "Twr_Kod=@K"), new Dictionary<string, object> { { "K", twrId > 0 ? (object)twrId : Wartosc("TowarKod") ?? "" } }).FirstOrDefault()
+                    ?? throw new Exception("Nie znaleziono towaru " + (twrId > 0 ? (object)twrId : Wartosc("TowarKod")) + ".");
+                w["TrE_TwrId"] = twr["Twr_TwrId"];
+                w["TrE_TwrKod"] = twr["Twr_Kod"];
+                w["TrE_TwrTyp"] = twr["Twr_Typ"];
+                if (Wartosc("TowarNazwa") == null) w["TrE_TwrNazwa"] = twr["Twr_Nazwa"];
+                if (Wartosc("Stawka") == null) { w["TrE_Stawka"] = twr["Twr_Stawka"]; w["TrE_Flaga"] = twr["Twr_Flaga"]; }
             }
             if (_def.Nadrzedny != null)
             {
