@@ -1,9 +1,10 @@
 #!/usr/bin/env bash
 # Starts the program under Mono with the stand-ins it needs: builds everything; starts the SQL
 # Server stand-in (an Optima company database CDN_Firma with operator ADMIN, empty password), the
-# BaseLinker stand-in and the VAT registries/GUS/SMTP stand-in unless they answer already; points
-# the Optima API stand-in at the SQL stand-in (Mono registry); writes a settings file pointing at
-# all of them when there is none; and opens the main window (inside Xvfb when there is no display).
+# BaseLinker stand-in (its shop kept in run/baselinker.json) and the VAT registries/GUS/SMTP
+# stand-in unless they answer already; points the Optima API stand-in at the SQL stand-in (Mono
+# registry); writes a settings file pointing at all of them when there is none; and opens the main
+# window (inside Xvfb when there is no display).
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build Integrator.sln -nologo -v q -clp:ErrorsOnly
@@ -21,7 +22,7 @@ if ! odpowiada "$sql"; then
   pids+=($!); czekaj "$sql"
 fi
 if ! odpowiada "$sklep"; then
-  dotnet stubs/BaseLinker/bin/Debug/BaseLinker.dll --port "$sklep" > run/baselinker.log 2>&1 & pids+=($!); czekaj "$sklep"
+  dotnet stubs/BaseLinker/bin/Debug/BaseLinker.dll --port "$sklep" --data run/baselinker.json > run/baselinker.log 2>&1 & pids+=($!); czekaj "$sklep"
 fi
 if ! odpowiada "$http"; then
   dotnet stubs/ExternalServices/bin/Debug/ExternalServices.dll --http "$http" --smtp "$smtp" --mail run/mail > run/uslugi.log 2>&1 & pids+=($!); czekaj "$http"

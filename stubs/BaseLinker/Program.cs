@@ -2,7 +2,8 @@
 // A loopback HTTP server answering POSTed form fields token/method/parameters (JSON) for the methods
 // the integration posts. It keeps the catalogue (inventories, categories, manufacturers, products with
 // prices, stock, images and variants), orders, statuses, invoices, packages, receipts, payments and
-// extra fields as data in memory, seeded from a JSON file (data.json beside the program by default).
+// extra fields as data: in memory from data.json beside the program, or, with --data, in that file,
+// loaded at start (seeded from data.json when it does not exist yet) and saved after every change.
 // Usage: BaseLinker [--port N] [--data file.json] [--token T]; prints "LISTENING <url>" when ready.
 using System.Net;
 using System.Text;
@@ -14,8 +15,8 @@ var opt = new Dictionary<string, string>();
 for (int i = 0; i + 1 < args.Length; i += 2) opt[args[i].TrimStart('-')] = args[i + 1];
 int port = opt.TryGetValue("port", out var p) ? int.Parse(p) : 0;
 if (port == 0) { var l = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0); l.Start(); port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop(); }
-string dataPath = opt.TryGetValue("data", out var d) ? d : Path.Combine(AppContext.BaseDirectory, "data.json");
-var shop = new Shop(JsonNode.Parse(File.ReadAllText(dataPath)).AsObject());
+string dataPath = opt.TryGetValue("data", out var d) ? d : null, seedPath = Path.Combine(AppContext.BaseDirectory, "data.json");
+var shop = new Shop(JsonNode.Parse(File.ReadAllText(File.Exists(dataPath) ? dataPath : seedPath)).AsObject(), dataPath);
 if (opt.TryGetValue("token", out var t)) shop.Token = t;
 
 var listener = new HttpListener();
@@ -31,7 +32,11 @@ while (true)
         using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) body = r.ReadToEnd();
         var form = System.Web.HttpUtility.ParseQueryString(body);
         string answer;
-        lock (shop) answer = shop.Handle(form["token"], form["method"], form["parameters"]);
+        lock (shop)
+        {
+            answer = shop.Handle(form["token"], form["method"], form["parameters"]);
+            if (!(form["method"] ?? "").StartsWith("get")) shop.Save();
+        }
         var bytes = Encoding.UTF8.GetBytes(answer);
         ctx.Response.ContentType = "application/json; charset=utf-8";
         ctx.Response.OutputStream.Write(bytes);
@@ -45,10 +50,11 @@ class ApiError(string code, string message) : Exception(message) { public string
 class Table : SortedDictionary<int, JsonObject>
 {
     public int Next = 1;
-    public Table(JsonNode seed, string idField)
+    public Table(JsonNode seed, string idField, JsonNode next)
     {
         foreach (var row in seed?.AsArray() ?? new JsonArray()) { var o = row.AsObject(); this[Shop.Int(o[idField])] = o; }
         if (Count > 0) Next = Keys.Max() + 1;
+        Next = Math.Max(Next, Shop.Int(next));
     }
     public JsonObject Insert(string idField, JsonObject row) { row[idField] = Next; this[Next++] = row; return row; }
     public JsonObject Find(JsonNode id, string error) => TryGetValue(Shop.Int(id), out var row) ? row : throw new ApiError(error, $"{error}: {id?.ToJsonString()}");
@@ -58,24 +64,41 @@ class Shop
 {
     public string Token;
     readonly JsonObject data;
+    readonly string file;
+    readonly Dictionary<string, Table> tables = new();
     readonly Table categories, manufacturers, products, orders, invoices, packages, receipts, payments, journal, productLogs;
     static readonly JsonSerializerOptions json = new() { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
     static readonly JsonNodeOptions caseless = new() { PropertyNameCaseInsensitive = true };
 
-    public Shop(JsonObject seed)
+    public Shop(JsonObject seed, string file)
     {
         data = seed;
+        this.file = file;
         Token = (string)seed["token"];
-        categories = new(seed["categories"], "category_id");
-        manufacturers = new(seed["manufacturers"], "manufacturer_id");
-        products = new(seed["products"], "id");
-        orders = new(seed["orders"], "order_id");
-        invoices = new(seed["invoices"], "invoice_id");
-        packages = new(seed["packages"], "package_id");
-        receipts = new(seed["receipts"], "receipt_id");
-        payments = new(seed["payments"], "payment_id");
-        journal = new(null, "log_id");
-        productLogs = new(null, "log_id");
+        categories = Load("categories", "category_id");
+        manufacturers = Load("manufacturers", "manufacturer_id");
+        products = Load("products", "id");
+        orders = Load("orders", "order_id");
+        invoices = Load("invoices", "invoice_id");
+        packages = Load("packages", "package_id");
+        receipts = Load("receipts", "receipt_id");
+        payments = Load("payments", "payment_id");
+        journal = Load("journal", "log_id");
+        productLogs = Load("product_logs", "log_id");
+    }
+
+    Table Load(string name, string idField) => tables[name] = new(data[name], idField, data["next_ids"]?[name]);
+
+    /// <summary>Writes everything to the data file (when there is one), each table with the next id it hands out.</summary>
+    public void Save()
+    {
+        if (file == null) return;
+        var all = (JsonObject)data.DeepClone();
+        var next = new JsonObject();
+        foreach (var (name, table) in tables) { all[name] = new JsonArray(table.Values.Select(r => r.DeepClone()).ToArray()); next[name] = table.Next; }
+        all["next_ids"] = next;
+        File.WriteAllText(file + ".tmp", all.ToJsonString(json));
+        File.Move(file + ".tmp", file, true);
     }
 
     public static int Int(JsonNode n) => n switch
