@@ -184,9 +184,18 @@ namespace Telerik.WinControls.UI
         public RadSpinEditor() { Maximum = 100; }
         /// <summary>
         /// The number shown, typed or not: Mono's text box does not always report typing, which leaves its own
-        /// Value behind. While a new value is being reported the text still shows the old one, so it is not read then.
+        /// Value behind, so text other than the value's own is read. While a new value is being reported the
+        /// text still shows the old one, so it is not read then.
         /// </summary>
-        public new decimal Value { get { if (!reportingChange) ValidateEditText(); return base.Value; } set { base.Value = value; } }
+        public new decimal Value
+        {
+            get
+            {
+                if (!reportingChange && Text != base.Value.ToString((ThousandsSeparator ? "N" : "F") + DecimalPlaces)) ValidateEditText();
+                return base.Value;
+            }
+            set { base.Value = value; }
+        }
         protected override void OnValueChanged(EventArgs e)
         {
             reportingChange = true;
