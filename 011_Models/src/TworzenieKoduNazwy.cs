@@ -14,9 +14,13 @@ namespace Models
         public string Zapytanie { get; set; }
         public ZnalezionoPoszukiwanyKodDzialanieEnum ZnalezionoPoszukiwanyKodDzialanie { get; set; }
 
-        public string UtworzKodNazwe(Dictionary<string, object> data)
+        /// <summary>
+        /// Runs the stored query, or domyslneZapytanie when none is stored (the default its
+        /// template window shows then).
+        /// </summary>
+        public string UtworzKodNazwe(Dictionary<string, object> data, string domyslneZapytanie = null)
         {
-            return UtworzKodNazwe(Zapytanie, data);
+            return UtworzKodNazwe(string.IsNullOrEmpty(Zapytanie) ? domyslneZapytanie : Zapytanie, data);
         }
 
         /// <summary>

@@ -375,12 +375,8 @@ namespace Zamowienia.Tests
             Erp("INSERT INTO CDN.DefAtrybuty (DeA_Kod, DeA_Typ, DeA_Format) VALUES ('UWAGI', 4, 1)");
             int zamowienie = Zamowienie(1, "7770001111");
             settings.ZamowieniaPobieraneStatusy.Add(new StatusZamowienia(1, "Nowe zamówienia"));
+            // The payment, delivery and buyer templates stay as a new settings file has them: the job runs the defaults their windows show.
             var zakladka = Zakladka();
-            var sklepSerwis = ShopService.ShopClient.GetInstance().ShopService;
-            settings.KontrahenciTworzenieNazwyPodmiotu.Zapytanie = sklepSerwis.TworzeniePodmiotNazwaZapytanie;
-            settings.KontrahenciTworzenieKoduKontrahenta.Zapytanie = sklepSerwis.TworzenieKntKodZapytanie;
-            settings.ZamowieniaTworzenieNazwyFormyPlatnosci.Zapytanie = sklepSerwis.TworzenieFormaPlatnosciNazwaZapytanie;
-            settings.ZamowieniaTworzenieKoduUslugiDostawy.Zapytanie = sklepSerwis.TworzenieUslugaDostawyKodZapytanie;
 
             Okno(zakladka, "pobieranieKontrahentowBtn", f =>
             {
@@ -389,7 +385,7 @@ namespace Zamowienia.Tests
                 Okno(f, "konfAktualizowanychDanychBtn", d => Znajdz<RadCheckBox>(d, "KontrahenciAktualizujMiastoChB").Checked = true);
                 Okno(f, "konfTworzeniaNazwyOdbiorcyBtn", n =>
                 {
-                    Znajdz<Control>(n, "zapytanieSqlTxtBox").Text = "select 'ODB: '+@ImieNazwisko";
+                    Znajdz<Control>(n, "zapytanieSqlTxtBox").Text = "select 'ODB: '+@ImieNazwisko+' '+@IdZamówienia";
                     ((Button)Znajdz<Control>(n, "zapiszZapytanieBtn")).PerformClick();
                 });
             });
@@ -417,7 +413,7 @@ namespace Zamowienia.Tests
             Assert.DoesNotContain(bledy, x => !x.StartsWith("{"));
             Assert.Equal("Miasto Stara 5 11-111", Erp("SELECT Knt_Miasto + ' ' + Knt_Ulica + ' ' + Knt_KodPocztowy FROM CDN.Kontrahenci WHERE Knt_Kod = 'STALY'"));
             Assert.Equal("PILNE", Erp("SELECT DAt_WartoscTxt FROM CDN.DokAtrybuty JOIN CDN.DefAtrybuty ON DeA_DeAId = DAt_DeAId WHERE DeA_Kod = 'UWAGI'"));
-            Assert.Equal("ODB: Jan Nowak", Erp("SELECT TrN_OdbNazwa1 FROM CDN.TraNag"));
+            Assert.Equal("ODB: Jan Nowak " + zamowienie, Erp("SELECT TrN_OdbNazwa1 FROM CDN.TraNag"));
             string numer = (string)Erp("SELECT TrN_NumerPelny FROM CDN.TraNag");
             Assert.Equal("ERP-" + numer, (string)Api("getOrders", new { order_id = zamowienie, include_custom_extra_fields = true })["orders"][0]["custom_extra_fields"]["101"]);
         }

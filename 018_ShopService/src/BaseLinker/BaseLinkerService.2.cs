@@ -420,7 +420,7 @@ namespace ShopService.BaseLinker
 
 			var settings = Settings.GetInstance();
 
-			var result = settings.KontrahenciTworzenieNazwyPodmiotu.UtworzKodNazwe(data);
+			var result = settings.KontrahenciTworzenieNazwyPodmiotu.UtworzKodNazwe(data, TworzeniePodmiotNazwaZapytanie);
 			return result;
 		}
 
@@ -434,11 +434,11 @@ namespace ShopService.BaseLinker
 			data.Add("ImieNazwisko", order.delivery_fullname);
 			data.Add("Firma", order.delivery_company);
 			data.Add("Kraj", order.delivery_country_code);
-			data.Add("IdZamowienia", order.order_id.ToString());
+			data.Add("IdZamówienia", order.order_id.ToString());
 
 			var settings = Settings.GetInstance();
 
-			var result = settings.KontrahenciTworzenieNazwyOdbiorcy.UtworzKodNazwe(data);
+			var result = settings.KontrahenciTworzenieNazwyOdbiorcy.UtworzKodNazwe(data, TworzenieOdbiorcaNazwaZapytanie);
 			return result;
 		}
 
@@ -453,7 +453,7 @@ namespace ShopService.BaseLinker
 
 			var settings = Settings.GetInstance();
 
-			var result = settings.KontrahenciTworzenieKoduKontrahenta.UtworzKodNazwe(data);
+			var result = settings.KontrahenciTworzenieKoduKontrahenta.UtworzKodNazwe(data, TworzenieKntKodZapytanie);
 			return result;
 		}
 
@@ -467,7 +467,7 @@ namespace ShopService.BaseLinker
 
 			var settings = Settings.GetInstance();
 
-			var result = settings.ZamowieniaTworzenieNazwyFormyPlatnosci.UtworzKodNazwe(data);
+			var result = settings.ZamowieniaTworzenieNazwyFormyPlatnosci.UtworzKodNazwe(data, TworzenieFormaPlatnosciNazwaZapytanie);
 			return result;
 
 		}
@@ -480,7 +480,7 @@ namespace ShopService.BaseLinker
 
 			var settings = Settings.GetInstance();
 
-			var result = settings.ZamowieniaTworzenieKoduUslugiDostawy.UtworzKodNazwe(data);
+			var result = settings.ZamowieniaTworzenieKoduUslugiDostawy.UtworzKodNazwe(data, TworzenieUslugaDostawyKodZapytanie);
 			return result;
 		}
 
