@@ -423,7 +423,7 @@ namespace Zamowienia.Tests
         {
             Firma("xl");
             Erp("INSERT INTO CDN.TwrKarty (Twr_Kod, Twr_Nazwa, Twr_Typ) VALUES ('SOK1', 'Sok', 1), ('KURIER', 'Kurier', 4)");
-            Erp("INSERT INTO CDN.Konfig (Kon_Numer, Kon_Wartosc) VALUES (736, 'Przelew bankowy 14 dni')");
+            Erp("INSERT INTO CDN.Konfig (Kon_Numer, Kon_Wartosc) VALUES (736, 'Przelew bankowy 14 dni'), (736, 'Gotówka')");
             Erp("INSERT INTO CDN.Nazwy (Naz_GIDTyp, Naz_GIDLp, Naz_Nazwa, Naz_Nazwa1) VALUES (624, 1, 'A 23,00', '23.00 A 20')");
             Erp("INSERT INTO norbeza.CtiECommerceStawkiVatSparowane (EV_ErpID, EV_ShopStawkaWartosc) VALUES (1, 23)");
             Erp("INSERT INTO CDN.KntKarty (Knt_Akronim, Knt_Nip, Knt_Nazwa1) VALUES ('STALY', '7770001111', 'Stały klient')");

@@ -35,8 +35,9 @@ namespace Models.FormaPlatnosci
                 lista.ForEach(x =>
                 {
                     // Names are normalized to their first 15 characters, trimmed and upper-cased.
-                    // For example, "  Przelew bankowy 14 dni" becomes "PRZELEW BANKOWY".
-                    x.Nazwa = x.Nazwa.Trim().Substring(0, 15).Trim().ToUpper();
+                    // For example, "  Przelew bankowy 14 dni" becomes "PRZELEW BANKOWY"; a
+                    // shorter name stays whole.
+                    x.Nazwa = x.Nazwa.Trim().PadRight(15).Substring(0, 15).Trim().ToUpper();
                 });
 
                 // The comparison is exact and case-sensitive, so nazwa must already be in this
