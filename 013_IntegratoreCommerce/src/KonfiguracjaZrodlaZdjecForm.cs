@@ -43,9 +43,10 @@ namespace Integrator_eCommerce
                 // Makes sure the grid is bound to a non-null list, so the handlers that cast
                 // DataSource back to the list have one to work with.
                 if (settings.KonfZdjeciaAtrybutyList == null) settings.KonfZdjeciaAtrybutyList = new List<AtrybutZdjecia>();
-                // For Comarch the attachment source is hidden. For any other ERP the attribute
-                // source and its panel are hidden instead.
-                if (settings.ErpTyp == ErpTypEnum.Comarch) KonfZdjeciaZrodloZalacznikRB.Visible = false;
+                // Each ERP is offered the source its photo readers serve: Optima attributes (the
+                // attachment source is hidden), XL attachments (the attribute source and its panel
+                // are hidden instead).
+                if (settings.ErpTyp == ErpTypEnum.Optima) KonfZdjeciaZrodloZalacznikRB.Visible = false;
                 else
                 {
                     KonfZdjeciaZrodloAtrybutRB.Visible = false;

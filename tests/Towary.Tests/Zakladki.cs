@@ -139,7 +139,8 @@ namespace Towary.Tests
                 if (!otwarte)
                 {
                     Znajdz<RadRadioButton>(f, "KonfZdjeciaZrodloFolderRB").PerformClick();
-                    pokazane = Znajdz<RadRadioButton>(f, "KonfZdjeciaZrodloFolderRB").IsChecked;
+                    // Optima's photo readers serve attributes, not attachments.
+                    pokazane = Znajdz<RadRadioButton>(f, "KonfZdjeciaZrodloFolderRB").IsChecked && Znajdz<RadRadioButton>(f, "KonfZdjeciaZrodloAtrybutRB").Visible && !Znajdz<RadRadioButton>(f, "KonfZdjeciaZrodloZalacznikRB").Visible;
                     Znajdz<Control>(f, "KonfZdjeciaSciezkaFolderuTxtBox").Text = folder;
                     Pozniej(Znajdz<Control>(f, "konfigPodmianyZnakowBtn"));
                 }
