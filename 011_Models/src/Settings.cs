@@ -65,6 +65,7 @@ namespace Models
         public int CenyIloscMiejscPoPrzecinku { get; set; } = 2;
         public bool PobTowarowAktualizacjaRoznicowa { get; set; }
         public bool PobTowarowAktualizujDomyslnaCene { get; set; }
+        public bool PobTowarowAktualizujDomyslnaJm { get; set; }
         public bool PobTowarowAktualizujDomyslnyTyp { get; set; }
         public bool PobTowarowAktualizujIstniejaceKartoteki { get; set; }
         public bool PobTowarowCeny { get; set; }

@@ -80,6 +80,7 @@ namespace Integrator_eCommerce
             // Settings.
             PobTowarowAktualizujDomyslnaCeneChB.Checked = settings.PobTowarowAktualizujDomyslnaCene;
             PobTowarowAktualizujDomyslnyTypChB.Checked = settings.PobTowarowAktualizujDomyslnyTyp;
+            PobTowarowAktualizujDomyslnaJmChB.Checked = settings.PobTowarowAktualizujDomyslnaJm;
 
             PobTowarowKodChB.Checked = settings.PobTowarowKod;
             PobTowarowNazwaChB.Checked = settings.PobTowarowNazwa;
@@ -141,12 +142,9 @@ namespace Integrator_eCommerce
             Settings.GetInstance().PobTowarowDomyslnaCena = (int)PobTowarowDomyslnaCenaCB.SelectedValue;
         }
 
-        /// <summary>
-        /// Unlike the other check boxes, this one writes nothing into Settings, and
-        /// ladowanieUstawien never sets it from Settings.
-        /// </summary>
         private void PobTowarowAktualizujDomyslnaJmChB_CheckStateChanged(object sender, EventArgs e)
         {
+            Settings.GetInstance().PobTowarowAktualizujDomyslnaJm = PobTowarowAktualizujDomyslnaJmChB.Checked;
         }
 
         private void PobTowarowAktualizujDomyslnyTypChB_CheckStateChanged(object sender, EventArgs e)

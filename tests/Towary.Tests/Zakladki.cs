@@ -86,6 +86,7 @@ namespace Towary.Tests
                 Znajdz<RadCheckBox>(f, "PobTowarowKodChB").Checked = true;
                 Znajdz<RadCheckBox>(f, "PobTowarowNazwaChB").Checked = true;
                 Znajdz<RadDropDownList>(f, "PobTowarowDomyslnaJmCB").SelectedIndex = 0;
+                Znajdz<RadCheckBox>(f, "PobTowarowAktualizujIstniejaceKartotekiChB").Checked = Znajdz<RadCheckBox>(f, "PobTowarowAktualizujDomyslnaJmChB").Checked = true;
                 return true;
             });
             Assert.Equal("szt.", s.PobTowarowDomyslnaJm);
@@ -94,6 +95,13 @@ namespace Towary.Tests
 
             Assert.Equal("Nowy towar", Sql(baza, "SELECT Twr_Nazwa FROM CDN.Towary WHERE Twr_Kod = 'NOWY1'"));
             Assert.Equal(1, Ile("norbeza.CtiECommerceSynchroTowary"));
+            // The unit's "Aktualizuj" box is shown as kept and brings the default unit onto the existing card.
+            bool zapamietane = false;
+            Kliknij("konfiguracjaPobieraniaTowarowBtn", f => Znajdz<RadDropDownList>(f, "PobTowarowDomyslnaJmCB").Items.Count > 0 && ((zapamietane = Znajdz<RadCheckBox>(f, "PobTowarowAktualizujDomyslnaJmChB").Checked) || true));
+            Assert.True(zapamietane);
+            Sql(baza, "UPDATE CDN.Towary SET Twr_JM = 'kg'");
+            Kliknij("pobierzTowaryBtn");
+            Assert.Equal("szt.", Sql(baza, "SELECT Twr_JM FROM CDN.Towary WHERE Twr_Kod = 'NOWY1'"));
             Assert.Empty(bledy);
         }
 

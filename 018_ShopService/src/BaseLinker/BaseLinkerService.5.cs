@@ -382,7 +382,7 @@ namespace ShopService.BaseLinker
 				if( ( towarBase == null || settings.PobTowarowNazwa ) && produktShop.text_fields.ContainsKey( "name" ) ) towarBuilder.Nazwa( (string)produktShop.text_fields[ "name" ] );
 				if( towarBase == null || settings.PobTowarowEan ) towarBuilder.EAN( produktShop.ean );
 				if( ( towarBase == null || settings.PobTowarowOpis ) && produktShop.text_fields.ContainsKey( "description" ) ) towarBuilder.Opis( (string)produktShop.text_fields[ "description" ] );
-				if( towarBase == null ) towarBuilder.Jm( settings.PobTowarowDomyslnaJm );
+				if( towarBase == null || settings.PobTowarowAktualizujDomyslnaJm ) towarBuilder.Jm( settings.PobTowarowDomyslnaJm );
 				if( ( towarBase == null || settings.PobTowarowAktualizujDomyslnyTyp ) )
 				{
 					// The Towar type is saved as TowarOpakowanie, because a product that comes in
