@@ -31,13 +31,16 @@ namespace Towary.Tests
             TowarErp("SOK1", "Sok");
             TowarErp("WODA1", "Woda");
             TowarErp("STARY1", "Stary");
-            // A pairing with a product the shop no longer has: stale, and removed once the user confirms.
-            Sql(baza, "INSERT INTO norbeza.CtiECommerceSynchroTowary (EST_ErpID, EST_ShopID) SELECT Twr_TwrId, 999 FROM CDN.Towary WHERE Twr_Kod = 'STARY1'");
+            TowarErp("STARY2", "Stary 2");
+            // Pairings with a product the shop no longer has: stale, and the one left ticked is removed once the user confirms.
+            Sql(baza, "INSERT INTO norbeza.CtiECommerceSynchroTowary (EST_ErpID, EST_ShopID) SELECT Twr_TwrId, 999 FROM CDN.Towary WHERE Twr_Kod LIKE 'STARY%'");
             int napoje = (int)Api("addInventoryCategory", new { inventory_id = 1, name = "NAPOJE", parent_id = 0 })["category_id"];
             int sok = ProduktSklepu("SOK1");
             Znajdz<RadCheckBox>(okno, "SerwisUsuwajNieaktualneParowaniaTowarowChB").Checked = true;
             Znajdz<RadCheckBox>(okno, "SerwisPytajPrzedUsunieciemPowiazanTowarowChB").Checked = true;
             string nieaktualne = null;
+            var komunikaty = new System.Collections.Generic.List<string>();
+            Utilities.Logger.GetInstance().Konfiguracja(x => { }, komunikaty.Add, bledy.Add);
 
             Kliknij("parujGrupyTowaroweBtn");
             Kliknij("parujTowaryBtn", f =>
@@ -45,6 +48,7 @@ namespace Towary.Tests
                 if (f.GetType().Name == "NieaktualneParowaniaTowarowForm" && nieaktualne == null)
                 {
                     nieaktualne = string.Join(",", Siatka(f, "nieaktualneParowaniaRGV").Rows.Select(x => x.Cells["Kod"].Value));
+                    Siatka(f, "nieaktualneParowaniaRGV").Rows.Last().Cells["Wybierz"].Value = false;
                     Znajdz<Button>(f, "zapiszBtn").PerformClick();
                 }
                 return false;
@@ -52,8 +56,9 @@ namespace Towary.Tests
 
             Assert.Equal(napoje, Convert.ToInt32(Sql(baza, "SELECT ESG_ShopID FROM norbeza.CtiECommerceSynchroTwrGrupy WHERE ESG_ErpID = 10")));
             Assert.Equal(sok, Convert.ToInt32(Sql(baza, "SELECT EST_ShopID FROM norbeza.CtiECommerceSynchroTowary WHERE EST_ErpID = 1")));
-            Assert.Equal("STARY1", nieaktualne);
-            Assert.Equal(1, Ile("norbeza.CtiECommerceSynchroTowary WHERE EST_ShopID IS NOT NULL"));
+            Assert.Equal("STARY1,STARY2", nieaktualne);
+            Assert.Equal(2, Ile("norbeza.CtiECommerceSynchroTowary WHERE EST_ShopID IS NOT NULL"));
+            Assert.Contains("Usunięto 1 nieaktualnych parowań z bazy danych.", komunikaty);
             Assert.Empty(bledy);
         }
 

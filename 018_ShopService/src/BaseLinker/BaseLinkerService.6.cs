@@ -511,8 +511,8 @@ namespace ShopService.BaseLinker
                         {
                             modelService.Towar.RozparujTowar(x);
                         });
-                        bar.Text($"Usunięto {nieaktualneParowaniaList.Count} nieaktualnych parowań z bazy danych.");
-                        logger.Info($"Usunięto {nieaktualneParowaniaList.Count} nieaktualnych parowań z bazy danych.");
+                        bar.Text($"Usunięto {idTowaroduDoRozparowaniaPoZwerfyfikowaniu.Count} nieaktualnych parowań z bazy danych.");
+                        logger.Info($"Usunięto {idTowaroduDoRozparowaniaPoZwerfyfikowaniu.Count} nieaktualnych parowań z bazy danych.");
                     }
                 }
 
