@@ -507,6 +507,13 @@ namespace Telerik.WinControls.UI
             values[c] = Dgv.Rows[row].Cells[column].Value;
         }
 
+        private void RestoreUnbound()
+        {
+            foreach (DataGridViewRow r in Dgv.Rows)
+                if (r.DataBoundItem != null && unbound.TryGetValue(r.DataBoundItem, out var values))
+                    foreach (var v in values.Where(v => v.Key.Index >= 0).ToList()) r.Cells[v.Key.Index].Value = v.Value;
+        }
+
         public RadGridView()
         {
             Dgv = new DataGridView
@@ -536,12 +543,7 @@ namespace Telerik.WinControls.UI
                 RaiseCell(CellValueChanged, e.RowIndex, e.ColumnIndex);
             };
             // The DataGridView makes its bound rows anew when shown; values of columns with no field go with their item.
-            Dgv.DataBindingComplete += (s, e) =>
-            {
-                foreach (DataGridViewRow r in Dgv.Rows)
-                    if (r.DataBoundItem != null && unbound.TryGetValue(r.DataBoundItem, out var values))
-                        foreach (var v in values.Where(v => v.Key.Index >= 0).ToList()) r.Cells[v.Key.Index].Value = v.Value;
-            };
+            Dgv.DataBindingComplete += (s, e) => RestoreUnbound();
             Dgv.CellClick += (s, e) => RaiseCell(CellClick, e.RowIndex, e.ColumnIndex);
             Dgv.CellDoubleClick += (s, e) => RaiseCell(CellDoubleClick, e.RowIndex, e.ColumnIndex);
             Dgv.CellEndEdit += (s, e) => RaiseCell(CellEndEdit, e.RowIndex, e.ColumnIndex);
@@ -666,6 +668,7 @@ namespace Telerik.WinControls.UI
         {
             // Item changes made behind the grid's back show after the update.
             binding?.ResetBindings(false);
+            RestoreUnbound();
             Dgv.ResumeLayout();
             Dgv.Invalidate();
         }

@@ -31,20 +31,25 @@ namespace Towary.Tests
             TowarErp("SOK1", "Sok");
             TowarErp("WODA1", "Woda");
             TowarErp("STARY1", "Stary");
-            // A pairing with a product the shop no longer has: stale, and removed once the user confirms.
-            Sql(baza, "INSERT INTO norbeza.CtiECommerceSynchroTowary (EST_ErpID, EST_ShopID) SELECT Twr_TwrId, 999 FROM CDN.Towary WHERE Twr_Kod = 'STARY1'");
+            TowarErp("STARY2", "Stary 2");
+            // Pairings with products the shop no longer has: stale, and removed once the user confirms.
+            Sql(baza, "INSERT INTO norbeza.CtiECommerceSynchroTowary (EST_ErpID, EST_ShopID) SELECT Twr_TwrId, 999 FROM CDN.Towary WHERE Twr_Kod IN ('STARY1', 'STARY2')");
             int napoje = (int)Api("addInventoryCategory", new { inventory_id = 1, name = "NAPOJE", parent_id = 0 })["category_id"];
             int sok = ProduktSklepu("SOK1");
             Znajdz<RadCheckBox>(okno, "SerwisUsuwajNieaktualneParowaniaTowarowChB").Checked = true;
             Znajdz<RadCheckBox>(okno, "SerwisPytajPrzedUsunieciemPowiazanTowarowChB").Checked = true;
-            string nieaktualne = null;
+            string nieaktualne = null, odznaczone = null;
 
             Kliknij("parujGrupyTowaroweBtn");
             Kliknij("parujTowaryBtn", f =>
             {
                 if (f.GetType().Name == "NieaktualneParowaniaTowarowForm" && nieaktualne == null)
                 {
-                    nieaktualne = string.Join(",", Siatka(f, "nieaktualneParowaniaRGV").Rows.Select(x => x.Cells["Kod"].Value));
+                    var siatka = Siatka(f, "nieaktualneParowaniaRGV");
+                    nieaktualne = string.Join(",", siatka.Rows.Select(x => x.Cells["Kod"].Value));
+                    Znajdz<Button>(f, "odznaczWszystkieBtn").PerformClick();
+                    odznaczone = string.Join(",", siatka.Rows.Select(x => x.Cells["Wybierz"].Value));
+                    Znajdz<Button>(f, "zaznaczWszystkieBtn").PerformClick();
                     Znajdz<Button>(f, "zapiszBtn").PerformClick();
                 }
                 return false;
@@ -52,7 +57,8 @@ namespace Towary.Tests
 
             Assert.Equal(napoje, Convert.ToInt32(Sql(baza, "SELECT ESG_ShopID FROM norbeza.CtiECommerceSynchroTwrGrupy WHERE ESG_ErpID = 10")));
             Assert.Equal(sok, Convert.ToInt32(Sql(baza, "SELECT EST_ShopID FROM norbeza.CtiECommerceSynchroTowary WHERE EST_ErpID = 1")));
-            Assert.Equal("STARY1", nieaktualne);
+            Assert.Equal("STARY1,STARY2", nieaktualne);
+            Assert.Equal("False,False", odznaczone);
             Assert.Equal(1, Ile("norbeza.CtiECommerceSynchroTowary WHERE EST_ShopID IS NOT NULL"));
             Assert.Empty(bledy);
         }
