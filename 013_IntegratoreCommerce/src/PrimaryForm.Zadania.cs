@@ -100,7 +100,7 @@ namespace Integrator_eCommerce
                     else
                         Zadania.Remove(zadanie);
                     ZapiszZadania();
-                    zadaniaUC.odswiezListe();
+                    zadaniaUC.odswiezListe(true);
                 }
             }
             finally

@@ -15,6 +15,7 @@ namespace Integrator_eCommerce
     public partial class ZadaniaUC : UserControl
     {
         private PrimaryForm primaryForm;
+        private bool odswiezanie;
 
         public ZadaniaUC()
         {
@@ -43,13 +44,27 @@ namespace Integrator_eCommerce
             }
         }
 
-        /// <summary>Shows the tasks as they are now; PrimaryForm calls it after the scheduler has changed them.</summary>
-        internal void odswiezListe()
+        /// <summary>
+        /// Shows the tasks as they are now. After a run of the scheduler (zostawWybor) the chosen task
+        /// stays chosen, or none when it is gone, and the editor keeps what is typed in it.
+        /// </summary>
+        internal void odswiezListe(bool zostawWybor = false)
         {
             if (primaryForm == null)
                 return;
-            zadaniaRGV.DataSource = null;
-            zadaniaRGV.DataSource = primaryForm.Zadania.ToList();
+            Zadanie wybrane = wybraneZadanie();
+            odswiezanie = zostawWybor;
+            try
+            {
+                zadaniaRGV.DataSource = null;
+                zadaniaRGV.DataSource = primaryForm.Zadania.ToList();
+                if (zostawWybor)
+                    zadaniaRGV.CurrentRow = zadaniaRGV.Rows.FirstOrDefault(x => x.DataBoundItem == wybrane);
+            }
+            finally
+            {
+                odswiezanie = false;
+            }
         }
 
         private Zadanie wybraneZadanie()
@@ -61,7 +76,7 @@ namespace Integrator_eCommerce
         private void zadaniaRGV_CurrentRowChanged(object sender, EventArgs e)
         {
             Zadanie zadanie = wybraneZadanie();
-            if (zadanie == null)
+            if (zadanie == null || odswiezanie)
                 return;
             zadanieTypCB.SelectedValue = zadanie.ZadanieTyp;
             czasWykonaniaTypCB.SelectedValue = zadanie.CzasWykonaniaTyp;

@@ -76,6 +76,9 @@ namespace Towary.Tests
             {
                 Znajdz<TabControl>(nowe, "zakladkiTC").SelectedTab = Znajdz<TabPage>(nowe, "zadaniaTP");
                 Czekaj(300);
+                // What the user is typing in the task editor stays through the run.
+                Znajdz<RadDropDownList>(nowe, "zadanieTypCB").SelectedValue = ZadanieTypEnum.PrzesylanieCen;
+                Znajdz<RadSpinEditor>(nowe, "powtarzanieCoMinSE").Text = "33";
                 Uruchom(nowe, teraz);
 
                 Assert.Contains(Api("getInventoryCategories", new { inventory_id = 1 })["categories"], x => (string)x["name"] == "NAPOJE");
@@ -84,6 +87,8 @@ namespace Towary.Tests
                 Assert.Equal(teraz.AddMinutes(10), pozostale.Single().PlanowanyCzasWykonania);
                 // The task list shows what the file now holds.
                 Assert.Equal(teraz.AddMinutes(10), (DateTime)Znajdz<RadGridView>(nowe, "zadaniaRGV").Rows.Single().Cells["PlanowanyCzasWykonania"].Value);
+                Assert.Equal(ZadanieTypEnum.PrzesylanieCen, Znajdz<RadDropDownList>(nowe, "zadanieTypCB").SelectedValue);
+                Assert.Equal(33m, Znajdz<RadSpinEditor>(nowe, "powtarzanieCoMinSE").Value);
 
                 // Before its interval the repeating task waits; after it, it runs again.
                 Uruchom(nowe, teraz.AddMinutes(5));
