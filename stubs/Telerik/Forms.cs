@@ -11,6 +11,16 @@ namespace Telerik.WinControls.UI
         public void BeginInit() { }
         public void EndInit() { }
 
+        /// <summary>As in WinForms, autoscaling scales the form's minimum and maximum size too, so a form of fixed size grows with its controls.</summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            Size min = MinimumSize, max = MaximumSize;
+            MinimumSize = MaximumSize = Size.Empty;
+            base.ScaleControl(factor, specified);
+            MaximumSize = Size.Round(new SizeF(max.Width * factor.Width, max.Height * factor.Height));
+            MinimumSize = Size.Round(new SizeF(min.Width * factor.Width, min.Height * factor.Height));
+        }
+
         /// <summary>A cell still being edited in a grid is committed before the form's closing handlers read the grids.</summary>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
