@@ -377,6 +377,13 @@ namespace SqlServerStandIn
             {
                 throw Translate(ex);
             }
+            catch (InvalidOperationException ex) when (ex.Message.StartsWith("Must add values for the following parameters:"))
+            {
+                // a parameter the statement names but the client did not supply, named as written
+                var name = ex.Message.Substring(ex.Message.IndexOf(':') + 1).Split(',')[0].Trim();
+                name = tokens.FirstOrDefault(k => k.TokenType == TSqlTokenType.Variable && k.Text.Equals(name, StringComparison.OrdinalIgnoreCase))?.Text ?? name;
+                throw new SqlError(137, $"Must declare the scalar variable \"{name}\".", 15);
+            }
         }
 
         void SaveFunction(FunctionStatementBody f, IList<TSqlParserToken> tokens, bool replace)

@@ -53,7 +53,7 @@ namespace Models.Tests
             var data = new DateTime(2020, 1, 1);
             Wstaw("cdn.Producenci", "Prd_Kod,Prd_Nazwa", "PA", "Prod A");
             Wstaw("cdn.TwrGrupy", "TwG_GIDNumer,TwG_GrONumer,TwG_GidTyp,TwG_Kod,TwG_Nazwa",
-                0, -1, -16, "Grupy", "Grupy", 1, 0, -16, "G1", "Grupa 1", 2, 1, -16, "G2", "Grupa 2");
+                1, 0, -16, "G1", "Grupa 1", 2, 1, -16, "G2", "Grupa 2");
             Wstaw("cdn.Towary", "Twr_Kod,Twr_Nazwa,Twr_Typ,Twr_PrdID,Twr_TwGGIDNumer,Twr_TS_Mod",
                 "T1", "Towar ąę", 1, 1, 2, data, "T2", "Drugi", 1, null, 1, data, "USL", "Usługa", 0, null, null, data);
             Wstaw("cdn.DefCeny", "DfC_Nazwa,DfC_LP", "Detaliczna", 1, "Hurtowa", 2);
@@ -63,7 +63,7 @@ namespace Models.Tests
             Wstaw("cdn.DefAtrybuty", "DeA_Kod,DeA_Typ", "KOLOR", 1);
             Wstaw("cdn.FormyPlatnosci", "FPl_Nazwa", "Przelew");
             Wstaw("cdn.DokDefinicje", "DDf_Symbol,DDf_Klasa,DDf_Numeracja", "RO", 308, "@symbol/@numer");
-            Wstaw("cdn.Grupy", "Gru_Nazwa,Gru_Typ", "A", 302, "szt.", 32);
+            Wstaw("cdn.Grupy", "Gru_Nazwa,Gru_Typ", "A", 302);
         }
 
         private void WypelnijXl()

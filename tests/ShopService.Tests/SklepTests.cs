@@ -127,8 +127,8 @@ namespace SklepTesty
             return id;
         }
 
-        /// <summary>ERP product groups: NAPOJE (10) under the root, SOKI (11) under NAPOJE.</summary>
-        private void GrupyErp() => Wstaw("CDN.TwrGrupy", "TwG_GIDNumer,TwG_GrONumer,TwG_GidTyp,TwG_Kod,TwG_Nazwa,TwG_CzasModyfikacji", 0, -1, -16, "Grupy", "Grupy", 0, 10, 0, -16, "NAPOJE", "Napoje", 0, 11, 10, -16, "SOKI", "Soki", 0);
+        /// <summary>ERP product groups: NAPOJE (10) under the company's root group, SOKI (11) under NAPOJE.</summary>
+        private void GrupyErp() => Wstaw("CDN.TwrGrupy", "TwG_GIDNumer,TwG_GrONumer,TwG_GidTyp,TwG_Kod,TwG_Nazwa,TwG_CzasModyfikacji", 10, 0, -16, "NAPOJE", "Napoje", 0, 11, 10, -16, "SOKI", "Soki", 0);
 
         private JToken ProduktWSklepie(int id) => Api("getInventoryProductsData", new { inventory_id = 1, products = new[] { id } })["products"][id.ToString()];
 
@@ -206,7 +206,7 @@ namespace SklepTesty
         [Fact]
         public void PrzesylanieTowarow_TworzyProduktZProducentem()
         {
-            Sql("INSERT INTO CDN.TwrGrupy (TwG_GIDNumer, TwG_GrONumer, TwG_GidTyp, TwG_Kod, TwG_Nazwa, TwG_CzasModyfikacji) VALUES (0, -1, -16, 'Grupy', 'Grupy', 0), (10, 0, -16, 'NAPOJE', 'Napoje', 0)");
+            Sql("INSERT INTO CDN.TwrGrupy (TwG_GIDNumer, TwG_GrONumer, TwG_GidTyp, TwG_Kod, TwG_Nazwa, TwG_CzasModyfikacji) VALUES (10, 0, -16, 'NAPOJE', 'Napoje', 0)");
             Sql("INSERT INTO CDN.Producenci (Prd_Kod, Prd_Nazwa) VALUES ('SADY', 'Sady Polskie')");
             Sql("INSERT INTO CDN.Towary (Twr_Kod, Twr_Nazwa, Twr_EAN, Twr_Opis, Twr_PrdID, Twr_TwGGIDNumer, Twr_NieAktywny, Twr_Stawka, Twr_Flaga, Twr_TS_Mod) VALUES ('SOK1', 'Sok jabłkowy', '5901234123457', 'Opis', 1, 10, 0, 23, 2, GETDATE())");
             settings.PrzesTowTworzenieKod = settings.PrzesTowTworzenieEan = settings.PrzesTowTworzenieProducent = true;

@@ -45,7 +45,7 @@ namespace Towary.Tests
             Directory.CreateDirectory(folder);
             Sql("master", $"EXEC sp_standin_create_erp 'optima', '{baza}', '{baza}_KNF'");
             Sql(baza + "_KNF", "INSERT INTO CDN.Operatorzy (Ope_Kod, Ope_Haslo) VALUES ('ADMIN', 'tajne')");
-            Sql(baza, "INSERT INTO CDN.TwrGrupy (TwG_GIDNumer, TwG_GrONumer, TwG_GidTyp, TwG_Kod, TwG_Nazwa, TwG_CzasModyfikacji) VALUES (0, -1, -16, 'Grupy', 'Grupy', 0), (10, 0, -16, 'NAPOJE', 'Napoje', 0)");
+            Sql(baza, "INSERT INTO CDN.TwrGrupy (TwG_GIDNumer, TwG_GrONumer, TwG_GidTyp, TwG_Kod, TwG_Nazwa, TwG_CzasModyfikacji) VALUES (10, 0, -16, 'NAPOJE', 'Napoje', 0)");
             using (var klucz = Registry.CurrentUser.CreateSubKey(@"Software\ErpStandIn"))
                 klucz.SetValue("Serwer", $"Data Source=127.0.0.1,{Port};User ID=sa;Password={Haslo};Encrypt=false");
             sklep = Process.Start(new ProcessStartInfo("dotnet", $"\"{Stubs}/BaseLinker/bin/Debug/BaseLinker.dll\"") { UseShellExecute = false, RedirectStandardOutput = true });

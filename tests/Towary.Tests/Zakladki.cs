@@ -78,7 +78,6 @@ namespace Towary.Tests
         public void PobieranieTowarow_TworzyKartotekeWErp_WedlugKonfiguracji()
         {
             Sql(baza, "INSERT INTO CDN.DefCeny (DfC_Nazwa, DfC_LP) VALUES ('Detaliczna', 1)");
-            Sql(baza, "INSERT INTO CDN.Grupy (Gru_Nazwa, Gru_Typ) VALUES ('szt.', 32)");
             ProduktSklepu("NOWY1", "Nowy towar");
             Kliknij("konfiguracjaPobieraniaTowarowBtn", f =>
             {

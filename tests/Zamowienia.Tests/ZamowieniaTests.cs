@@ -235,6 +235,13 @@ namespace Zamowienia.Tests
             statusy.Items[1].Checked = true;
             Assert.Equal(1, settings.ZamowieniaPobieraneStatusy.Single().Id);
 
+            // A query naming a parameter the template does not have gets the SQL error; the next one works.
+            Okno(zakladka, "parowanieFormPlatnosciBtn", f =>
+            {
+                Znajdz<Control>(f, "zapytanieSqlTxtBox").Text = "select @Nieznany";
+                ((Button)Znajdz<Control>(f, "testZapytaniaBtn")).PerformClick();
+            });
+            Assert.Contains(komunikaty, x => x.Contains("\"@Nieznany\""));
             Assert.Equal("PRZELEW", Szablon(zakladka, "parowanieFormPlatnosciBtn"));
             Szablon(zakladka, "parowanieUslugDostawyBtn");
             Okno(zakladka, "pobieranieKontrahentowBtn", f =>

@@ -41,6 +41,9 @@ CREATE TABLE CDN.TwrIlosci (TwI_TwIId int IDENTITY(1,1) PRIMARY KEY, TwI_TwrId i
 CREATE TABLE CDN.TwrJezykObcy (TwrJ_TwrJID int IDENTITY(1,1) PRIMARY KEY, TwrJ_TwrID int, TwrJ_JezykID int, TwrJ_eSklepID int, TwrJ_NazwaHTML nvarchar(max), TwrJ_OpisHTML nvarchar(max))
 CREATE TABLE CDN.TwrStawkiVAT (TwV_TwVID int IDENTITY(1,1) PRIMARY KEY, TwV_TwrId int, TwV_KodKraju nvarchar(3))
 CREATE TABLE CDN.Firma (Fir_FirID int IDENTITY(1,1) PRIMARY KEY, Fir_Numer int, Fir_Wartosc nvarchar(1024))
+-- what a new company holds: the root product group (its parent is negative) and a unit
+INSERT INTO CDN.TwrGrupy (TwG_GIDNumer, TwG_GrONumer, TwG_GidTyp, TwG_Kod, TwG_Nazwa, TwG_CzasModyfikacji) VALUES (0, -1, -16, 'Grupy', 'Grupy', 0)
+INSERT INTO CDN.Grupy (Gru_Nazwa, Gru_Typ) VALUES ('szt.', 32)
 GO
 CREATE FUNCTION CDN.BazaKonfiguracyjna() RETURNS nvarchar(128) AS BEGIN RETURN '$(KNF)' END
 GO
