@@ -201,6 +201,11 @@ namespace cdn_api
             if (knt == 0 && !string.IsNullOrEmpty(info.Akronim)) return Blad(3, "Nie znaleziono kontrahenta " + info.Akronim + ".");
             var data = Data(info.DataWystawienia);
             int typ = TypZamowienia(info.Typ);
+            // The warehouse comes by its code, the payment method by its number among the
+            // company's payment methods (CDN.Konfig 736), whose name the order keeps too.
+            var magazyn = string.IsNullOrEmpty(info.Magazyn) ? 0 : b.Wartosc("select MAG_GIDNumer from cdn.Magazyny where MAG_Kod=@K", new Dictionary<string, object> { { "K", info.Magazyn } });
+            if (magazyn == null) return Blad(5, "Nie znaleziono magazynu " + info.Magazyn + ".");
+            var forma = b.Wartosc("select Kon_Wartosc from cdn.Konfig where Kon_Numer=736 and Kon_Lp=@L", new Dictionary<string, object> { { "L", info.FormaPl } });
             int gid = b.Nastepny("cdn.ZamNag", "ZaN_GIDNumer");
             int numer = b.Nastepny("cdn.ZamNag", "ZaN_ZamNumer", "ZaN_ZamTyp=@T and ZaN_ZamRok=@R", new Dictionary<string, object> { { "T", typ }, { "R", data.Year } });
             b.Wstaw("cdn.ZamNag", new Dictionary<string, object>
@@ -209,7 +214,8 @@ namespace cdn_api
                 { "ZaN_Stan", 1 }, { "ZaN_DataWystawienia", Dni(data) }, { "ZaN_Waluta", info.Waluta }, { "ZaN_FlagaNB", info.FlagaNB },
                 { "ZaN_KntNumer", knt }, { "ZaN_KntTyp", 32 }, { "ZaN_KnDNumer", info.KnDNumer > 0 ? info.KnDNumer : knt },
                 { "ZaN_ZamNumer", numer }, { "ZaN_ZamRok", data.Year }, { "ZaN_ZamSeria", info.ZamSeria ?? "" }, { "ZaN_ZamMiesiac", data.Month },
-                { "ZaN_DokumentObcy", info.DokumentObcy }
+                { "ZaN_DokumentObcy", info.DokumentObcy }, { "ZaN_FormaNr", info.FormaPl }, { "ZaN_FormaNazwa", forma }, { "ZaN_AdwTyp", info.AdwTyp },
+                { "ZaN_AdwNumer", info.AdwNumer }, { "ZaN_MagNumer", magazyn }
             });
             // The order's description is kept beside it, where the ERP's own queries read it.
             if (!string.IsNullOrEmpty(info.Opis)) b.Wstaw("cdn.ZaNOpisy", new Dictionary<string, object> { { "ZnO_ZamNumer", gid }, { "ZnO_Opis", info.Opis } });

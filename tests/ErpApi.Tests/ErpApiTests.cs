@@ -167,7 +167,7 @@ namespace ErpApi.Tests
         {
             Firma(erp);
             if (optima) Erp("INSERT INTO CDN.DefAtrybuty (DeA_Kod, DeA_Typ) VALUES ('KANAL', 4), ('LIST', 4); INSERT INTO CDN.Magazyny (Mag_Symbol) VALUES ('MAG')");
-            else Erp("INSERT INTO CDN.AtrybutyKlasy (AtK_Nazwa) VALUES ('KANAL'), ('LIST')");
+            else Erp("INSERT INTO CDN.AtrybutyKlasy (AtK_Nazwa) VALUES ('KANAL'), ('LIST'); INSERT INTO CDN.Magazyny (MAG_Kod) VALUES ('MAG')");
             using (var api = Klient())
             {
                 int kupujacy = Kontrahent(api, "KUP"), odbiorca = Kontrahent(api, "ODB"), towar = Towar(api, "KUB2");

@@ -438,8 +438,11 @@ namespace Zamowienia.Tests
             Erp("INSERT INTO CDN.Nazwy (Naz_GIDTyp, Naz_GIDLp, Naz_Nazwa, Naz_Nazwa1) VALUES (624, 1, 'A 23,00', '23.00 A 20')");
             Erp("INSERT INTO norbeza.CtiECommerceStawkiVatSparowane (EV_ErpID, EV_ShopStawkaWartosc) VALUES (1, 23)");
             Erp("INSERT INTO CDN.KntKarty (Knt_Akronim, Knt_Nip, Knt_Nazwa1) VALUES ('STALY', '7770001111', 'Stały klient')");
+            Erp("INSERT INTO CDN.Magazyny (MAG_Kod, MAG_Nazwa) VALUES ('MAG', 'Magazyn główny')");
             Zamowienie(1, "7770001111");
             settings.ZamowieniaPobieraneStatusy.Add(new StatusZamowienia(1, "Nowe zamówienia"));
+            settings.KonfZamowieniaUstawiajMagazynNaPodstawieStatusuZeSklepu = true;
+            settings.KonfZamowieniaStatusMagazynList = new List<StatusMagazyn> { new StatusMagazyn(1, "Nowe zamówienia", "MAG") };
             settings.ZamowieniaTworzenieNazwyFormyPlatnosci.Zapytanie = "select 'PRZELEW BANKOWY'";
             settings.ZamowieniaTworzenieKoduUslugiDostawy.Zapytanie = "select 'KURIER'";
             var zakladka = Zakladka();
@@ -456,7 +459,9 @@ namespace Zamowienia.Tests
 
             Assert.Empty(bledy);
             Assert.Equal(1, Convert.ToInt32(Erp("SELECT COUNT(*) FROM CDN.ZamNag")));
-            Assert.Equal("Polna 1", Erp("SELECT KnA_Ulica FROM CDN.KntAdresy JOIN CDN.KntKarty ON Knt_GIDNumer = KnA_KntNumer WHERE Knt_Akronim = 'STALY' AND KnA_Miasto = 'Miasto'"));
+            // The order names its payment method, the new delivery address and the warehouse.
+            Assert.Equal("Polna 1 Przelew bankowy 14 dni MAG", Erp("SELECT KnA_Ulica + ' ' + ZaN_FormaNazwa + ' ' + MAG_Kod FROM CDN.ZamNag JOIN CDN.KntAdresy ON KnA_GIDNumer = ZaN_AdwNumer " +
+                "JOIN CDN.KntKarty ON Knt_GIDNumer = KnA_KntNumer JOIN CDN.Magazyny ON MAG_GIDNumer = ZaN_MagNumer WHERE Knt_Akronim = 'STALY' AND KnA_Miasto = 'Miasto'"));
         }
 
         [Fact]

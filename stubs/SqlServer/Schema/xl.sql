@@ -45,7 +45,8 @@ CREATE TABLE CDN.TwrOpisy (TwO_TwrNumer int, TwO_Jezyk smallint DEFAULT 0, TwO_O
 CREATE TABLE CDN.TwrZasoby (TwZ_Id int IDENTITY(1,1) PRIMARY KEY, TwZ_TwrNumer int, TwZ_MagNumer int, TwZ_Ilosc decimal(15,4) DEFAULT 0)
 CREATE TABLE CDN.ZamNag (ZaN_GIDNumer int IDENTITY(1,1) PRIMARY KEY, ZaN_GIDTyp smallint DEFAULT 960, ZaN_ZamTyp smallint DEFAULT 1280, ZaN_Rodzaj smallint DEFAULT 4, ZaN_Stan smallint DEFAULT 1,
   ZaN_DataWystawienia int, ZaN_Waluta nvarchar(3) DEFAULT 'PLN', ZaN_FormaNazwa nvarchar(30), ZaN_FlagaNB nvarchar(1) DEFAULT 'N', ZaN_KntNumer int, ZaN_KntTyp smallint DEFAULT 32,
-  ZaN_KnDNumer int, ZaN_ZamNumer int, ZaN_ZamRok smallint, ZaN_ZamSeria nvarchar(5) DEFAULT '', ZaN_ZamMiesiac smallint DEFAULT 0, ZaN_GIDFirma int DEFAULT 1, ZaN_DokumentObcy nvarchar(40) DEFAULT '')
+  ZaN_KnDNumer int, ZaN_ZamNumer int, ZaN_ZamRok smallint, ZaN_ZamSeria nvarchar(5) DEFAULT '', ZaN_ZamMiesiac smallint DEFAULT 0, ZaN_GIDFirma int DEFAULT 1, ZaN_DokumentObcy nvarchar(40) DEFAULT '',
+  ZaN_FormaNr smallint DEFAULT 0, ZaN_AdwTyp smallint DEFAULT 0, ZaN_AdwNumer int DEFAULT 0, ZaN_MagNumer int DEFAULT 0)
 CREATE TABLE CDN.ZamElem (ZaE_GIDNumer int, ZaE_GIDTyp smallint DEFAULT 960, ZaE_GIDLp int DEFAULT 1, ZaE_TwrNumer int, ZaE_TwrKod nvarchar(40), ZaE_TwrNazwa nvarchar(255), ZaE_TwrTyp smallint DEFAULT 1,
   ZaE_Ilosc decimal(15,4), ZaE_CenaUzgodniona decimal(15,4), ZaE_StawkaPod decimal(5,2), ZaE_FlagaVAT smallint DEFAULT 2, ZaE_FlagaNB nvarchar(1) DEFAULT 'N', ZaE_MagNumer int, ZaE_Opis nvarchar(max))
 CREATE TABLE CDN.ZaNOpisy (ZnO_ZamNumer int, ZnO_Opis nvarchar(max))
