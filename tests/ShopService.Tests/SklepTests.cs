@@ -35,7 +35,7 @@ namespace SklepTesty
         private readonly List<Process> procesy = new List<Process>();
         private readonly List<string> bledy = new List<string>();
         private readonly Settings settings = Settings.GetInstance();
-        private readonly string sklepUrl;
+        private string sklepUrl;
         private readonly Process rejestry;
 
         private IShopService Sklep => ShopClient.GetInstance().ShopService;
@@ -303,6 +303,33 @@ namespace SklepTesty
             Assert.Equal("STALY", Sql("SELECT Knt_Kod FROM CDN.Kontrahenci JOIN CDN.TraNag ON TrN_PodmiotID = Knt_KntId JOIN norbeza.CtiECommerceSynchroZamowienia ON ESZ_ErpID = TrN_TrNID WHERE ESZ_ShopID = " + staly));
             string mail = File.ReadAllText(Directory.GetFiles(maile).Single());
             Assert.Equal($"Zamówienie id={zle} - nie znaleziono w ERP formy płatności GOTÓWKA", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(mail.Substring(mail.IndexOf("\r\n\r\n")))).Trim());
+        }
+
+        [Fact]
+        public void PobieranieZamowienJakoParagony_ZNumeremParagonuISymbolemDefinicjiKlasy()
+        {
+            // A shop whose first order has the fiscal receipt PAR/41/2026.
+            string plik = Path.Combine(maile, "sklep.json");
+            var dane = JObject.Parse(File.ReadAllText(Path.Combine(Stubs, "BaseLinker", "data.json")));
+            dane["receipts"] = JArray.FromObject(new[] { new { receipt_id = 1, order_id = 1, series_id = 2, receipt_full_nr = "PAR/41/2026", external_receipt_number = "F41", date_add = 1767261600 } });
+            Directory.CreateDirectory(maile);
+            File.WriteAllText(plik, dane.ToString());
+            sklepUrl = settings.ShopApiUrl = Uruchom("BaseLinker", "--data " + plik);
+            Wstaw("CDN.Towary", "Twr_Kod,Twr_Nazwa,Twr_Typ", "SOK1", "Sok", 1, "KURIER", "Kurier", 0);
+            Wstaw("CDN.FormyPlatnosci", "FPl_Nazwa", "PRZELEW");
+            Wstaw("CDN.DokDefinicje", "DDf_Symbol,DDf_Klasa,DDf_Nieaktywna", "FS", 302, 0, "PAX", 305, 1, "PA", 305, 0);
+            int zamowienie = Zamowienie("", "Polska", "PL");
+            settings.ZamowieniaPobieraneStatusy = new List<StatusZamowienia> { new StatusZamowienia(1, "Nowe zamówienia") };
+            settings.KontrahenciTworzenieKoduKontrahenta.Zapytanie = Sklep.TworzenieKntKodZapytanie;
+            settings.ZamowieniaTworzenieNazwyFormyPlatnosci.Zapytanie = Sklep.TworzenieFormaPlatnosciNazwaZapytanie;
+            settings.ZamowieniaTworzenieKoduUslugiDostawy.Zapytanie = Sklep.TworzenieUslugaDostawyKodZapytanie;
+            settings.KonfZamowieniaTypTworzonegoDok = Models.Enums.TypTworzonegoDokEnum.Paragon;
+            settings.KonfZamowieniaUstawiajNrDokumentuZgodnyZeSklepem = true;
+
+            Sklep.PobierzZamowienia(Klient());
+            Czekaj("Import zamówień - Zakończono");
+
+            Assert.Equal("PA/41/" + DateTime.Today.Year, Sql("SELECT TrN_NumerPelny FROM CDN.TraNag JOIN norbeza.CtiECommerceSynchroZamowienia ON ESZ_ErpID = TrN_TrNID WHERE TrN_TypDokumentu = 305 AND ESZ_ShopID = " + zamowienie));
         }
 
         [Fact]

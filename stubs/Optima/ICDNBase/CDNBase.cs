@@ -313,11 +313,15 @@ namespace CDNBase
                             w["TrN_" + a + p] = adr.Wartosc(p);
                 if (ID == 0)
                 {
-                    var ddf = (Wartosc("Numerator") as Rekord)?.Wartosc("DefinicjaDokumentu") as Rekord;
+                    // A number the program set is kept; without a chosen definition the document
+                    // takes the symbol of the first active definition of its class.
+                    var numerator = Wartosc("Numerator") as Rekord;
+                    var ddf = numerator?.Wartosc("DefinicjaDokumentu") as Rekord;
+                    var klasa = new Dictionary<string, object> { { "T", Wartosc("TypDokumentu") ?? 0 } };
                     int rok = DateTime.Today.Year;
-                    int nr = b.Nastepny("CDN.TraNag", "TrN_NumerNr", "TrN_TypDokumentu=@T", new Dictionary<string, object> { { "T", Wartosc("TypDokumentu") ?? 0 } });
+                    int nr = numerator?.Wartosc("NumerNr") is object n ? Convert.ToInt32(n) : b.Nastepny("CDN.TraNag", "TrN_NumerNr", "TrN_TypDokumentu=@T", klasa);
                     w["TrN_NumerNr"] = nr;
-                    w["TrN_NumerPelny"] = (ddf?.Wartosc("Symbol") ?? Wartosc("TypDokumentu")) + "/" + nr + "/" + rok;
+                    w["TrN_NumerPelny"] = (ddf?.Wartosc("Symbol") ?? b.Wartosc("select top 1 DDf_Symbol from CDN.DokDefinicje where DDf_Klasa=@T and DDf_Nieaktywna=0 order by DDf_DDfID", klasa) ?? Wartosc("TypDokumentu")) + "/" + nr + "/" + rok;
                     if (!w.ContainsKey("TrN_Bufor")) w["TrN_Bufor"] = 1;
                 }
             }
