@@ -241,6 +241,23 @@ namespace ErpApi.Tests
             Assert.Equal(optima ? -1 : 19, Convert.ToInt32(Erp($"SELECT {(optima ? "TrN_Bufor" : "ZaN_Stan")} FROM {tabela}=@p0", ids[1])));
         }
 
+        /// <summary>
+        /// An Optima transfer (MM) through ComarchApi keeps both warehouses and its category, and,
+        /// with no symbol given, is numbered by the definition of its class.
+        /// </summary>
+        [Fact]
+        public void OptimaTransfer_KeepsWarehousesAndCategory_AndTakesItsClassSymbol()
+        {
+            Firma("optima");
+            Erp("INSERT INTO CDN.Magazyny (Mag_Symbol) VALUES ('MAG'), ('SKLEP'); INSERT INTO CDN.Kategorie (Kat_KodSzczegol) VALUES ('INNA'), ('SKLEP'); INSERT INTO CDN.DokDefinicje (DDf_Symbol, DDf_Klasa) VALUES ('MM', 312)");
+            int knt;
+            using (var api = Klient()) knt = Kontrahent(api, "KUP");
+
+            int id = Fasada().UtworzDokument(new ApiNORBEZA.DokNag(312) { KntId = knt, MagZKod = "MAG", MagDKod = "SKLEP", KategoriaKod = "SKLEP", CzyBufor = true }).TrN_ID;
+
+            Assert.Equal(1L, Convert.ToInt64(Erp("SELECT COUNT(*) FROM CDN.TraNag WHERE TrN_TrNID=@p0 AND TrN_MagZrdId=1 AND TrN_MagDocId=2 AND TrN_KatID=2 AND TrN_NumerPelny=@p1", id, "MM/1/" + DateTime.Today.Year)));
+        }
+
         [Fact]
         public void XlPrint_GoesToTheGivenFile()
         {

@@ -305,7 +305,8 @@ namespace CDNBase
             {
                 // A document read back keeps what this session did not set; a warehouse is set by
                 // its id or as an object.
-                foreach (var p in new[] { "Podmiot=TrN_PodmiotID", "Odbiorca=TrN_OdbID", "FormaPlatnosci=TrN_FPlId", "MagazynZrodlowyID=TrN_MagZrdId", "MagazynZrodlowy=TrN_MagZrdId" }.Select(x => x.Split('=')))
+                foreach (var p in new[] { "Podmiot=TrN_PodmiotID", "Odbiorca=TrN_OdbID", "FormaPlatnosci=TrN_FPlId", "MagazynZrodlowyID=TrN_MagZrdId", "MagazynZrodlowy=TrN_MagZrdId",
+                    "MagazynDocelowyID=TrN_MagDocId", "MagazynDocelowy=TrN_MagDocId", "Kategoria=TrN_KatID" }.Select(x => x.Split('=')))
                     if (Wartosc(p[0]) != null) w[p[1]] = p[0].EndsWith("ID") ? Wartosc(p[0]) : IdRekordu(Wartosc(p[0]));
                 foreach (var a in new[] { "Pod", "Odb" })
                     if (Wartosc(a + "Adres") is Rekord adr)

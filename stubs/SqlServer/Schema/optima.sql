@@ -29,7 +29,7 @@ CREATE TABLE CDN.TraNag (TrN_TrNID int IDENTITY(1,1) PRIMARY KEY, TrN_TypDokumen
   TrN_PodNazwa1 nvarchar(255), TrN_PodNazwa2 nvarchar(255), TrN_PodNazwa3 nvarchar(255), TrN_PodUlica nvarchar(100), TrN_PodNrDomu nvarchar(20), TrN_PodNrLokalu nvarchar(20),
   TrN_PodMiasto nvarchar(50), TrN_PodKodPocztowy nvarchar(10), TrN_PodKraj nvarchar(50),
   TrN_NumerNr int, TrN_NumerObcy nvarchar(50), TrN_PodmiotID int, TrN_OdbID int, TrN_MagZrdId int, TrN_DataDok datetime, TrN_OdbNipE nvarchar(20),
-  TrN_OdbWojewodztwo nvarchar(50), TrN_PodWojewodztwo nvarchar(50))
+  TrN_OdbWojewodztwo nvarchar(50), TrN_PodWojewodztwo nvarchar(50), TrN_MagDocId int, TrN_KatID int)
 CREATE TABLE CDN.TraElem (TrE_TrEID int IDENTITY(1,1) PRIMARY KEY, TrE_TrNId int, TrE_TwrId int, TrE_TwrKod nvarchar(50), TrE_TwrNazwa nvarchar(255), TrE_TwrEAN nvarchar(40),
   TrE_TwrTyp smallint, TrE_Ilosc decimal(15,4), TrE_WartoscBruttoWal decimal(15,2), TrE_Stawka decimal(5,2), TrE_Flaga smallint, TrE_MagId int,
   TrE_Lp int, TrE_Cena0WD decimal(15,4), TrE_WartoscNettoWal decimal(15,2), TrE_Rabat decimal(5,2) DEFAULT 0)
@@ -41,6 +41,7 @@ CREATE TABLE CDN.TwrIlosci (TwI_TwIId int IDENTITY(1,1) PRIMARY KEY, TwI_TwrId i
 CREATE TABLE CDN.TwrJezykObcy (TwrJ_TwrJID int IDENTITY(1,1) PRIMARY KEY, TwrJ_TwrID int, TwrJ_JezykID int, TwrJ_eSklepID int, TwrJ_NazwaHTML nvarchar(max), TwrJ_OpisHTML nvarchar(max))
 CREATE TABLE CDN.TwrStawkiVAT (TwV_TwVID int IDENTITY(1,1) PRIMARY KEY, TwV_TwrId int, TwV_KodKraju nvarchar(3))
 CREATE TABLE CDN.Firma (Fir_FirID int IDENTITY(1,1) PRIMARY KEY, Fir_Numer int, Fir_Wartosc nvarchar(1024))
+CREATE TABLE CDN.Kategorie (Kat_KatID int IDENTITY(1,1) PRIMARY KEY, Kat_KodSzczegol nvarchar(50))
 -- what a new company holds: the root product group (its parent is negative) and a unit
 INSERT INTO CDN.TwrGrupy (TwG_GIDNumer, TwG_GrONumer, TwG_GidTyp, TwG_Kod, TwG_Nazwa, TwG_CzasModyfikacji) VALUES (0, -1, -16, 'Grupy', 'Grupy', 0)
 INSERT INTO CDN.Grupy (Gru_Nazwa, Gru_Typ) VALUES ('szt.', 32)
