@@ -34,7 +34,7 @@ namespace SklepTesty
         private readonly string maile = Path.Combine(Path.GetTempPath(), "maile-" + Guid.NewGuid().ToString("N"));
         private readonly List<Process> procesy = new List<Process>();
         private readonly List<string> bledy = new List<string>();
-        private readonly Settings settings = Settings.GetInstance();
+        private readonly Settings settings;
         private string sklepUrl;
         private readonly Process rejestry;
 
@@ -42,6 +42,12 @@ namespace SklepTesty
 
         public SklepTests()
         {
+            // Each test starts from the default settings.
+            string puste = Path.GetTempFileName();
+            File.WriteAllText(puste, "{}");
+            Settings.LoadSettings(puste);
+            File.Delete(puste);
+            settings = Settings.GetInstance();
             Sql("EXEC sp_standin_create_erp 'optima', '" + baza + "', '" + baza + "_KNF'", "master");
             Sql("INSERT INTO CDN.Operatorzy (Ope_Kod, Ope_Haslo) VALUES ('ADMIN', 'tajne')", baza + "_KNF");
             using (var klucz = Registry.CurrentUser.CreateSubKey(@"Software\ErpStandIn"))
