@@ -34,14 +34,20 @@ namespace SklepTesty
         private readonly string maile = Path.Combine(Path.GetTempPath(), "maile-" + Guid.NewGuid().ToString("N"));
         private readonly List<Process> procesy = new List<Process>();
         private readonly List<string> bledy = new List<string>();
-        private readonly Settings settings = Settings.GetInstance();
-        private readonly string sklepUrl;
+        private readonly Settings settings;
+        private string sklepUrl;
         private readonly Process rejestry;
 
         private IShopService Sklep => ShopClient.GetInstance().ShopService;
 
         public SklepTests()
         {
+            // Each test starts from the default settings.
+            string puste = Path.GetTempFileName();
+            File.WriteAllText(puste, "{}");
+            Settings.LoadSettings(puste);
+            File.Delete(puste);
+            settings = Settings.GetInstance();
             Sql("EXEC sp_standin_create_erp 'optima', '" + baza + "', '" + baza + "_KNF'", "master");
             Sql("INSERT INTO CDN.Operatorzy (Ope_Kod, Ope_Haslo) VALUES ('ADMIN', 'tajne')", baza + "_KNF");
             using (var klucz = Registry.CurrentUser.CreateSubKey(@"Software\ErpStandIn"))
@@ -127,8 +133,8 @@ namespace SklepTesty
             return id;
         }
 
-        /// <summary>ERP product groups: NAPOJE (10) under the root, SOKI (11) under NAPOJE.</summary>
-        private void GrupyErp() => Wstaw("CDN.TwrGrupy", "TwG_GIDNumer,TwG_GrONumer,TwG_GidTyp,TwG_Kod,TwG_Nazwa,TwG_CzasModyfikacji", 0, -1, -16, "Grupy", "Grupy", 0, 10, 0, -16, "NAPOJE", "Napoje", 0, 11, 10, -16, "SOKI", "Soki", 0);
+        /// <summary>ERP product groups: NAPOJE (10) under the company's root group, SOKI (11) under NAPOJE.</summary>
+        private void GrupyErp() => Wstaw("CDN.TwrGrupy", "TwG_GIDNumer,TwG_GrONumer,TwG_GidTyp,TwG_Kod,TwG_Nazwa,TwG_CzasModyfikacji", 10, 0, -16, "NAPOJE", "Napoje", 0, 11, 10, -16, "SOKI", "Soki", 0);
 
         private JToken ProduktWSklepie(int id) => Api("getInventoryProductsData", new { inventory_id = 1, products = new[] { id } })["products"][id.ToString()];
 
@@ -206,7 +212,7 @@ namespace SklepTesty
         [Fact]
         public void PrzesylanieTowarow_TworzyProduktZProducentem()
         {
-            Sql("INSERT INTO CDN.TwrGrupy (TwG_GIDNumer, TwG_GrONumer, TwG_GidTyp, TwG_Kod, TwG_Nazwa, TwG_CzasModyfikacji) VALUES (0, -1, -16, 'Grupy', 'Grupy', 0), (10, 0, -16, 'NAPOJE', 'Napoje', 0)");
+            Sql("INSERT INTO CDN.TwrGrupy (TwG_GIDNumer, TwG_GrONumer, TwG_GidTyp, TwG_Kod, TwG_Nazwa, TwG_CzasModyfikacji) VALUES (10, 0, -16, 'NAPOJE', 'Napoje', 0)");
             Sql("INSERT INTO CDN.Producenci (Prd_Kod, Prd_Nazwa) VALUES ('SADY', 'Sady Polskie')");
             Sql("INSERT INTO CDN.Towary (Twr_Kod, Twr_Nazwa, Twr_EAN, Twr_Opis, Twr_PrdID, Twr_TwGGIDNumer, Twr_NieAktywny, Twr_Stawka, Twr_Flaga, Twr_TS_Mod) VALUES ('SOK1', 'Sok jabłkowy', '5901234123457', 'Opis', 1, 10, 0, 23, 2, GETDATE())");
             settings.PrzesTowTworzenieKod = settings.PrzesTowTworzenieEan = settings.PrzesTowTworzenieProducent = true;
@@ -303,6 +309,33 @@ namespace SklepTesty
             Assert.Equal("STALY", Sql("SELECT Knt_Kod FROM CDN.Kontrahenci JOIN CDN.TraNag ON TrN_PodmiotID = Knt_KntId JOIN norbeza.CtiECommerceSynchroZamowienia ON ESZ_ErpID = TrN_TrNID WHERE ESZ_ShopID = " + staly));
             string mail = File.ReadAllText(Directory.GetFiles(maile).Single());
             Assert.Equal($"Zamówienie id={zle} - nie znaleziono w ERP formy płatności GOTÓWKA", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(mail.Substring(mail.IndexOf("\r\n\r\n")))).Trim());
+        }
+
+        [Fact]
+        public void PobieranieZamowienJakoParagony_ZNumeremParagonuISymbolemDefinicjiKlasy()
+        {
+            // A shop whose first order has the fiscal receipt PAR/41/2026.
+            string plik = Path.Combine(maile, "sklep.json");
+            var dane = JObject.Parse(File.ReadAllText(Path.Combine(Stubs, "BaseLinker", "data.json")));
+            dane["receipts"] = JArray.FromObject(new[] { new { receipt_id = 1, order_id = 1, series_id = 2, receipt_full_nr = "PAR/41/2026", external_receipt_number = "F41", date_add = 1767261600 } });
+            Directory.CreateDirectory(maile);
+            File.WriteAllText(plik, dane.ToString());
+            sklepUrl = settings.ShopApiUrl = Uruchom("BaseLinker", "--data " + plik);
+            Wstaw("CDN.Towary", "Twr_Kod,Twr_Nazwa,Twr_Typ", "SOK1", "Sok", 1, "KURIER", "Kurier", 0);
+            Wstaw("CDN.FormyPlatnosci", "FPl_Nazwa", "PRZELEW");
+            Wstaw("CDN.DokDefinicje", "DDf_Symbol,DDf_Klasa,DDf_Nieaktywna", "FS", 302, 0, "PAX", 305, 1, "PA", 305, 0);
+            int zamowienie = Zamowienie("", "Polska", "PL");
+            settings.ZamowieniaPobieraneStatusy = new List<StatusZamowienia> { new StatusZamowienia(1, "Nowe zamówienia") };
+            settings.KontrahenciTworzenieKoduKontrahenta.Zapytanie = Sklep.TworzenieKntKodZapytanie;
+            settings.ZamowieniaTworzenieNazwyFormyPlatnosci.Zapytanie = Sklep.TworzenieFormaPlatnosciNazwaZapytanie;
+            settings.ZamowieniaTworzenieKoduUslugiDostawy.Zapytanie = Sklep.TworzenieUslugaDostawyKodZapytanie;
+            settings.KonfZamowieniaTypTworzonegoDok = Models.Enums.TypTworzonegoDokEnum.Paragon;
+            settings.KonfZamowieniaUstawiajNrDokumentuZgodnyZeSklepem = true;
+
+            Sklep.PobierzZamowienia(Klient());
+            Czekaj("Import zamówień - Zakończono");
+
+            Assert.Equal("PA/41/" + DateTime.Today.Year, Sql("SELECT TrN_NumerPelny FROM CDN.TraNag JOIN norbeza.CtiECommerceSynchroZamowienia ON ESZ_ErpID = TrN_TrNID WHERE TrN_TypDokumentu = 305 AND ESZ_ShopID = " + zamowienie));
         }
 
         [Fact]

@@ -305,7 +305,8 @@ namespace CDNBase
             {
                 // A document read back keeps what this session did not set; a warehouse is set by
                 // its id or as an object.
-                foreach (var p in new[] { "Podmiot=TrN_PodmiotID", "Odbiorca=TrN_OdbID", "FormaPlatnosci=TrN_FPlId", "MagazynZrodlowyID=TrN_MagZrdId", "MagazynZrodlowy=TrN_MagZrdId" }.Select(x => x.Split('=')))
+                foreach (var p in new[] { "Podmiot=TrN_PodmiotID", "Odbiorca=TrN_OdbID", "FormaPlatnosci=TrN_FPlId", "MagazynZrodlowyID=TrN_MagZrdId", "MagazynZrodlowy=TrN_MagZrdId",
+                    "MagazynDocelowyID=TrN_MagDocId", "MagazynDocelowy=TrN_MagDocId", "Kategoria=TrN_KatID" }.Select(x => x.Split('=')))
                     if (Wartosc(p[0]) != null) w[p[1]] = p[0].EndsWith("ID") ? Wartosc(p[0]) : IdRekordu(Wartosc(p[0]));
                 foreach (var a in new[] { "Pod", "Odb" })
                     if (Wartosc(a + "Adres") is Rekord adr)
@@ -313,11 +314,15 @@ namespace CDNBase
                             w["TrN_" + a + p] = adr.Wartosc(p);
                 if (ID == 0)
                 {
-                    var ddf = (Wartosc("Numerator") as Rekord)?.Wartosc("DefinicjaDokumentu") as Rekord;
+                    // A number the program set is kept; without a chosen definition the document
+                    // takes the symbol of the first active definition of its class.
+                    var numerator = Wartosc("Numerator") as Rekord;
+                    var ddf = numerator?.Wartosc("DefinicjaDokumentu") as Rekord;
+                    var klasa = new Dictionary<string, object> { { "T", Wartosc("TypDokumentu") ?? 0 } };
                     int rok = DateTime.Today.Year;
-                    int nr = b.Nastepny("CDN.TraNag", "TrN_NumerNr", "TrN_TypDokumentu=@T", new Dictionary<string, object> { { "T", Wartosc("TypDokumentu") ?? 0 } });
+                    int nr = numerator?.Wartosc("NumerNr") is object n ? Convert.ToInt32(n) : b.Nastepny("CDN.TraNag", "TrN_NumerNr", "TrN_TypDokumentu=@T", klasa);
                     w["TrN_NumerNr"] = nr;
-                    w["TrN_NumerPelny"] = (ddf?.Wartosc("Symbol") ?? Wartosc("TypDokumentu")) + "/" + nr + "/" + rok;
+                    w["TrN_NumerPelny"] = (ddf?.Wartosc("Symbol") ?? b.Wartosc("select top 1 DDf_Symbol from CDN.DokDefinicje where DDf_Klasa=@T and DDf_Nieaktywna=0 order by DDf_DDfID", klasa) ?? Wartosc("TypDokumentu")) + "/" + nr + "/" + rok;
                     if (!w.ContainsKey("TrN_Bufor")) w["TrN_Bufor"] = 1;
                 }
             }
