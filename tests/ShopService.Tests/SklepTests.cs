@@ -453,6 +453,22 @@ namespace SklepTesty
         }
 
         [Fact]
+        public void PrzesylanieZdjec_ZAtrybutuBinarnegoOptimy()
+        {
+            int produkt = TowarWSklepie("SOK1");
+            Wstaw("CDN.DefAtrybuty", "DeA_Kod,DeA_Format", "ZDJECIE", 5);
+            Wstaw("CDN.DaneBinarne", "DAB_Nazwa,DAB_Dane", "1.jpg", new byte[] { 0xFF, 0xD8, 0xFF, 0xE0, 1, 2, 3 });
+            Wstaw("CDN.TwrAtrybuty", "TwA_TwrId,TwA_DeAId,TwA_DABID", Convert.ToInt32(Sql("SELECT Twr_TwrId FROM CDN.Towary")), 1, 1);
+            settings.KonfZdjeciaZrodlo = Models.Zdjecie.ZrodloZdjecEnum.Atrybut;
+            settings.KonfZdjeciaAtrybutyList = new List<Models.AtrybutZdjecia> { new Models.AtrybutZdjecia(1, 1, "ZDJECIE") };
+
+            Sklep.PrzeslijZdjecia();
+
+            Assert.Equal("data:/9j/4AECAw==", (string)ProduktWSklepie(produkt)["images"]["0"]);
+            Assert.Empty(bledy);
+        }
+
+        [Fact]
         public void GusService_ZwracaDaneFirmyIZapamietujeJe()
         {
             var wynik = GusService.PobierzDaneKontrahentaSerwisuGus("526-025-02-74");

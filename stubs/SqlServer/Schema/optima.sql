@@ -11,7 +11,7 @@ CREATE TABLE CDN.TwrCeny (TwC_TwCID int IDENTITY(1,1) PRIMARY KEY, TwC_TwrID int
 CREATE TABLE CDN.DefCeny (DfC_DfCId int IDENTITY(1,1) PRIMARY KEY, DfC_Nazwa nvarchar(40), DfC_Waluta nvarchar(3) DEFAULT '', DfC_Nieaktywna tinyint, DfC_LP int)
 CREATE TABLE CDN.DefAtrybuty (DeA_DeAId int IDENTITY(1,1) PRIMARY KEY, DeA_Kod nvarchar(50), DeA_Nazwa nvarchar(100), DeA_Typ smallint DEFAULT 1, DeA_Format smallint DEFAULT 1)
 CREATE TABLE CDN.TwrAtrybuty (TwA_TwAId int IDENTITY(1,1) PRIMARY KEY, TwA_TwrId int, TwA_DeAId int, TwA_WartoscTxt nvarchar(1024), TwA_DABID int)
-CREATE TABLE CDN.DaneBinarne (DAB_DABID int IDENTITY(1,1) PRIMARY KEY, DAB_Ts_Mod datetime DEFAULT getdate(), DAB_Wartosc varbinary(max))
+CREATE TABLE CDN.DaneBinarne (DAB_DABID int IDENTITY(1,1) PRIMARY KEY, DAB_Ts_Mod datetime DEFAULT getdate(), DAB_Nazwa nvarchar(255), DAB_Dane varbinary(max))
 CREATE TABLE CDN.DokAtrybuty (DAt_DAtID int IDENTITY(1,1) PRIMARY KEY, DAt_TrNId int, DAt_DeAId int, DAt_Kod nvarchar(50), DAt_WartoscTxt nvarchar(1024))
 CREATE TABLE CDN.DokDefinicje (DDf_DDfID int IDENTITY(1,1) PRIMARY KEY, DDf_Symbol nvarchar(10), DDf_Klasa int, DDf_Nieaktywna tinyint DEFAULT 0, DDf_Numeracja nvarchar(100))
 CREATE TABLE CDN.FormyPlatnosci (FPl_FPlId int IDENTITY(1,1) PRIMARY KEY, FPl_Nazwa nvarchar(40), FPl_NieAktywny tinyint DEFAULT 0)

@@ -14,7 +14,7 @@ CREATE TABLE CDN.TwrCenyNag (TCN_Id int IDENTITY(1,1) PRIMARY KEY, TCN_Nazwa nva
 CREATE TABLE CDN.Atrybuty (Atr_Id int IDENTITY(1,1) PRIMARY KEY, Atr_AtkId int, Atr_ObiNumer int, Atr_OBITyp smallint, Atr_OBIFirma int DEFAULT 1, Atr_OBILp int DEFAULT 0, Atr_OBISubLp int DEFAULT 0, Atr_Wartosc nvarchar(1024))
 CREATE TABLE CDN.AtrybutyKlasy (AtK_ID int IDENTITY(1,1) PRIMARY KEY, AtK_Nazwa nvarchar(40), AtK_Typ smallint DEFAULT 1)
 CREATE TABLE CDN.AtrybutyObiekty (AtO_Id int IDENTITY(1,1) PRIMARY KEY, AtO_AtKId int, AtO_GIDTyp smallint)
-CREATE TABLE CDN.DaneBinarne (DAB_ID int IDENTITY(1,1) PRIMARY KEY, DAB_TypId int, DAB_CzasModyfikacji int, DAB_Dane varbinary(max))
+CREATE TABLE CDN.DaneBinarne (DAB_ID int IDENTITY(1,1) PRIMARY KEY, DAB_TypId int, DAB_CzasModyfikacji int, DAB_Nazwa nvarchar(255), DAB_Dane varbinary(max))
 CREATE TABLE CDN.DaneObiekty (DAO_Id int IDENTITY(1,1) PRIMARY KEY, DAO_DABId int, DAO_ObiNumer int, DAO_ObiTyp smallint)
 CREATE TABLE CDN.DokDefinicje (Dok_Id int IDENTITY(1,1) PRIMARY KEY, Dok_GIDTyp smallint)
 CREATE TABLE CDN.DokRelacje (DoR_Id int, DoR_MSTyp smallint, DoR_MSNumer int)
