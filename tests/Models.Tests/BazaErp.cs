@@ -62,7 +62,7 @@ namespace Models.Tests
             Wstaw("cdn.TwrIlosci", "TwI_TwrId,TwI_MagId,TwI_Data,TwI_Ilosc", 1, 1, data, 7m, 2, 1, data, 3m);
             Wstaw("cdn.DefAtrybuty", "DeA_Kod,DeA_Typ", "KOLOR", 1);
             Wstaw("cdn.FormyPlatnosci", "FPl_Nazwa", "Przelew");
-            Wstaw("cdn.DokDefinicje", "DDf_Symbol,DDf_Klasa,DDf_Numeracja", "RO", 308, "@symbol/@numer");
+            Sql(Nazwa, "update cdn.DokDefinicje set DDf_Numeracja = '@symbol/@numer' where DDf_Symbol = 'RO'");
             Wstaw("cdn.Grupy", "Gru_Nazwa,Gru_Typ", "A", 302);
         }
 

@@ -467,7 +467,7 @@ namespace Zamowienia.Tests
             Erp("INSERT INTO CDN.Magazyny (Mag_Symbol, Mag_Nazwa) VALUES ('MAG', 'Magazyn główny')");
             Erp("INSERT INTO CDN.DefAtrybuty (DeA_Kod, DeA_Typ, DeA_Format) VALUES ('KNT', 2, 1)");
             Erp("INSERT INTO CDN.Towary (Twr_Kod, Twr_Nazwa, Twr_Typ) VALUES ('KURIER', 'Kurier', 0)");
-            Erp("INSERT INTO CDN.DokDefinicje (DDf_Symbol, DDf_Klasa, DDf_Numeracja) VALUES ('FS', 302, '@symbol/@numer'), ('RO', 308, '@symbol/@numer')");
+            Erp("INSERT INTO CDN.DokDefinicje (DDf_Symbol, DDf_Klasa, DDf_Numeracja) VALUES ('FS', 302, '@symbol/@numer')");
             var zakladka = Zakladka();
             Func<Form, string, List<string>> pozycje = (f, lista) => Znajdz<RadDropDownList>(f, lista).Items.Select(x => x.Text).ToList();
 
