@@ -284,10 +284,6 @@ namespace SklepTesty
             Wstaw("CDN.Kontrahenci", "Knt_Kod,Knt_Nip,Knt_Nazwa1", "STALY", "7770001111", "Stały klient");
             int pl = Zamowienie("526-025-02-74", "Polska", "PL"), eu = Zamowienie("12345678", "Czechy", "CZ"), staly = Zamowienie("7770001111", "Polska", "PL"), zle = Zamowienie("", "Polska", "PL", "Gotówka");
             settings.ZamowieniaPobieraneStatusy = new List<StatusZamowienia> { new StatusZamowienia(1, "Nowe zamówienia") };
-            settings.KontrahenciTworzenieNazwyPodmiotu.Zapytanie = Sklep.TworzeniePodmiotNazwaZapytanie;
-            settings.KontrahenciTworzenieKoduKontrahenta.Zapytanie = Sklep.TworzenieKntKodZapytanie;
-            settings.ZamowieniaTworzenieNazwyFormyPlatnosci.Zapytanie = Sklep.TworzenieFormaPlatnosciNazwaZapytanie;
-            settings.ZamowieniaTworzenieKoduUslugiDostawy.Zapytanie = Sklep.TworzenieUslugaDostawyKodZapytanie;
             settings.KonfZamowieniaPoleDodatZapytanieList = new List<PoleDodatkoweZapytanie> { new PoleDodatkoweZapytanie(101, "Numer dokumentu ERP", "select @NrZamERP") };
             settings.KontrahenciIdentyfikujPoNip = settings.KontrahenciWeryfikujWBialejLiscie = settings.KontrahenciPodatnikVatPodmiotGosp = settings.RaportowanieEmaiImportZamowien = true;
 
@@ -323,12 +319,8 @@ namespace SklepTesty
             sklepUrl = settings.ShopApiUrl = Uruchom("BaseLinker", "--data " + plik);
             Wstaw("CDN.Towary", "Twr_Kod,Twr_Nazwa,Twr_Typ", "SOK1", "Sok", 1, "KURIER", "Kurier", 0);
             Wstaw("CDN.FormyPlatnosci", "FPl_Nazwa", "PRZELEW");
-            Wstaw("CDN.DokDefinicje", "DDf_Symbol,DDf_Klasa,DDf_Nieaktywna", "FS", 302, 0, "PAX", 305, 1, "PA", 305, 0);
             int zamowienie = Zamowienie("", "Polska", "PL");
             settings.ZamowieniaPobieraneStatusy = new List<StatusZamowienia> { new StatusZamowienia(1, "Nowe zamówienia") };
-            settings.KontrahenciTworzenieKoduKontrahenta.Zapytanie = Sklep.TworzenieKntKodZapytanie;
-            settings.ZamowieniaTworzenieNazwyFormyPlatnosci.Zapytanie = Sklep.TworzenieFormaPlatnosciNazwaZapytanie;
-            settings.ZamowieniaTworzenieKoduUslugiDostawy.Zapytanie = Sklep.TworzenieUslugaDostawyKodZapytanie;
             settings.KonfZamowieniaTypTworzonegoDok = Models.Enums.TypTworzonegoDokEnum.Paragon;
             settings.KonfZamowieniaUstawiajNrDokumentuZgodnyZeSklepem = true;
 
