@@ -166,8 +166,8 @@ namespace ErpApi.Tests
         public void Order_IsCreatedWithLinesBuyerRecipientAndAttributes_ThenGetsItsWaybill(string erp)
         {
             Firma(erp);
-            if (optima) Erp("INSERT INTO CDN.DefAtrybuty (DeA_Kod, DeA_Typ) VALUES ('KANAL', 4), ('LIST', 4); INSERT INTO CDN.Magazyny (Mag_Symbol) VALUES ('MAG')");
-            else Erp("INSERT INTO CDN.AtrybutyKlasy (AtK_Nazwa) VALUES ('KANAL'), ('LIST'); INSERT INTO CDN.Magazyny (MAG_Kod) VALUES ('MAG')");
+            if (optima) Erp("INSERT INTO CDN.DefAtrybuty (DeA_Kod, DeA_Typ) VALUES ('KANAL', 4), ('LIST', 4)");
+            else Erp("INSERT INTO CDN.AtrybutyKlasy (AtK_Nazwa) VALUES ('KANAL'), ('LIST')");
             using (var api = Klient())
             {
                 int kupujacy = Kontrahent(api, "KUP"), odbiorca = Kontrahent(api, "ODB"), towar = Towar(api, "KUB2");
@@ -176,7 +176,7 @@ namespace ErpApi.Tests
                 api.Dokumenty.UtworzNowaSesje();
                 var dok = api.Dokumenty.TypPrzetwarzanegoDokumentu((ApiNORBEZA.Slowniki.DokXlTyp)1)
                     .DodajNowyDokument(optima ? 308 : 6).UstawKontrahenta(kupujacy).UstawOdbiorce(odbiorca).UstawTypNettoBrutto(2)
-                    .UstawOdbiorcaNazwa("Anna Nowak").UstawWalute("PLN").UstawUwagi("Zamówienie 7").UstawNumerObcy("Zamówienie 7").UstawMagazynZrodlowy("MAG");
+                    .UstawOdbiorcaNazwa("Anna Nowak").UstawWalute("PLN").UstawUwagi("Zamówienie 7").UstawNumerObcy("Zamówienie 7").UstawMagazynZrodlowy(optima ? "MAGAZYN" : "MAG");
                 // XL numbers the order when its header is saved; the sync then reopens it for the lines.
                 if (!optima) { dok.ZapiszNaglowekDokumentu(); dok = api.Dokumenty.OtworzDokument(dok.ZapiszDokument().TrN_ID, 6); }
                 if (optima) dok.DodajAdresOdbiorcy().Ulica("Leśna 2").KodPocztowy("30-001").Miasto("Kraków").Kraj("Polska");
@@ -249,11 +249,11 @@ namespace ErpApi.Tests
         public void OptimaTransfer_KeepsWarehousesAndCategory_AndTakesItsClassSymbol()
         {
             Firma("optima");
-            Erp("INSERT INTO CDN.Magazyny (Mag_Symbol) VALUES ('MAG'), ('SKLEP'); INSERT INTO CDN.Kategorie (Kat_KodSzczegol) VALUES ('INNA'), ('SKLEP'); INSERT INTO CDN.DokDefinicje (DDf_Symbol, DDf_Klasa) VALUES ('MM', 312)");
+            Erp("INSERT INTO CDN.Magazyny (Mag_Symbol) VALUES ('SKLEP'); INSERT INTO CDN.Kategorie (Kat_KodSzczegol) VALUES ('INNA'), ('SKLEP'); INSERT INTO CDN.DokDefinicje (DDf_Symbol, DDf_Klasa) VALUES ('MM', 312)");
             int knt;
             using (var api = Klient()) knt = Kontrahent(api, "KUP");
 
-            int id = Fasada().UtworzDokument(new ApiNORBEZA.DokNag(312) { KntId = knt, MagZKod = "MAG", MagDKod = "SKLEP", KategoriaKod = "SKLEP", CzyBufor = true }).TrN_ID;
+            int id = Fasada().UtworzDokument(new ApiNORBEZA.DokNag(312) { KntId = knt, MagZKod = "MAGAZYN", MagDKod = "SKLEP", KategoriaKod = "SKLEP", CzyBufor = true }).TrN_ID;
 
             Assert.Equal(1L, Convert.ToInt64(Erp("SELECT COUNT(*) FROM CDN.TraNag WHERE TrN_TrNID=@p0 AND TrN_MagZrdId=1 AND TrN_MagDocId=2 AND TrN_KatID=2 AND TrN_NumerPelny=@p1", id, "MM/1/" + DateTime.Today.Year)));
         }

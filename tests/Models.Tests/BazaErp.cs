@@ -56,9 +56,8 @@ namespace Models.Tests
                 1, 0, -16, "G1", "Grupa 1", 2, 1, -16, "G2", "Grupa 2");
             Wstaw("cdn.Towary", "Twr_Kod,Twr_Nazwa,Twr_Typ,Twr_PrdID,Twr_TwGGIDNumer,Twr_TS_Mod",
                 "T1", "Towar ąę", 1, 1, 2, data, "T2", "Drugi", 1, null, 1, data, "USL", "Usługa", 0, null, null, data);
-            Wstaw("cdn.DefCeny", "DfC_Nazwa,DfC_LP", "Detaliczna", 1, "Hurtowa", 2);
+            Wstaw("cdn.DefCeny", "DfC_Nazwa,DfC_LP", "Hurtowa", 2);
             Wstaw("cdn.TwrCeny", "TwC_TwrID,TwC_TwCNumer,TwC_Typ,TwC_Wartosc", 1, 1, 2, 12.3m, 1, 2, 1, 10m, 2, 1, 2, 5m);
-            Wstaw("cdn.Magazyny", "Mag_Symbol,Mag_Nazwa", "MAG", "Magazyn główny");
             Wstaw("cdn.TwrIlosci", "TwI_TwrId,TwI_MagId,TwI_Data,TwI_Ilosc", 1, 1, data, 7m, 2, 1, data, 3m);
             Wstaw("cdn.DefAtrybuty", "DeA_Kod,DeA_Typ", "KOLOR", 1);
             Wstaw("cdn.FormyPlatnosci", "FPl_Nazwa", "Przelew");
@@ -69,13 +68,12 @@ namespace Models.Tests
         private void WypelnijXl()
         {
             Wstaw("cdn.TwrGrupy", "TwG_GIDNumer,TwG_GIDTyp,TwG_GrONumer,TwG_Kod,TwG_Nazwa",
-                0, -16, -1, "Grupy", "Grupy", 1, -16, 0, "G1", "Grupa 1", 2, -16, 1, "G2", "Grupa 2",
+                1, -16, 0, "G1", "Grupa 1", 2, -16, 1, "G2", "Grupa 2",
                 1, 16, 2, "T1", "Towar ąę", 2, 16, 2, "T2", "Drugi");
             Wstaw("cdn.TwrKarty", "Twr_Kod,Twr_Nazwa,Twr_Typ,Twr_LastModL", "T1", "Towar ąę", 1, 1000, "T2", "Drugi", 1, 1000, "USL", "Usługa", 4, 1000);
-            Wstaw("cdn.TwrCenyNag", "TCN_Nazwa,TCN_RodzajCeny", "Detaliczna", 1, "Hurtowa", 1);
-            Wstaw("cdn.Nazwy", "Naz_GIDTyp,Naz_GIDLp,Naz_Nazwa,Naz_Nazwa1", 64, 1, "Netto     N", "N", 624, 1, "23", "23.00 A 20", 144, 1, "szt.", "");
+            Wstaw("cdn.TwrCenyNag", "TCN_Nazwa,TCN_RodzajCeny", "Hurtowa", 2);
+            Wstaw("cdn.Nazwy", "Naz_GIDTyp,Naz_GIDLp,Naz_Nazwa,Naz_Nazwa1", 64, 2, "Netto     N", "N");
             Wstaw("cdn.TwrCeny", "TwC_TwrNumer,TwC_TwrLp,TwC_TcnId,TwC_Wartosc,TwC_CzasModyfikacji", 1, 1, 1, 12.3m, 1000, 1, 2, 2, 10m, 1000, 2, 1, 1, 5m, 1000);
-            Wstaw("cdn.Magazyny", "MAG_Kod,MAG_Nazwa", "MAG", "Magazyn główny");
             Wstaw("cdn.TwrZasoby", "TwZ_TwrNumer,TwZ_MagNumer,TwZ_Ilosc", 1, 1, 7m, 2, 1, 3m);
             Wstaw("cdn.AtrybutyKlasy", "AtK_Nazwa,AtK_Typ", "KOLOR", 1);
             Wstaw("cdn.AtrybutyObiekty", "AtO_AtKId,AtO_GIDTyp", 1, 16);

@@ -125,11 +125,11 @@ namespace Models.Tests
                 Assert.Equal("KOLOR", Assert.Single(b.M.Atrybut.PobierzListeAtrybutowErp(new List<int> { typ })).Kod);
         }
 
-        [Theory, InlineData("optima"), InlineData("xl")]
-        public void Listy_Magazyny(string erp)
+        [Theory, InlineData("optima", "MAGAZYN"), InlineData("xl", "MAG")]
+        public void Listy_Magazyny(string erp, string symbol)
         {
             using (var b = new BazaErp(erp))
-                Assert.Equal("MAG", Assert.Single(b.M.Magazyn.PobierzMagazynyErp()).Symbol);
+                Assert.Equal(symbol, Assert.Single(b.M.Magazyn.PobierzMagazynyErp()).Symbol);
         }
 
         [Theory, InlineData("optima"), InlineData("xl")]

@@ -236,7 +236,6 @@ namespace SklepTesty
             // SOK2's price is net: 3.00 at 5 % reaches the gross shop price as 3.15, VAT added once.
             Wstaw("CDN.TwrCeny", "TwC_TwrID,TwC_TwCNumer,TwC_Typ,TwC_Wartosc", 1, 2, 2, 12.3456m, 2, 2, 1, 3m);
             Wstaw("norbeza.CtiECommerceCenySparowane", "EC_ErpID,EC_ShopID,EC_ShopCenaTyp,EC_Przelicznik", 2, 1, 2, 100m);
-            Wstaw("CDN.Magazyny", "Mag_Symbol,Mag_Nazwa", "MAG", "Magazyn");
             Wstaw("CDN.TwrIlosci", "TwI_TwrId,TwI_MagId,TwI_Data,TwI_Ilosc", 1, 1, DateTime.Today.AddDays(-1), 7m);
             Wstaw("norbeza.CtiECommerceMagazynySparowane", "EM_ErpID,EM_ShopID", 1, 1);
 
@@ -278,9 +277,8 @@ namespace SklepTesty
         {
             Wstaw("CDN.Towary", "Twr_Kod,Twr_Nazwa,Twr_Typ,Twr_Stawka", "SOK1", "Sok", 1, 23m, "KURIER", "Kurier", 0, 8m);
             Wstaw("CDN.FormyPlatnosci", "FPl_Nazwa", "PRZELEW");
-            Wstaw("CDN.Magazyny", "Mag_Symbol", "MAG");
             settings.KonfZamowieniaUstawiajMagazynNaPodstawieStatusuZeSklepu = true;
-            settings.KonfZamowieniaStatusMagazynList = new List<StatusMagazyn> { new StatusMagazyn(1, "Nowe zamówienia", "MAG") };
+            settings.KonfZamowieniaStatusMagazynList = new List<StatusMagazyn> { new StatusMagazyn(1, "Nowe zamówienia", "MAGAZYN") };
             Wstaw("CDN.Kontrahenci", "Knt_Kod,Knt_Nip,Knt_Nazwa1", "STALY", "7770001111", "Stały klient");
             int pl = Zamowienie("526-025-02-74", "Polska", "PL"), eu = Zamowienie("12345678", "Czechy", "CZ"), staly = Zamowienie("7770001111", "Polska", "PL"), zle = Zamowienie("", "Polska", "PL", "Gotówka");
             settings.ZamowieniaPobieraneStatusy = new List<StatusZamowienia> { new StatusZamowienia(1, "Nowe zamówienia") };

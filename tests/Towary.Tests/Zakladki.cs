@@ -40,7 +40,7 @@ namespace Towary.Tests
         {
             int sok = TowarSparowany("SOK1", "Sok");
             TowarSparowany("WODA1", "Woda");
-            Sql(baza, "INSERT INTO CDN.DefCeny (DfC_Nazwa, DfC_LP) VALUES ('Detaliczna', 1), ('Hurtowa', 2)");
+            Sql(baza, "INSERT INTO CDN.DefCeny (DfC_Nazwa, DfC_LP) VALUES ('Hurtowa', 2)");
             Sql(baza, "INSERT INTO CDN.TwrCeny (TwC_TwrID, TwC_TwCNumer, TwC_Typ, TwC_Wartosc) VALUES (1, 1, 2, 20), (1, 2, 2, 12.3456), (2, 2, 2, 3)");
             Kliknij("konfiguracjaCenBtn", f => WybierzWKomorce(f, "cenyRGV", "ErpId", "Hurtowa"));
             Assert.Equal(2, Convert.ToInt32(Sql(baza, "SELECT EC_ErpID FROM norbeza.CtiECommerceCenySparowane WHERE EC_ShopID = 1")));
@@ -58,13 +58,12 @@ namespace Towary.Tests
         {
             int sok = TowarSparowany("SOK1", "Sok");
             int woda = TowarSparowany("WODA1", "Woda");
-            Sql(baza, "INSERT INTO CDN.Magazyny (Mag_Symbol, Mag_Nazwa) VALUES ('MAG', 'Magazyn')");
             Sql(baza, "INSERT INTO CDN.TwrIlosci (TwI_TwrId, TwI_MagId, TwI_Data, TwI_Ilosc) VALUES (1, 1, @p0, 7), (2, 1, @p0, 4)", DateTime.Today.AddDays(-1));
-            Kliknij("konfiguracjaMagazynowBtn", f => WybierzWKomorce(f, "magazynyRGV", "ErpId", "MAG"));
+            Kliknij("konfiguracjaMagazynowBtn", f => WybierzWKomorce(f, "magazynyRGV", "ErpId", "MAGAZYN"));
             Assert.Equal(1, Convert.ToInt32(Sql(baza, "SELECT EM_ErpID FROM norbeza.CtiECommerceMagazynySparowane")));
             string pokazany = null;
             Kliknij("konfiguracjaMagazynowBtn", f => Zaladowana(f, "magazynyRGV") && (pokazany = (string)Komorki(f, "magazynyRGV").Rows[0].Cells["ErpId"].FormattedValue) != null);
-            Assert.Equal("MAG", pokazany);
+            Assert.Equal("MAGAZYN", pokazany);
             Znajdz<Control>(okno, "PrzesTowarowFiltrNazwyTxtBox").Text = "Wo";
 
             Kliknij("przesylanieStanowMagazynowychBtn");
@@ -77,7 +76,6 @@ namespace Towary.Tests
         [Fact]
         public void PobieranieTowarow_TworzyKartotekeWErp_WedlugKonfiguracji()
         {
-            Sql(baza, "INSERT INTO CDN.DefCeny (DfC_Nazwa, DfC_LP) VALUES ('Detaliczna', 1)");
             ProduktSklepu("NOWY1", "Nowy towar");
             Kliknij("konfiguracjaPobieraniaTowarowBtn", f =>
             {

@@ -431,10 +431,8 @@ namespace Zamowienia.Tests
             Firma("xl");
             Erp("INSERT INTO CDN.TwrKarty (Twr_Kod, Twr_Nazwa, Twr_Typ) VALUES ('SOK1', 'Sok', 1), ('KURIER', 'Kurier', 4)");
             Erp("INSERT INTO CDN.Konfig (Kon_Numer, Kon_Wartosc) VALUES (736, 'Przelew bankowy 14 dni'), (736, 'Gotówka')");
-            Erp("INSERT INTO CDN.Nazwy (Naz_GIDTyp, Naz_GIDLp, Naz_Nazwa, Naz_Nazwa1) VALUES (624, 1, 'A 23,00', '23.00 A 20')");
             Erp("INSERT INTO norbeza.CtiECommerceStawkiVatSparowane (EV_ErpID, EV_ShopStawkaWartosc) VALUES (1, 23)");
             Erp("INSERT INTO CDN.KntKarty (Knt_Akronim, Knt_Nip, Knt_Nazwa1) VALUES ('STALY', '7770001111', 'Stały klient')");
-            Erp("INSERT INTO CDN.Magazyny (MAG_Kod, MAG_Nazwa) VALUES ('MAG', 'Magazyn główny')");
             Zamowienie(1, "7770001111");
             settings.ZamowieniaPobieraneStatusy.Add(new StatusZamowienia(1, "Nowe zamówienia"));
             settings.KonfZamowieniaUstawiajMagazynNaPodstawieStatusuZeSklepu = true;
@@ -464,7 +462,6 @@ namespace Zamowienia.Tests
         public void OknaKonfiguracji_LadujaListyIZapisujaWybor()
         {
             Firma();
-            Erp("INSERT INTO CDN.Magazyny (Mag_Symbol, Mag_Nazwa) VALUES ('MAG', 'Magazyn główny')");
             Erp("INSERT INTO CDN.DefAtrybuty (DeA_Kod, DeA_Typ, DeA_Format) VALUES ('KNT', 2, 1)");
             Erp("INSERT INTO CDN.Towary (Twr_Kod, Twr_Nazwa, Twr_Typ) VALUES ('KURIER', 'Kurier', 0)");
             Erp("INSERT INTO CDN.DokDefinicje (DDf_Symbol, DDf_Klasa, DDf_Numeracja) VALUES ('FS', 302, '@symbol/@numer')");
@@ -488,13 +485,13 @@ namespace Zamowienia.Tests
                     var siatka = Znajdz<RadGridView>(m, "statusyMagazynyRGV");
                     siatka.Rows.First().Cells["Magazyn"].BeginEdit();
                     var lista = (ComboBox)siatka.Controls.OfType<DataGridView>().Single().EditingControl;
-                    lista.SelectedIndex = lista.FindStringExact("MAG");
+                    lista.SelectedIndex = lista.FindStringExact("MAGAZYN");
                 });
                 Okno(f, "ParowanieStatusyZeSklepuAtrErpBtn", a => Assert.Equal(4, Znajdz<RadGridView>(a, "statusyAtrybutyRGV").Rows.Count));
                 Znajdz<RadCheckBox>(f, "KonfZamowieniaUstawiajDaneKntNaDokumencieChB").Checked = true;
                 Okno(f, "konfAktualizowanychDanychNabywcyOdbiorcyBtn", d => Znajdz<RadCheckBox>(d, "KonfZamowieniaOdbiorcaAktualizujEmailChB").Checked = true);
             });
-            Assert.Equal("MAG", settings.KonfZamowieniaStatusMagazynList.First().Magazyn);
+            Assert.Equal("MAGAZYN", settings.KonfZamowieniaStatusMagazynList.First().Magazyn);
             Assert.True(settings.KonfZamowieniaOdbiorcaAktualizujEmail);
             Okno(zakladka, "konfiguracjaDodatkowaBtn", f =>
             {

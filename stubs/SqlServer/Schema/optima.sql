@@ -42,10 +42,13 @@ CREATE TABLE CDN.TwrJezykObcy (TwrJ_TwrJID int IDENTITY(1,1) PRIMARY KEY, TwrJ_T
 CREATE TABLE CDN.TwrStawkiVAT (TwV_TwVID int IDENTITY(1,1) PRIMARY KEY, TwV_TwrId int, TwV_KodKraju nvarchar(3))
 CREATE TABLE CDN.Firma (Fir_FirID int IDENTITY(1,1) PRIMARY KEY, Fir_Numer int, Fir_Wartosc nvarchar(1024))
 CREATE TABLE CDN.Kategorie (Kat_KatID int IDENTITY(1,1) PRIMARY KEY, Kat_KodSzczegol nvarchar(50))
--- what a new company holds: the root product group (its parent is negative), a unit and the document definitions of the invoice, receipt and order classes
+-- what a new company holds: the root product group (its parent is negative), a unit, the document definitions of the invoice, receipt and order classes,
+-- a warehouse and an active sale price definition
 INSERT INTO CDN.TwrGrupy (TwG_GIDNumer, TwG_GrONumer, TwG_GidTyp, TwG_Kod, TwG_Nazwa, TwG_CzasModyfikacji) VALUES (0, -1, -16, 'Grupy', 'Grupy', 0)
 INSERT INTO CDN.Grupy (Gru_Nazwa, Gru_Typ) VALUES ('szt.', 32)
 INSERT INTO CDN.DokDefinicje (DDf_Symbol, DDf_Klasa) VALUES ('FA', 302), ('PA', 305), ('RO', 308)
+INSERT INTO CDN.Magazyny (Mag_Symbol, Mag_Nazwa) VALUES ('MAGAZYN', 'Magazyn główny')
+INSERT INTO CDN.DefCeny (DfC_Nazwa, DfC_LP) VALUES ('Detaliczna', 1)
 GO
 CREATE FUNCTION CDN.BazaKonfiguracyjna() RETURNS nvarchar(128) AS BEGIN RETURN '$(KNF)' END
 GO

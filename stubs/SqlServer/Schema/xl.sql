@@ -51,6 +51,13 @@ CREATE TABLE CDN.ZamElem (ZaE_GIDNumer int, ZaE_GIDTyp smallint DEFAULT 960, ZaE
   ZaE_Ilosc decimal(15,4), ZaE_CenaUzgodniona decimal(15,4), ZaE_StawkaPod decimal(5,2), ZaE_FlagaVAT smallint DEFAULT 2, ZaE_FlagaNB nvarchar(1) DEFAULT 'N', ZaE_MagNumer int, ZaE_Opis nvarchar(max))
 CREATE TABLE CDN.ZaNOpisy (ZnO_ZamNumer int, ZnO_Opis nvarchar(max))
 CREATE TABLE CDN.Firma (Frm_GIDNumer int IDENTITY(1,1) PRIMARY KEY, Frm_Nazwa1 nvarchar(50), Frm_Nazwa2 nvarchar(50), Frm_Nazwa3 nvarchar(50), Frm_NIP nvarchar(20), Frm_Miasto nvarchar(30), Frm_Ulica nvarchar(30))
+-- what a new company holds: the root product group (its parent is negative), a unit (names of type 144), the VAT rates (type 624: '<group> <rate>',
+-- '<rate> <flag×10>'), a warehouse and a gross sale price (its kind, type 64, has N or B as the 11th character)
+INSERT INTO CDN.TwrGrupy (TwG_GIDNumer, TwG_GIDTyp, TwG_GrONumer, TwG_Kod, TwG_Nazwa) VALUES (0, -16, -1, 'Grupy', 'Grupy')
+INSERT INTO CDN.Nazwy (Naz_GIDTyp, Naz_GIDLp, Naz_Nazwa, Naz_Nazwa1) VALUES (144, 1, 'szt.', ''),
+  (624, 1, 'A 23,00', '23.00 20'), (624, 2, 'B 8,00', '8.00 20'), (624, 3, 'C 5,00', '5.00 20'), (624, 4, 'D 0,00', '0.00 20'), (64, 1, 'Brutto    B', 'B')
+INSERT INTO CDN.Magazyny (MAG_Kod, MAG_Nazwa) VALUES ('MAG', 'Magazyn główny')
+INSERT INTO CDN.TwrCenyNag (TCN_Nazwa, TCN_RodzajCeny) VALUES ('Detaliczna', 1)
 GO
 -- @flag 0: @ts is a Clarion day number; otherwise seconds since 1990-01-01
 CREATE FUNCTION CDN.TsToDate(@ts int, @flag int) RETURNS datetime AS BEGIN
