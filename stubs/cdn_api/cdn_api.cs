@@ -392,6 +392,7 @@ namespace cdn_api
             {
                 { "TwG_GIDTyp", 16 }, { "TwG_GIDNumer", gid }, { "TwG_GrONumer", info.TwGNumer }, { "TwG_Kod", info.Kod }, { "TwG_Nazwa", info.Nazwa ?? "" }
             });
+            if (!string.IsNullOrEmpty(info.Opis)) b.Wstaw("cdn.TwrOpisy", new Dictionary<string, object> { { "TwO_TwrNumer", gid }, { "TwO_Jezyk", 0 }, { "TwO_Opis", info.Opis } });
             info.GIDNumer = id = gid;
             _karty[gid] = s;
             return 0;

@@ -88,6 +88,7 @@ namespace SklepTesty
             SqlConnection.ClearAllPools();
             Sql("DROP DATABASE " + baza, "master");
             Sql("DROP DATABASE " + baza + "_KNF", "master");
+            Sql("IF DB_ID('" + baza + "_XL') IS NOT NULL DROP DATABASE " + baza + "_XL", "master");
             if (Directory.Exists(maile)) Directory.Delete(maile, true);
         }
 
@@ -422,6 +423,30 @@ namespace SklepTesty
                 "JOIN norbeza.CtiECommerceSynchroTowary ON EST_ErpID = Twr_TwrId WHERE Prd_Nazwa = 'Acme' AND TwC_Wartosc = 19.99 AND Twr_Nazwa = 'Towar ' + Twr_Kod AND Twr_EAN = '590' + Twr_Kod " +
                 "AND Twr_JM = 'kg' AND Twr_Typ = 1 AND Twr_Produkt = 1")));
             Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM CDN.Producenci")));
+            Assert.Empty(bledy);
+        }
+
+        [Fact]
+        public void PobieranieTowarowDoErpXl_ZapisujeOpisKartotekiIJegoZmiane()
+        {
+            string xl = baza + "_XL";
+            Sql("EXEC sp_standin_create_erp 'xl', '" + xl + "'", "master");
+            Sql("INSERT INTO CDN.OpeKarty (Ope_Ident, Ope_Haslo) VALUES ('ADMIN', 'tajne')", xl);
+            settings.ErpTyp = Utilities.ErpTypEnum.Comarch;
+            settings.MssqlBazaDanych = settings.ErpFirma = xl;
+            Integrator_eCommerce.AktualizacjaSkryptowDB.AktualizujSkryptyNaDB();
+            ModelsService.GetInstance().Konfiguracja();
+            int produkt = (int)Api("addInventoryProduct", new { inventory_id = 1, sku = "NOWY1", text_fields = new { name = "Nowy", description = "Sok z jabłek" } })["product_id"];
+            settings.PobTowarowDomyslnaJm = "szt.";
+            const string opis = "SELECT TwO_Opis FROM CDN.TwrOpisy JOIN CDN.TwrKarty ON Twr_GIDNumer = TwO_TwrNumer WHERE Twr_Kod = 'NOWY1' AND TwO_Jezyk = 0";
+
+            Sklep.PobierzTowaryDoErp(Klient());
+            Assert.Equal("Sok z jabłek", Sql(opis, xl));
+            Api("addInventoryProduct", new { inventory_id = 1, product_id = produkt, text_fields = new { description = "Sok z gruszek" } });
+            settings.PobTowarowAktualizujIstniejaceKartoteki = settings.PobTowarowOpis = true;
+            Sklep.PobierzTowaryDoErp(Klient());
+
+            Assert.Equal("Sok z gruszek", Sql(opis, xl));
             Assert.Empty(bledy);
         }
 
