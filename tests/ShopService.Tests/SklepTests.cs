@@ -216,16 +216,28 @@ namespace SklepTesty
             Sql("INSERT INTO CDN.TwrGrupy (TwG_GIDNumer, TwG_GrONumer, TwG_GidTyp, TwG_Kod, TwG_Nazwa, TwG_CzasModyfikacji) VALUES (10, 0, -16, 'NAPOJE', 'Napoje', 0)");
             Sql("INSERT INTO CDN.Producenci (Prd_Kod, Prd_Nazwa) VALUES ('SADY', 'Sady Polskie')");
             Sql("INSERT INTO CDN.Towary (Twr_Kod, Twr_Nazwa, Twr_EAN, Twr_Opis, Twr_PrdID, Twr_TwGGIDNumer, Twr_NieAktywny, Twr_Stawka, Twr_Flaga, Twr_TS_Mod) VALUES ('SOK1', 'Sok jabłkowy', '5901234123457', 'Opis', 1, 10, 0, 23, 2, GETDATE())");
-            settings.PrzesTowTworzenieKod = settings.PrzesTowTworzenieEan = settings.PrzesTowTworzenieProducent = true;
+            settings.PrzesTowTworzenieKod = settings.PrzesTowTworzenieEan = settings.PrzesTowTworzenieProducent = settings.PrzesTowTworzenieOpis = true;
 
             Sklep.AktualizujTowary();
 
             var produkty = Api("getInventoryProductsList", new { inventory_id = 1, page = 1 })["products"];
-            var produkt = Api("getInventoryProductsData", new { inventory_id = 1, products = new[] { (int)produkty.First.First["id"] } })["products"].First.First;
+            int id = (int)produkty.First.First["id"];
+            var produkt = ProduktWSklepie(id);
             Assert.Equal("SOK1", (string)produkt["sku"]);
             Assert.Equal("Sok jabłkowy", (string)produkt["text_fields"]["name"]);
+            Assert.Equal("Opis", (string)produkt["text_fields"]["description"]);
             Assert.Equal("Sady Polskie", (string)Api("getInventoryManufacturers")["manufacturers"].Single(x => (int)x["manufacturer_id"] == (int)produkt["manufacturer_id"])["name"]);
             Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM norbeza.CtiECommerceSynchroTowary WHERE EST_ShopID IS NOT NULL")));
+
+            // An update with the description unticked keeps the shop's own description.
+            Api("addInventoryProduct", new { inventory_id = 1, product_id = id, text_fields = new { description = "Opis sklepu" } });
+            Sql("UPDATE CDN.Towary SET Twr_Nazwa = 'Sok z jabłek'");
+            settings.PrzesTowAktualizujNazwa = true;
+            Sklep.AktualizujTowary();
+
+            produkt = ProduktWSklepie(id);
+            Assert.Equal("Sok z jabłek", (string)produkt["text_fields"]["name"]);
+            Assert.Equal("Opis sklepu", (string)produkt["text_fields"]["description"]);
             Assert.Empty(bledy);
         }
 

@@ -389,10 +389,10 @@ namespace ShopService.BaseLinker
 			this.weight = towarErp.Waga;
 			this.parent_id = towarErp.RepShopId;
 			text_fields = new Dictionary<string, object>();
-			// The name is added only when it is non-empty. The description is added whenever the
-			// setting allows, even if it is null.
+			// The name is added only when it is non-empty. The description is added when the
+			// setting allows and it is not null, since null means the shop's own is left as it is.
 			if (!string.IsNullOrEmpty(towarErp.Nazwa)) text_fields.Add("name", towarErp.Nazwa);
-			if (!settings.PrzesTowOpisTowaruNieWysylaj) text_fields.Add("description", towarErp.Opis);
+			if (!settings.PrzesTowOpisTowaruNieWysylaj && towarErp.Opis != null) text_fields.Add("description", towarErp.Opis);
 			if (towarErp.TlumaczeniaList != null && towarErp.TlumaczeniaList.Count > 0)
 			{
 				// Each translation adds keys of the form "name|<country>", for example "name|DE".
