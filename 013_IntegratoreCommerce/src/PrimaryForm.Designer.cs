@@ -16,6 +16,8 @@ namespace Integrator_eCommerce
             if (disposing)
             {
                 Utilities.ProgressBar.GetInstance().Zmiana -= postepZmiana;
+                // The scheduler stops with its window; a started timer would otherwise go on ticking.
+                harmonogramTimer?.Dispose();
                 if (components != null)
                     components.Dispose();
             }
