@@ -60,7 +60,7 @@ namespace ApiBuilder.Builders
         public BaseDokumentBuilder DodajNowaKorekte(int? typDokumentu, int? typKorekty, int? dokPowId, int? dokPowTyp = null)
         {
             WykreujNowyDokument();
-            UstawieniaKorekty(typDokumentu, typKorekty, dokPowId);
+            UstawieniaKorekty(typDokumentu, typKorekty, dokPowId, dokPowTyp);
             return this;
         }
         public abstract BaseDokumentBuilder ZapiszNaglowekDokumentu();
