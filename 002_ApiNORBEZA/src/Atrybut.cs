@@ -23,9 +23,9 @@ namespace ApiNORBEZA
         public int? Format { get; set; }
 
         /// <summary>
-        /// Throws when Format is null. Unlike TypNazwa, there is no HasValue guard.
+        /// A null Format gives an empty string, as with TypNazwa.
         /// </summary>
-        public string FormatNazwa => ((AtrFormat)Format.Value).ToString().Replace("_", " ");
+        public string FormatNazwa => Format.HasValue ? ((AtrFormat)Format.Value).ToString().Replace("_", " ") : "";
 
         public List<string> WartoscLista { get; set; }
 
