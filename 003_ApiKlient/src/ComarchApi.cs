@@ -17,11 +17,10 @@ namespace ApiKlient
     public class ComarchApi
     {
         /// <summary>
-        /// Static, so every constructor overwrites the login data for all ComarchApi instances in
-        /// the process. The last instance constructed decides which company and operator every
-        /// instance talks to.
+        /// Login data of this instance. Each ComarchApi instance keeps the company and operator
+        /// given to its own constructor.
         /// </summary>
-        private static ApiDaneDoLogowania dane;
+        private ApiDaneDoLogowania dane;
 
         /// <summary>
         /// Login variant that takes an API version and an optional connection string instead of an
@@ -344,20 +343,21 @@ namespace ApiKlient
 
                 //Ponowne otwarcie dokumentu bufora w celu dodania Atrybutów ORAZ CECH POZYCJI
                 bool czyNaglowekArbut = dokNag.dokAtrybuty.Any();
+                bool czyPozycjeArbut = dokNag.dokElem.Exists(i => i.elemAtrybuty.Count > 0);
                 // Throws if dokAtrybuty, dokElem or any cechyRozbicie is null. These collections
                 // are expected to be non-null, even when empty.
                 bool czyPozycjeCecha = dokNag.dokElem.SelectMany(x => x.cechyRozbicie).Any();
 
 
-                // Header attributes and line features are applied in a second session on the saved
-                // document. czyNaglowekArbut is passed as both the header-attribute flag and the
-                // Optima line-attribute flag. Line positions are not modified again.
-                if (czyNaglowekArbut || czyPozycjeCecha)
+                // Header attributes, line attributes and line features are applied in a second
+                // session on the saved document. czyPozycjeArbut is passed as the Optima
+                // line-attribute flag. Line positions are not modified again.
+                if (czyNaglowekArbut || czyPozycjeArbut || czyPozycjeCecha)
                 {
                     //wykonanie modyfikacji dokumentu
                     try
                     {
-                        ModyfikacjaDokumentu(dokNag, false, false, czyNaglowekArbut, czyNaglowekArbut, czyPozycjeCecha);
+                        ModyfikacjaDokumentu(dokNag, false, false, czyNaglowekArbut, czyPozycjeArbut, czyPozycjeCecha);
                     }
                     catch (Exception)
                     {
