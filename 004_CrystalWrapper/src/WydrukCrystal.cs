@@ -678,12 +678,12 @@ namespace CrystalWrapper
                     if ((widthMM != null) && (widthMM > 0))
                     {
                         setWH = true;
-                        W = Convert.ToInt32(widthMM / 10 / 2.54 * 100);
+                        W = Convert.ToInt32(widthMM / 10.0 / 2.54 * 100);
                     }
                     if ((heightMM != null) && (heightMM > 0))
                     {
                         setWH = true;
-                        H = Convert.ToInt32(heightMM / 10 / 2.54 * 100);
+                        H = Convert.ToInt32(heightMM / 10.0 / 2.54 * 100);
                     }
 
                     int Ld = 0;
@@ -841,7 +841,7 @@ namespace CrystalWrapper
                 result = InnerWykonaj(metoda, false, reportPath, tryb, ostateczneWartosciParametrow, server, user, password, database, integratedSecurity, filtrSQL, weryfikujParametry, resultName, drukarka, "", _log, orientation, widthMM, heightMM, kopieNaDrukarke, marginLeft, marginRight, marginTop, marginBottom, printAdobe, printMethod, showAnimation, fullScreen, resultPath);
 
                 if (drukujKopie)
-                    kopiaPath = InnerWykonaj(metoda, true, reportPath, tryb, ostateczneWartosciParametrow, server, user, password, database, integratedSecurity, filtrSQL, weryfikujParametry, resultName, drukarka, result, _log, orientation, widthMM, heightMM, kopieNaDrukarke, marginLeft, marginRight, marginTop, marginBottom, printAdobe, printMethod, showAnimation, fullScreen, resultPath);
+                    kopiaPath = InnerWykonaj(metoda, true, reportPath, tryb, ostateczneWartosciParametrow, server, user, password, database, integratedSecurity, filtrSQL, weryfikujParametry, resultName, drukarka, result, _log, orientation, widthMM, heightMM, kopieNaDrukarke, marginLeft, marginRight, marginTop, marginBottom, printAdobe, printMethod, showAnimation, fullScreen, "");
 
                 sw1.Stop();
                 resultData.Add(metoda, sw1.ElapsedMilliseconds);
@@ -863,7 +863,7 @@ namespace CrystalWrapper
                 {
                     sw2.Start();
                     Console.WriteLine($"Wykonywanie wydruku {reportPath} metodą {metoda}...");
-                    result = InnerWykonaj(metoda, false, reportPath, tryb, ostateczneWartosciParametrow, server, user, password, database, integratedSecurity, filtrSQL, weryfikujParametry, resultName, drukarka, "", _log, orientation, widthMM, heightMM, kopieNaDrukarke, marginLeft, marginRight, marginTop, marginBottom, printAdobe, printMethod, showAnimation, fullScreen);
+                    result = InnerWykonaj(metoda, false, reportPath, tryb, ostateczneWartosciParametrow, server, user, password, database, integratedSecurity, filtrSQL, weryfikujParametry, resultName, drukarka, "", _log, orientation, widthMM, heightMM, kopieNaDrukarke, marginLeft, marginRight, marginTop, marginBottom, printAdobe, printMethod, showAnimation, fullScreen, resultPath);
 
                     if (drukujKopie)
                         kopiaPath = InnerWykonaj(metoda, true, reportPath, tryb, ostateczneWartosciParametrow, server, user, password, database, integratedSecurity, filtrSQL, weryfikujParametry, resultName, drukarka, result, _log, orientation, widthMM, heightMM, kopieNaDrukarke, marginLeft, marginRight, marginTop, marginBottom, printAdobe, printMethod, showAnimation, fullScreen);
