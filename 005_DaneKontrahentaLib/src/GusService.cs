@@ -63,7 +63,7 @@ namespace DaneKontrahentaLib
 
                 // The header is attached to OperationContext.Current, so DaneSzukajPodmioty has to
                 // run inside this using block to carry the session id.
-                using (new OperationContextScope(client.InnerChannel))
+                using (scope)
                 {
                     System.ServiceModel.Channels.HttpRequestMessageProperty httpRequestProperty = new System.ServiceModel.Channels.HttpRequestMessageProperty();
                     httpRequestProperty.Headers.Add("sid", sid.ToString());
@@ -99,10 +99,10 @@ namespace DaneKontrahentaLib
 
                         var listaKontrahentowDane = result.KontrahentDaneGusList;
 
-                        //jeżeli mamy ustawioną flagę aktualizacjiDanychLokalnych i mamy tylko jedną pozycję na liście zwróconych wyników, 
+                        //jeżeli mamy ustawioną flagę aktualizacjiDanychLokalnych, 
                         //wówczas nasze dane zwracane przez metodę mają być utworzone na podstawie tego co się znajduje w polu listaKontrahentowDane.
                         //Pozostajemy w gałęzi aktualizacja danych lokalnych, zatem aktualizujemy nasz dane również w bazie danych.
-                        if (aktualizacjaDanychLokalnych && listaKontrahentowDane.Count() == 1)
+                        if (aktualizacjaDanychLokalnych)
                             listaKontrahentowDane.ForEach(x => x.DodajUaktualnijDaneLokalneGusKontrahenta());
 
                         return (listaKontrahentowDane, "");
