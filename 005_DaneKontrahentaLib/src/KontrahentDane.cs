@@ -55,14 +55,13 @@ namespace DaneKontrahentaLib
         public string Typ { get; set; }
 
         /// <summary>
-        /// Non-public members are skipped by XmlSerializer, so this and the date string below are
-        /// never filled from the XML.
+        /// Non-public members are skipped by XmlSerializer, so this is never filled from the XML.
         /// </summary>
         [XmlElement(ElementName = "SilosID")]
         string SilosID { get; set; }
 
         [XmlElement(ElementName = "DataZakonczeniaDzialalnosci")]
-        string DataZakonczeniaDzialalnosciString { get; set; }
+        public string DataZakonczeniaDzialalnosciString { get; set; }
 
         /// <summary>
         /// Read-only, so XmlSerializer skips it; when filled it is parsed with the current culture
