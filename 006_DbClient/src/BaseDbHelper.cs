@@ -216,12 +216,13 @@ ALTER COLUMN {column} NVARCHAR({lengthString}) {nullableString}
                         continue;
                     if (threeWordCount >= 3)
                     {
-                        if (part.StartsWith("'"))
-                            innerString = true;
-                        else if (innerString && !part.EndsWith("'"))
+                        var closesString = part.TrimEnd(',').EndsWith("'");
+                        if (!innerString && part.StartsWith("'"))
+                            innerString = part.TrimEnd(',').Length < 2 || !closesString;
+                        else if (innerString)
+                            innerString = !closesString;
+                        if (innerString)
                             continue;
-                        else if (innerString && part.EndsWith("'"))
-                            innerString = false;
                         // Resetting the counter here makes the next token be read as a column
                         // name.
                         threeWordCount = 0;
