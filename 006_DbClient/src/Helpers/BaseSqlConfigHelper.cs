@@ -34,6 +34,8 @@ namespace DbClient.Helpers
 
         static string _ConnStr;
 
+        static string _SlownikiConnStr;
+
         #region Pomoc SLOWNIKI
 
         public void CreateSlownikiTable()
@@ -42,7 +44,7 @@ namespace DbClient.Helpers
             string connStr = helper.GetConnectionString();
             // Skips the work only when the table was already made on this same connection string;
             // switching connections repeats the check.
-            if (_SlownikiTableCreated && _ConnStr == connStr)
+            if (_SlownikiTableCreated && _SlownikiConnStr == connStr)
                 return;
             string query;
             try
@@ -77,7 +79,7 @@ END
 
 
             _SlownikiTableCreated = true;
-            _ConnStr = connStr;
+            _SlownikiConnStr = connStr;
         }
 
         public Dictionary<int, int> LoadSlownikInt(int typ, int? uzytkownikID = null)
