@@ -203,7 +203,7 @@ namespace DbClient
                 // Only schemas holding at least one base table are listed, so schemas with only
                 // views or no tables are left out.
                 var q = "SELECT DISTINCT TABLE_SCHEMA FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_Type = @typTabeli";
-                return GetStrings(q, prams);
+                return GetStrings(q, GetConnectionString(false), prams);
             }
 
             public List<string> GetStrings(string query, Dictionary<string, object> parameters = null, bool throwOnFail = false)
@@ -261,11 +261,12 @@ namespace DbClient
                             }
                             using (MySqlDataReader reader = cmd.ExecuteReader())
                             {
-                                // The loop condition reads the first column, so a query must
-                                // return at least one column.
-                                while (reader.Read() && reader[0] != DBNull.Value)
+                                // The loop reads the first column, so a query must
+                                // return at least one column. Rows with NULL there are skipped.
+                                while (reader.Read())
                                 {
-                                    liststr.Add(reader[0].ToString());
+                                    if (reader[0] != DBNull.Value)
+                                        liststr.Add(reader[0].ToString());
                                 }
                             }
                         }
@@ -325,7 +326,7 @@ namespace DbClient
                             {
                                 // Reading stops at the first row whose first column is NULL, so
                                 // later rows are never returned, even non-null ones. The same rule
-                                // applies in GetStrings and GetIds.
+                                // applies in GetIds.
                                 while (reader.Read() && reader[0] != DBNull.Value)
                                 {
                                     // A repeated key makes Add throw inside the try. With
@@ -733,7 +734,7 @@ namespace DbClient
                 }
 
                 // With throwOnFail false, this line is reached even when the table holds no rows.
-                return dt.Rows[0];
+                return dt.Rows.Count > 0 ? dt.Rows[0] : null;
             }
 
             /// <summary>
