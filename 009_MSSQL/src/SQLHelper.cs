@@ -37,9 +37,8 @@ namespace MSSQL
         {
             using (IDbConnection db = new SqlConnection(ConnectionString))
             {
-                db.Execute(query, param, commandTimeout: commandTimeout);
+                return db.Execute(query, param, commandTimeout: commandTimeout);
             }
-            return 0;
         }
     }
 }
