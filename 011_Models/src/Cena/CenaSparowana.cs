@@ -113,7 +113,7 @@ namespace Models.Cena
                     query.AppendLine("begin");
                     query.AppendLine("update " + mssqlBazaDanych + ".norbeza.CtiECommerceCenySparowane");
                     query.AppendLine("set EC_ErpID=@EC_ErpID,EC_ShopID=@EC_ShopID,EC_ShopCenaTyp=@EC_ShopCenaTyp,EC_Przelicznik=@EC_Przelicznik,EC_DataModyfikacji=getdate()");
-                    query.AppendLine("where EC_ID=@EC_ID");
+                    query.AppendLine("where EC_ShopID=@EC_ShopID");
                     query.AppendLine("end");
                     query.AppendLine("else");
                     query.AppendLine("begin");
