@@ -67,7 +67,7 @@ namespace Models.ListPrzewozowy
                     sb.AppendLine($"left join {dbName}.cdn.TraNag on ESZ_ErpID = TrN_TrNID");
                 sb.AppendLine($"where ESL_ID is null");
                 if (dataFiltracji.HasValue)
-                    sb.AppendLine($"and TrN_TS_Zal = @dataFiltracji");
+                    sb.AppendLine($"and TrN_TS_Zal >= @dataFiltracji");
 
                 var dostawaList = MSSQL.SQLHelper.DoQuery<ListPrzewozowyOptima>(sb.ToString(), paramList).ToList();
                 Logger.GetInstance().Trace($"PobierzListyPrzewozoweDoPobrania - pobrano ({dostawaList.Count()})");
@@ -149,7 +149,7 @@ namespace Models.ListPrzewozowy
                 sb.AppendLine($"join cdn.TraNag on TrN_TrNID=TrNID");
                 // Anti-join on the ERP id that leaves out orders already marked in
                 // GalleRiaSynchroListyPrzew.
-                sb.AppendLine($"left join GalleRiaSynchroListyPrzew p on t.ESL_ZamErpID=p.ESL_ZamErpID");
+                sb.AppendLine($"left join norbeza.GalleRiaSynchroListyPrzew p on t.ESL_ZamErpID=p.ESL_ZamErpID");
                 sb.AppendLine($"where p.ESL_ZamErpID is null)t2");
                 // Orders with an empty number or courier are skipped without being marked, so a
                 // later run can pick them up once both are filled.
