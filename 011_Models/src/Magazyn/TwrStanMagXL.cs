@@ -49,6 +49,7 @@ namespace Models.Magazyn
 
                 foreach (var magId in listaMagazynyErpIds)
                 {
+                    if (!magazynyErpIds.Any()) break;
                     int magShopId = sparowaneMagazyny.FirstOrDefault(x => x.ErpId == magId).ShopId;
 
                     var query = new StringBuilder();
