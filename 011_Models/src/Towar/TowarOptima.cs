@@ -110,7 +110,10 @@ namespace Models.Towar
                 {
                     var grupaIdList = new TwrGrupa.TwrGrupaOptima().PobierzListePotomkowGrupyErp(settings.TwrGrupyGrupaNadrzednaId);
                     if (settings.TwrGrupyUwzgledniajGrupeNadrzedna) grupaIdList.Add(settings.TwrGrupyGrupaNadrzednaId);
-                    sb.AppendLine($"and Twr_TwGGIDNumer in ({string.Join(",", grupaIdList)})");
+                    if (grupaIdList.Any())
+                        sb.AppendLine($"and Twr_TwGGIDNumer in ({string.Join(",", grupaIdList)})");
+                    else
+                        sb.AppendLine($"and 0=1");
                 }
                 if(settings.TowaryPrzesFiltrAtrybutu && !string.IsNullOrEmpty(settings.TowaryPrzesFiltrAtrybutuKod))
                 {
