@@ -556,7 +556,7 @@ namespace Models.Towar
                 stringBuilder.AppendLine(@"select EST_ID[Id],EST_ErpID[ErpId],EST_ShopID[ShopId],Twr_Kod[Kod]");
                 stringBuilder.AppendLine(@"FROM " + mssqlBazaDanych + @".norbeza.CtiECommerceSynchroTowary");
                 stringBuilder.AppendLine(@"left join " + mssqlBazaDanych + @".cdn.TwrKarty on EST_ErpID=Twr_GIDNumer");
-                stringBuilder.AppendLine(@"where Twr_TwrId is null");
+                stringBuilder.AppendLine(@"where Twr_GIDNumer is null");
 
                 stringBuilder.AppendLine("union all");
                 stringBuilder.AppendLine(@"select EST_ID[Id],EST_ErpID[ErpId],EST_ShopID[ShopId],''[Kod]");
