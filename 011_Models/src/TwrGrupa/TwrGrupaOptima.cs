@@ -62,7 +62,7 @@ namespace Models.TwrGrupa
                     if (_Settings.TwrGrupyUwzgledniajGrupeNadrzedna)
                         cte.Add(_Settings.TwrGrupyGrupaNadrzednaId);
 
-                    query.AppendLine("and TwG_GIDNumer in (" + String.Join(",", cte) + ")");
+                    query.AppendLine(cte.Count > 0 ? "and TwG_GIDNumer in (" + String.Join(",", cte) + ")" : "and 1=0");
                 }
 
                 // Columns are matched to properties by alias name.
@@ -230,7 +230,7 @@ namespace Models.TwrGrupa
                         if (_Settings.TwrGrupyUwzgledniajGrupeNadrzedna)
                             cte.Add(_Settings.TwrGrupyGrupaNadrzednaId);
 
-                        query.AppendLine("and TwG_GIDNumer in (" + String.Join(",", cte) + ")");
+                        query.AppendLine(cte.Count > 0 ? "and TwG_GIDNumer in (" + String.Join(",", cte) + ")" : "and 1=0");
                     }
                 }
 
