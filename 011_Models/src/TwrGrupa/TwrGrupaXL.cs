@@ -62,7 +62,7 @@ namespace Models.TwrGrupa
                     if (_Settings.TwrGrupyUwzgledniajGrupeNadrzedna)
                         cte.Add(_Settings.TwrGrupyGrupaNadrzednaId);
 
-                    query.AppendLine("and TwG_GIDNumer in (" + String.Join(",", cte) + ")");
+                    query.AppendLine(cte.Count > 0 ? "and TwG_GIDNumer in (" + String.Join(",", cte) + ")" : "and 1=0");
                 }
 
                 // Rows are mapped to properties by column alias, so aliases must match property
