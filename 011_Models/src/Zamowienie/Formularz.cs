@@ -301,9 +301,9 @@ namespace Models.Zamowienie
                 var sql = new StringBuilder();
                 sql.AppendLine("SELECT");
                 if (NrListuPrzewozowegoAtrID.HasValue)
-                    sql.AppendLine("(select top 1 Atr_Wartosc from " + db + ".cdn.Atrybuty join cdn.ZamNag on ZaN_GIDNumer=Atr_ObiNumer and Atr_OBITyp=960 and Atr_OBILp = 0 and Atr_OBISubLp = 0 where ZaN_GIDNumer=@ZaN_GIDNumer and Atr_AtkId=@Atr_AtkId)[NrListuPrzewozowego]");
+                    sql.AppendLine("(select top 1 Atr_Wartosc from " + db + ".cdn.Atrybuty join cdn.ZamNag on ZaN_GIDNumer=Atr_ObiNumer and Atr_OBITyp=960 and Atr_OBILp = 0 and Atr_OBISubLp = 0 where ZaN_GIDNumer=@ZaN_GIDNumer and Atr_AtkId=@Atr_AtkId)[NrListuPrzewozowego],");
                 // E.g. ZaN_Stan 5 gives confirmed and not cancelled. 22 gives both flags.
-                sql.AppendLine(",(case when ZaN_Stan>=3 then 1 else 0 end) [Potwierdzone]");
+                sql.AppendLine("(case when ZaN_Stan>=3 then 1 else 0 end) [Potwierdzone]");
                 sql.AppendLine(",case when ZaN_Stan>21 then 1 else 0 end [Anulowane]");
                 sql.AppendLine("FROM " + db + ".cdn.ZamNag");
                 sql.AppendLine("where ZaN_GIDNumer = @ZaN_GIDNumer");
