@@ -30,7 +30,7 @@ namespace IconSetter.Components
 
         /// <summary>
         /// SetIconPackName is always called, so it must not be null. A null SetThemeName hides the
-        /// theme controls, but the close handler still calls it when the form closes without OK.
+        /// theme controls and is skipped when the form closes without OK.
         /// OnIconPackChange is optional.
         /// </summary>
         public IconPacksForm(List<string> telerikThemeNames, Func<string, DialogResult> askYesNo, string IconPackName, Action<string> SetIconPackName, string ThemeName, Action<string> SetThemeName, Action OnIconPackChange = null)
@@ -148,7 +148,7 @@ namespace IconSetter.Components
                 IconHelper.LoadIconPack(_OldIconPack);
                 _OnIconPackChange?.Invoke();
 
-                _SetThemeName.Invoke(_OldTheme);
+                _SetThemeName?.Invoke(_OldTheme);
                 // A null starting theme becomes an empty name instead of throwing on Replace.
                 ThemeResolutionService.ApplicationThemeName = (_OldTheme ?? string.Empty).Replace(" ", "");
             }
@@ -501,6 +501,7 @@ namespace IconSetter.Components
                 // After a deletion the list is refilled with "Domyślny" requested. If that name is
                 // not available, the list falls back to IconHelper.DefaultTo.
                 ReloadIconPackNames("Domyślny");
+                dropDownPaczkaIkon_TextChanged(dropDownPaczkaIkon, EventArgs.Empty);
             }
             catch (Exception ex)
             {
