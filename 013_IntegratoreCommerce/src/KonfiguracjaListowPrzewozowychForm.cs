@@ -337,7 +337,7 @@ namespace Integrator_eCommerce
         {
             Settings.GetInstance().ZamKonfDodatDodawajAtrybutyDodatkowe = this.ZamKonfDodatDodawajAtrybutyDodatkoweChB.Checked;
             this.konfguratorAtrybutowDodatkowychBtn.Enabled = this.ZamKonfDodatDodawajAtrybutyDodatkoweChB.Checked;
-            this.ZamKonfDodatPunktOdbioruAtrybutKodCB.Enabled = this.ZamKonfDodatDodawajAtrybutyDodatkoweChB.Checked;
+            this.ZamKonfDodatPunktOdbioruAtrybutKodCB.Enabled = this.ZamKonfDodatPunktOdbioruDodawajAtrybutChB.Checked;
         }
 
         private void ZamKonfDodatDatyZamDoPrzesylaniaListowPrzewCB_SelectedValueChanged(object sender, EventArgs e)
