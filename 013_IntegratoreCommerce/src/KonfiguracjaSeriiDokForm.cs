@@ -33,22 +33,32 @@ namespace Integrator_eCommerce
             else
                 dokTyp = Models.Dokument.DokTypEnum.PrzyjecieWewnetrzne;
 
-            // The series list is fetched off the UI thread; the form stays responsive while it
-            // loads.
-            List<string> dokSerieList = await Task.Run(() => Models.ModelsService.GetInstance().Dokument.PobierzListeSeriiDokumentu(dokTyp));
-            // The placeholder sits at index 0; the change handlers rely on that position to tell
-            // "no series" from a real one.
-            dokSerieList.Insert(0, "Domyślny");
-            // Each drop-down gets its own copy of the list, so the two selections stay independent
-            // instead of sharing one data source.
-            SerieZamSeriiOsFizycznaCB.DataSource = dokSerieList.Select(x => x).ToList();
-            SerieZamSeriiPodGospodarczyCB.DataSource = dokSerieList.Select(x => x).ToList();
-            if (!string.IsNullOrEmpty(settings.SerieZamSeriaOsFizyczna))
-                SerieZamSeriiOsFizycznaCB.Text = settings.SerieZamSeriaOsFizyczna;
-            if (!string.IsNullOrEmpty(settings.SerieZamSeriaPodGospodarczy))
-                SerieZamSeriiPodGospodarczyCB.Text = settings.SerieZamSeriaPodGospodarczy;
-
-            ladowanieDanych = false;
+            try
+            {
+                // The series list is fetched off the UI thread; the form stays responsive while it
+                // loads.
+                List<string> dokSerieList = await Task.Run(() => Models.ModelsService.GetInstance().Dokument.PobierzListeSeriiDokumentu(dokTyp));
+                // The placeholder sits at index 0; the change handlers rely on that position to tell
+                // "no series" from a real one.
+                dokSerieList.Insert(0, "Domyślny");
+                // Each drop-down gets its own copy of the list, so the two selections stay independent
+                // instead of sharing one data source.
+                SerieZamSeriiOsFizycznaCB.DataSource = dokSerieList.Select(x => x).ToList();
+                SerieZamSeriiPodGospodarczyCB.DataSource = dokSerieList.Select(x => x).ToList();
+                if (!string.IsNullOrEmpty(settings.SerieZamSeriaOsFizyczna))
+                    SerieZamSeriiOsFizycznaCB.Text = settings.SerieZamSeriaOsFizyczna;
+                if (!string.IsNullOrEmpty(settings.SerieZamSeriaPodGospodarczy))
+                    SerieZamSeriiPodGospodarczyCB.Text = settings.SerieZamSeriaPodGospodarczy;
+            }
+            catch (Exception ex)
+            {
+                ex.ErrorLog();
+                MessageBox.Show("Wystąpił błąd " + ex.Message);
+            }
+            finally
+            {
+                ladowanieDanych = false;
+            }
         }
 
         private void KonfiguracjaSeriiDokForm_Load(object sender, EventArgs e)
