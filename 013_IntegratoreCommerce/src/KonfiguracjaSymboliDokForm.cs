@@ -50,6 +50,8 @@ namespace Integrator_eCommerce
             else
                 dokTyp = 308;
 
+            try
+            {
             var dokSymboleList = await Task.Run(() => ModelsService.GetInstance().DokDefinicja.PobierzDokDefinicje(dokTyp).Select(x => x.ErpSymbol).ToList());
             // Index 0 is the "Domyślny" placeholder; the handlers store null for it rather than
             // the text.
@@ -66,8 +68,16 @@ namespace Integrator_eCommerce
 
             if (!string.IsNullOrEmpty(ustawienia.SymboleZamSymbolPodGospodarczy))
                 this.SymboleZamSymbolPodGospodarczyCB.Text = ustawienia.SymboleZamSymbolPodGospodarczy;
-
-            ladowanieDanych = false;
+            }
+            catch (Exception ex)
+            {
+                ex.ErrorLog();
+                System.Windows.Forms.MessageBox.Show("Wystąpił błąd " + ex.Message);
+            }
+            finally
+            {
+                ladowanieDanych = false;
+            }
         }
 
         #endregion
