@@ -47,7 +47,7 @@ namespace Integrator_eCommerce
         /// <summary>
         /// This is async void and is called from Load without being awaited, so the form is shown
         /// while the invoice series are still being fetched. The series list stays disabled until
-        /// they arrive. An exception thrown by the fetch is not caught here.
+        /// they arrive. If the fetch fails, the error is shown and the series list stays disabled.
         /// </summary>
         private async void ladowanieUstawien()
         {
@@ -76,7 +76,17 @@ namespace Integrator_eCommerce
             
             // The shop call runs on a worker thread so the window stays responsive. After the
             // await, execution resumes on the UI thread, so the controls can be set directly.
-            Dictionary<int, string> serieFaktury = await Task.Run(() => shopClient.ShopService.PobierzSerieFaktur());
+            Dictionary<int, string> serieFaktury;
+            try
+            {
+                serieFaktury = await Task.Run(() => shopClient.ShopService.PobierzSerieFaktur());
+            }
+            catch (Exception ex)
+            {
+                ladowanieDanych = false;
+                MessageBox.Show(ex.Message);
+                return;
+            }
             WysylkaFakturSeriaFakturySklepCB.DataSource = serieFaktury;
             WysylkaFakturSeriaFakturySklepCB.SelectedValue = settings.WysylkaFakturSeriaFakturySklep;
             WysylkaFakturSeriaFakturySklepCB.Enabled = true;
@@ -134,10 +144,10 @@ namespace Integrator_eCommerce
             Settings.GetInstance().WysylkaFakturWydrukFaktury.WydrukId = (int)WysylkaFakturWlasnyWydrukFaWydrukIdNum.Value;
             Settings.GetInstance().WysylkaFakturWydrukFaktury.ZrodloId = (int)WysylkaFakturWlasnyWydrukFaZrodloIdNum.Value;
             Settings.GetInstance().WysylkaFakturWydrukFaktury.FormatId = (int)WysylkaFakturWlasnyWydrukFaFormatIdNum.Value;
-            // Closing is refused while the stored shop series is still 0. The series is written
-            // only by the drop-down handler once loading has finished, so the user must pick a
-            // series before the window can close.
-            if(Settings.GetInstance().WysylkaFakturSeriaFakturySklep == 0)
+            // Closing is refused while the series list is usable, holds series and the stored shop
+            // series is still 0. The series is written only by the drop-down handler once loading
+            // has finished, so the user must pick a series before the window can close.
+            if(WysylkaFakturSeriaFakturySklepCB.Enabled && WysylkaFakturSeriaFakturySklepCB.Items.Count > 0 && Settings.GetInstance().WysylkaFakturSeriaFakturySklep == 0)
             {
                 MessageBox.Show("Proszę ustawić serię generowanej w sklepie faktury.");
                 e.Cancel = true;
