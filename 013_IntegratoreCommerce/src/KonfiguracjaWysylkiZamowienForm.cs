@@ -34,28 +34,41 @@ namespace Integrator_eCommerce
                 settings.WysylkaZamRezerwacjeDataOd = DateTime.Today;
             var shop = ShopClient.GetInstance();
             var models = ModelsService.GetInstance();
-            var statusyList = await Task.Run(() => shop.ShopService.PobierzStatusyZamowienia());
-            var uslugiList = await Task.Run(() => models.Towar.PobierzListeUslugErp());
+            var listyTask = Task.Run(() => Tuple.Create(shop.ShopService.PobierzStatusyZamowienia(), models.Towar.PobierzListeUslugErp()));
+            try
+            {
+                await listyTask;
+            }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show("Nie udało się pobrać danych: " + ex.Message);
+            }
             WysylkaZamPrzesylajZamDoSklepuChB.Checked = settings.WysylkaZamPrzesylajZamDoSklepu;
             WysylkaZamWysylajRezerwacjeChB.Checked = settings.WysylkaZamWysylajRezerwacje;
             WysylkaZamRezerwacjeBuforChB.Checked = settings.WysylkaZamRezerwacjeBufor;
             WysylkaZamRezerwacjePotwierdzoneChB.Checked = settings.WysylkaZamRezerwacjePotwierdzone;
             WysylkaZamRezerwacjeDataOdDTP.Value = settings.WysylkaZamRezerwacjeDataOd;
             WysylkaZamPytajPrzedPrzeslaniemChB.Checked = settings.WysylkaZamPytajPrzedPrzeslaniem;
-            // The data source is plain delivery-method codes, so a stored code is matched directly
-            // by SelectedValue.
-            WysylkaZamDomyslnaMetodaDostawyCB.DataSource = uslugiList.Select(x => x.Kod).ToList();
-            if (string.IsNullOrEmpty(settings.WysylkaZamDomyslnaMetodaDostawy))
-                WysylkaZamDomyslnaMetodaDostawyCB.SelectedIndex = -1;
-            else
-                WysylkaZamDomyslnaMetodaDostawyCB.SelectedValue = settings.WysylkaZamDomyslnaMetodaDostawy;
-            // ValueMember is "Id", so the stored status is reselected by its Id rather than by
-            // object reference.
-            WysylkaZamStatusPrzeslanegoZamowieniaCB.DataSource = statusyList;
-            if (settings.WysylkaZamStatusPrzeslanegoZamowienia == null)
-                WysylkaZamStatusPrzeslanegoZamowieniaCB.SelectedIndex = -1;
-            else
-                WysylkaZamStatusPrzeslanegoZamowieniaCB.SelectedValue = settings.WysylkaZamStatusPrzeslanegoZamowienia.Id;
+            // Without the two lists the drop-downs stay empty; the check boxes are loaded anyway.
+            if (listyTask.Status == TaskStatus.RanToCompletion)
+            {
+                var statusyList = listyTask.Result.Item1;
+                var uslugiList = listyTask.Result.Item2;
+                // The data source is plain delivery-method codes, so a stored code is matched directly
+                // by SelectedValue.
+                WysylkaZamDomyslnaMetodaDostawyCB.DataSource = uslugiList.Select(x => x.Kod).ToList();
+                if (string.IsNullOrEmpty(settings.WysylkaZamDomyslnaMetodaDostawy))
+                    WysylkaZamDomyslnaMetodaDostawyCB.SelectedIndex = -1;
+                else
+                    WysylkaZamDomyslnaMetodaDostawyCB.SelectedValue = settings.WysylkaZamDomyslnaMetodaDostawy;
+                // ValueMember is "Id", so the stored status is reselected by its Id rather than by
+                // object reference.
+                WysylkaZamStatusPrzeslanegoZamowieniaCB.DataSource = statusyList;
+                if (settings.WysylkaZamStatusPrzeslanegoZamowienia == null)
+                    WysylkaZamStatusPrzeslanegoZamowieniaCB.SelectedIndex = -1;
+                else
+                    WysylkaZamStatusPrzeslanegoZamowieniaCB.SelectedValue = settings.WysylkaZamStatusPrzeslanegoZamowienia.Id;
+            }
 
             // The drop-down handlers write to the settings again only from here on.
             ladowanieDanych = false;
