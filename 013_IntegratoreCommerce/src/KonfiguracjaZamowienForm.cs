@@ -32,7 +32,18 @@ namespace Integrator_eCommerce
             // The group stays disabled while the order count is fetched off the UI thread, so the
             // type cannot be changed before the lock rule below is known.
             typTworzonegoDokGB.Enabled = false;
-            var iloscPobranychZamowien = await System.Threading.Tasks.Task.Run(() => ModelsService.GetInstance().Zamowienie.IloscPobranychZamowienDoErp());
+            var pobieranieIlosci = System.Threading.Tasks.Task.Run(() => ModelsService.GetInstance().Zamowienie.IloscPobranychZamowienDoErp());
+            var iloscPobrana = true;
+            try
+            {
+                await pobieranieIlosci;
+            }
+            catch (Exception ex)
+            {
+                ex.ErrorLog();
+                System.Windows.Forms.MessageBox.Show("Wystąpił błąd " + ex.Message);
+                iloscPobrana = false;
+            }
 
             // If the stored type matches none of these values, no radio button is checked.
             if (settings.KonfZamowieniaTypTworzonegoDok == TypTworzonegoDokEnum.RezOdb)
@@ -49,7 +60,7 @@ namespace Integrator_eCommerce
 
             // The document type can be changed only while no orders have been brought into the ERP
             // yet, or in test mode.
-            typTworzonegoDokGB.Enabled = iloscPobranychZamowien == 0 || settings.IsCtiTestMode();
+            typTworzonegoDokGB.Enabled = settings.ErpTyp == Utilities.ErpTypEnum.Optima && iloscPobrana && (pobieranieIlosci.Result == 0 || settings.IsCtiTestMode());
 
             KonfZamowieniaUstawiajMagazynNaPodstawieStatusuZeSklepuChB.Checked = settings.KonfZamowieniaUstawiajMagazynNaPodstawieStatusuZeSklepu;
             KonfZamowieniaUstawiajCenePoczatkowaPozTakaJakNaZamowieniuChB.Checked = settings.KonfZamowieniaUstawiajCenePoczatkowaPozTakaJakNaZamowieniu;
