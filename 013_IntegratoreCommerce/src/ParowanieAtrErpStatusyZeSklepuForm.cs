@@ -77,8 +77,9 @@ namespace Integrator_eCommerce
 
         private void ParowanieAtrErpStatusyZeSklepuForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Stores the bound list back into Settings whenever the window closes, whatever the
-            // close reason.
+            // Stores the bound list back into Settings when the window closes after loading has
+            // finished, whatever the close reason.
+            if (this.ladowanieDanych) return;
             Settings.GetInstance().KonfZamowieniaStatusAtrybutList = (List<StatusAtrybut>)statusyAtrybutyRGV.DataSource;
         }
     }
