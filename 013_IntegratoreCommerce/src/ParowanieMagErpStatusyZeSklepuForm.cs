@@ -70,7 +70,8 @@ namespace Integrator_eCommerce
 
         private void ParowanieMagErpStatusyZeSklepuForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Stores the bound list back into Settings on every close.
+            // Stores the bound list back into Settings on close once loading has finished.
+            if (this.ladowanieDanych) return;
             Settings.GetInstance().KonfZamowieniaStatusMagazynList = (List<StatusMagazyn>)statusyMagazynyRGV.DataSource;
         }
     }
