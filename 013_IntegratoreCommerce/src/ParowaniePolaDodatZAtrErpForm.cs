@@ -103,7 +103,8 @@ namespace Integrator_eCommerce
             Settings ustawieniaProgramu = Settings.GetInstance();
             // The settings list is replaced with the grid's data source; this cast holds only
             // because ladowanieUstawien bound a List of PoleDodatkoweAtrybut.
-            ustawieniaProgramu.KonfZamowieniaPoleDodatAtrybutList = (List<PoleDodatkoweAtrybut>)polaDodatkoweAtrybutyRGV.DataSource;
+            if (!ladowanieDanych && polaDodatkoweAtrybutyRGV.DataSource != null)
+                ustawieniaProgramu.KonfZamowieniaPoleDodatAtrybutList = (List<PoleDodatkoweAtrybut>)polaDodatkoweAtrybutyRGV.DataSource;
         }
     }
 }
