@@ -37,7 +37,18 @@ namespace Integrator_eCommerce
             if (ustawieniaProgramu.ZamKonfDodatUslugaErpKurierList == null)
                 ustawieniaProgramu.ZamKonfDodatUslugaErpKurierList = new List<UslugaErpKurier>();
 
-            List<TowarBase> uslugiList = await Task.Run(() => services.Towar.PobierzListeUslugErp());
+            List<TowarBase> uslugiList;
+            try
+            {
+                uslugiList = await Task.Run(() => services.Towar.PobierzListeUslugErp());
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                uslugaKurierRGV.Enabled = true;
+                ladowanieDanych = false;
+                return;
+            }
 
             //Pobranie usług, które nie zostały sparowane
             List<int> sparowaneUslugiIdList = ustawieniaProgramu.ZamKonfDodatUslugaErpKurierList.Select(x => x.UslugaErpId).ToList();            
