@@ -26,9 +26,9 @@ namespace Integrator_eCommerce
                 Application.SetCompatibleTextRenderingDefault(false);
 
                 // The timestamp becomes the log file name, so each start within the same minute
-                // shares one file; the format contains a colon, which Windows does not allow in
+                // shares one file; the format uses only characters that Windows allows in
                 // file names.
-                GlobalDiagnosticsContext.Set("LogFileName", DateTime.Now.ToString("dd-MM-yyyy__HH:mm"));
+                GlobalDiagnosticsContext.Set("LogFileName", DateTime.Now.ToString("dd-MM-yyyy__HH-mm"));
                 Logger.GetInstance().Konfiguracja(x => traceLog(x), x => LogManager.GetCurrentClassLogger().Info(x), x => LogManager.GetCurrentClassLogger().Error(x));
                 Logger.GetInstance().Info("START");
 
