@@ -41,10 +41,21 @@ namespace Integrator_eCommerce
 
             // The shop call runs on a worker thread so the window stays responsive; the rest of
             // the method continues on the UI thread.
-            List<PoleDodatkowe> polaDodatkoweList = await Task.Run(() =>
+            List<PoleDodatkowe> polaDodatkoweList;
+            try
             {
-                return shopClient.ShopService.PobierzPolaDodatkoweZamowienia();
-            });
+                polaDodatkoweList = await Task.Run(() =>
+                {
+                    return shopClient.ShopService.PobierzPolaDodatkoweZamowienia();
+                });
+            }
+            catch (Exception ex)
+            {
+                ex.ErrorLog();
+                MessageBox.Show("Wystąpił błąd " + ex.Message);
+                ladowanieDanych = false;
+                return;
+            }
 
             // A fresh install may have no saved list yet; an empty one lets the merge below run
             // unchanged.
