@@ -50,7 +50,10 @@ namespace Integrator_eCommerce
             }
             // The ERP query runs off the UI thread; the grid stays disabled until the list is
             // bound.
-            var atrybutyList = await System.Threading.Tasks.Task.Run(() =>
+            List<AtrybutExportExtended> atrybutyList;
+            try
+            {
+            atrybutyList = await System.Threading.Tasks.Task.Run(() =>
                 {
                     var atrTmpList = modelsService.Atrybut.PobierzListeAtrybutowErp(atrTypList, atrFormat);
                     // A row starts ticked when its ErpId is already in the saved export list, so
@@ -58,6 +61,14 @@ namespace Integrator_eCommerce
                     return atrTmpList.Select(x => new AtrybutExportExtended(x, settings.PrzesTowAtrybutyExportList.Contains(x.ErpId)))
                                          .OrderBy(x => x.Kod).ToList();
                 }); 
+            }
+            catch (Exception ex)
+            {
+                ex.ErrorLog();
+                MessageBox.Show("Wystąpił błąd " + ex.Message);
+                this.ladowanieDanych = false;
+                return;
+            }
 
             // BeginUpdate and EndUpdate bind the whole list in one grid refresh.
             this.atrybutyRGV.BeginUpdate();
