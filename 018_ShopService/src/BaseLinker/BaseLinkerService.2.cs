@@ -244,12 +244,12 @@ namespace ShopService.BaseLinker
 							komunikat = new StringBuilder();
 							komunikat.AppendLine($"Nie udało sie zaktualizować wszystkich stanów magazynowych przesłanych w paczce nr {j + 1}");
 						}
-						// komunikat is created only when the count is zero or differs from the
-						// batch size. Warnings that arrive with a full count reach AppendLine with
-						// komunikat still null. That throws, and the outer catch handles it as a
-						// failed batch.
+						// komunikat is created above only when the count is zero or differs from
+						// the batch size. Warnings that arrive with a full count create it here.
 						if (updateResult != null && updateResult.warnings.Count > 0)
 						{
+							if (komunikat == null)
+								komunikat = new StringBuilder();
 							updateResult.warnings.Select(x => new { id = x.Key, error = x.Value }).ToList().ForEach(x =>
 							{
 								komunikat.AppendLine("  " + x.id.ToString() + "=>" + x.error);
