@@ -177,6 +177,7 @@ namespace ShopService.BaseLinker
                 foreach (Order order in orders)
                 {
                     progressBar.Text("Import zamówień - dodawanie zamówień do ERP.");
+                    int? zapisanyNaglowekId = null;
                     try
                     {
                         bool przerwanieDodawaniaDok = false;
@@ -857,6 +858,9 @@ namespace ShopService.BaseLinker
                             rezerwacja.ZapiszNaglowekDokumentu();
                             DokumentResult tempResult = rezerwacja.ZapiszDokument();
                             numerPelnyZamowienia = tempResult.TrN_NumerPelny;
+                            // The saved header is deleted again if this order fails before its
+                            // final save, so no orphan is left and the next run retries the order.
+                            zapisanyNaglowekId = tempResult.TrN_ID;
                             rezerwacja = klientAPI.Dokumenty.OtworzDokument(tempResult.TrN_ID, 6);
                         }
 
@@ -1029,6 +1033,8 @@ namespace ShopService.BaseLinker
                             rezerwacja.PotwierdzenieCalkowitejWplatyGotowki();
 
 
+                        // A failed final save discards the document itself.
+                        zapisanyNaglowekId = null;
                         DokumentResult ro = rezerwacja.ZapiszDokument();
 
                         // Recording the order in the sync table is what makes later runs skip it.
@@ -1068,6 +1074,11 @@ namespace ShopService.BaseLinker
                     }
                     catch (Exception ex)
                     {
+                        if (zapisanyNaglowekId.HasValue)
+                        {
+                            try { klientAPI.Dokumenty.UsunDokument(zapisanyNaglowekId, 6); }
+                            catch (Exception exUsun) { logger.Error($"PobierzZamowienia - nie udało się usunąć nagłówka zamówienia erpId={zapisanyNaglowekId}. {exUsun.Message}"); }
+                        }
                         string komunikatBledu = $"Wystąpił błąd podczas pobierania zamówienia id={order.order_id} {ex.Message}";
                         this.dodajKomunikatBleduDoTresciEmailZamowienia(order, komunikatEmail, komunikatBledu);
                         this.DodajWydarzenieBledu();
