@@ -114,10 +114,9 @@ namespace ShopService.BaseLinker
 							{
 								DodajWydarzenieBledu();
 								logger.Error( $"AktualizujStatusyZamowien - nie udało się pobrać zamówienia erpId = {z.ErpId}" );
-								// This return ends the whole run rather than skipping one order:
-								// the finally blocks still increase the bar and close the run, but
-								// later orders get no status and the shop update loop never runs.
-								return;
+								// Only this order is skipped: the finally block still increases
+								// the bar, and later orders and the shop update loop still run.
+								continue;
 							}
 						}
 
