@@ -286,7 +286,7 @@ namespace ShopService.BaseLinker
                     catch (Exception ex)
                     {
                         DodajWydarzenieBledu();
-                        logger.Error($"PrzeslijFaktury - błąd generowania faktury w sklepie do zamówienia shopId={fakturaDoPrzeslania.ShopId.Value}. {ex.Message}");
+                        logger.Error($"PrzeslijFaktury - błąd generowania faktury w sklepie do zamówienia shopId={fakturaDoPrzeslania.ShopId}. {ex.Message}");
                     }
                     finally
                     {
