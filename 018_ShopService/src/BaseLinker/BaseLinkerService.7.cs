@@ -401,6 +401,9 @@ namespace ShopService.BaseLinker
                             DodajWydarzenieBledu();
                             continue;
                         }
+                        // The shop now holds no images for this product, so its sync records are
+                        // cleared too; a failed upload below is then sent again on the next run.
+                        modelService.Zdjecie.UsunZdjeciaTowaruZTabeliiSynchronizacji(towar.ErpId);
                         productImages.images = new List<string>();
 
                         // Only the first 16 images are kept, matching the 16 slots cleared above.
