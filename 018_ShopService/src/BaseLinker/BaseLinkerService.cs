@@ -559,7 +559,9 @@ namespace ShopService.BaseLinker
                             var towarRep = towaryToUpdateList.FirstOrDefault(x => x.ErpId == towar.RepErpId.Value);
                             if (towarRep != null)
                                 towar.RepShopId = towarRep.ShopId;
-                            else if (!modelsService.Towar.PobierzTowarShopIdNaPodstawieErpId(towar.RepErpId.Value).HasValue)
+                            else
+                                towar.RepShopId = modelsService.Towar.PobierzTowarShopIdNaPodstawieErpId(towar.RepErpId.Value);
+                            if (!towar.RepShopId.HasValue)
                             {
                                 DodajWydarzeniePominiecia();
                                 log.Info($"Towar {towar.Kod} ({towar.ErpId}) nie posiada zsynchronizowanego reprezentanta.");
