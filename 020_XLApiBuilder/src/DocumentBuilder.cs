@@ -171,15 +171,17 @@ namespace XLApiBuilder
             return this;
         }
         /// <summary>
-        /// Sets the type and code on the standard header. Akronim is written to Dokument directly,
-        /// so in order mode Dokument is null and this line throws.
+        /// Sets the type and code on the header of the current kind.
         /// </summary>
         public override BaseDokumentBuilder WykreujNowyDokument(int? typ, string KntKod)
         {
             nowyDokument();
 
             UstawTypDokumentu(typ);
-            Dokument.Akronim = KntKod;
+            if (dokXlTyp == ApiNORBEZA.Slowniki.DokXlTyp.standard)
+                Dokument.Akronim = KntKod;
+            else
+                Zamowienie.Akronim = KntKod;
 
             return this;
         }
@@ -811,9 +813,8 @@ namespace XLApiBuilder
                 };
 
                 // Zero quantity and an empty code are left unset. ToString follows the current
-                // culture, so a decimal comma can reach the API here; ModyfikujPozycjeDok replaces
-                // it.
-                if (ilosc != 0) Pozycja.Ilosc = ilosc.ToString();
+                // culture, so a decimal comma is replaced by a dot, as in ModyfikujPozycjeDok.
+                if (ilosc != 0) Pozycja.Ilosc = ilosc.ToString().Replace(",", ".");
                 if (kodTowaru != null && kodTowaru != "") Pozycja.TowarKod = kodTowaru;
             }
             else
@@ -823,7 +824,7 @@ namespace XLApiBuilder
                     Wersja = base.APIWersja,
                 };
 
-                if (ilosc != 0) ZamPozycja.Ilosc = ilosc.ToString();
+                if (ilosc != 0) ZamPozycja.Ilosc = ilosc.ToString().Replace(",", ".");
                 if (kodTowaru != null && kodTowaru != "") ZamPozycja.Towar = kodTowaru;
             }
 
@@ -842,6 +843,9 @@ namespace XLApiBuilder
                 throw new Exception("Dla korekty wymagane jest lp dokumentu korygowanego.");
 
             if (dokXlTyp != ApiNORBEZA.Slowniki.DokXlTyp.standard)
+                return new DokumentPozycje_20231(this);
+
+            if (Pozycja == null)
                 DodajPozycjeDokumentu();
 
             Pozycja.TypKorekty = (int)typKorekty;
@@ -939,7 +943,7 @@ namespace XLApiBuilder
 
                 if (waluta != null && waluta != "") ZamPozycjaModyfikowana.Waluta = waluta;
 
-                if (rabat != null) PozycjaModyfikowana.Rabat = (int)rabat;
+                if (rabat != null) ZamPozycjaModyfikowana.Rabat = (int)rabat;
                 // The order structure takes the rate as a string in hundredths; for example, 23
                 // becomes "2300".
                 if (stawkaPod != null && stawkaPod != 0) ZamPozycjaModyfikowana.StawkaVAT = (stawkaPod * 100).ToString();
@@ -1244,10 +1248,11 @@ where ZaN_GIDNumer = @id ";
                 }
                 else
                 {
+                    // OtworzDokument resets dokXlTyp from DokTyp, so the kind is taken from
+                    // DokTyp before the branch is chosen.
+                    TypPrzetwarzanegoDokumentu(DokTyp ?? 0);
                     if (dokXlTyp == ApiNORBEZA.Slowniki.DokXlTyp.standard)
                     {
-                        // The branch was chosen from the current dokXlTyp, but OtworzDokument
-                        // resets dokXlTyp from DokTyp. Pick the kind before calling.
                         OtworzDokument(DokId, DokTyp);
                         ZamkniecieDokumentu.Tryb = -1;
                         int err = cdn_api.cdn_api.XLZamknijDokument(
@@ -1294,6 +1299,7 @@ where ZaN_GIDNumer = @id ";
         {
             try
             {
+                TypPrzetwarzanegoDokumentu(DokTyp ?? 0);
                 if (dokXlTyp == ApiNORBEZA.Slowniki.DokXlTyp.standard)
                 {
                     OtworzDokument(DokId, DokTyp);

@@ -200,6 +200,7 @@ namespace cdn_api
         public int Wersja;
         public int EleLp;
         public string Waluta;
+        public int Rabat;
         public string StawkaVAT;
         public int FlagaVat;
         public string Vat;
