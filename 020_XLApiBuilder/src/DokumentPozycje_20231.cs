@@ -79,12 +79,12 @@ namespace XLApiBuilder
 			if (Pozycja is XLDokumentElemInfo_20231)
 			{
 				var pozycja = Pozycja as XLDokumentElemInfo_20231;
-				pozycja.Ilosc = ilosc.ToString();
+				pozycja.Ilosc = ilosc.ToString().Replace(",", ".");
 			}
 			else if (Pozycja is XLDokumentZamElemInfo_20231)
 			{
 				var pozycja = Pozycja as XLDokumentZamElemInfo_20231;
-				pozycja.Ilosc = ilosc.ToString();
+				pozycja.Ilosc = ilosc.ToString().Replace(",", ".");
 			}
 
 			return this;
@@ -109,14 +109,14 @@ namespace XLApiBuilder
 				// The quantity is converted by PrzeliczL/PrzeliczM; for example 3 with PrzeliczL
 				// 10 and PrzeliczM 2 gives 15.
 				ilosc = (ilosc * PrzeliczL) / PrzeliczM;
-				pozycja.Ilosc = ilosc.ToString();
+				pozycja.Ilosc = ilosc.ToString().Replace(",", ".");
 			}
 			else if (Pozycja is XLDokumentZamElemInfo_20231)
 			{
 				var pozycja = Pozycja as XLDokumentZamElemInfo_20231;
 				pozycja.JmZ = JM;
 				ilosc = (ilosc * PrzeliczL) / PrzeliczM;
-				pozycja.Ilosc = ilosc.ToString();
+				pozycja.Ilosc = ilosc.ToString().Replace(",", ".");
 			}
 			return this;
 		}
