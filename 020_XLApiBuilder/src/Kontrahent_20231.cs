@@ -20,10 +20,10 @@ namespace XLApiBuilder
         XLKontrahentInfo_20231 Kontrahent;
         XLZamkniecieKontrahentaInfo_20231 ZamkniecieKontrahenta;
         /// <summary>
-        /// This field is static, so every instance shares it. Clear on any instance resets it, and
+        /// This field belongs to each instance. Clear resets it, and
         /// zapiszNowegoKontrahenta skips creation whenever it is above zero.
         /// </summary>
-        public static int _KontrahentIdAPI = 0;
+        public int _KontrahentIdAPI = 0;
         public string _KontrahentKodAPI;
         public override object _Kontrahent { get { return Kontrahent; } }
         public override object _Adres { get { return Adres; } }
@@ -93,9 +93,9 @@ namespace XLApiBuilder
                 Kontrahent.Akronim = akronim;
             else
             {
-                var cmd = "update cdn.kntkarty set Knt_Akronim=@Knt_Akronim " + filtrWhere;
+                var cmd = "update cdn.kntkarty set Knt_Akronim=@NowyAkronim " + filtrWhere;
                 var param = new Dictionary<string, object>();
-                param.Add("Knt_Akronim", akronim);
+                param.Add("NowyAkronim", akronim);
                 param = SqlHelper.PolaczSlownikiPrametrow(param, this.paramDic);
 
                 SqlHelper.WykonajZapytanie(ConnString, cmd, param);
@@ -637,8 +637,7 @@ namespace XLApiBuilder
         private void zapiszNowegoKontrahenta()
         {
             // A positive id means a customer was already created or chosen, so the API insert is
-            // skipped. Because the field is static, a value left by another instance also skips
-            // the insert.
+            // skipped. The field belongs to this instance, so only its own value is checked.
             if (_KontrahentIdAPI > 0)
                 return;
 
