@@ -59,7 +59,7 @@ namespace Models.Magazyn
                     query.AppendLine(",isnull(ESM_StanMagErp,0)[StanMagErpPoprzedni]");
                     query.AppendLine("FROM " + bazaDanych + ".CDN.Towary A");
                     query.AppendLine("join " + bazaDanych + ".norbeza.CtiECommerceSynchroTowary on Twr_TwrId=EST_ErpID");
-                    query.AppendLine($"left join CtiECommerceSynchroStanyMag on ESM_TwrErpID=Twr_TwrId and ESM_MagShopID={magShopId}");
+                    query.AppendLine($"left join norbeza.CtiECommerceSynchroStanyMag on ESM_TwrErpID=Twr_TwrId and ESM_MagShopID={magShopId}");
                     // Per item, takes the TwrIlosci row with the latest date no later than today
                     // in this warehouse, which is the quantity as of today.
                     query.AppendLine($"left join(select il.twi_twrid, il.TwI_Data, il.TwI_Ilosc, il.TwI_Rezerwacje, il.TwI_Zamowienia, il.TwI_Braki,il.TwI_Wartosc, il.TwI_MagId");

@@ -62,7 +62,7 @@ namespace Models.Magazyn
                     query.AppendLine("join " + bazaDanych + ".norbeza.CtiECommerceSynchroTowary on Twr_GIDNumer=EST_ErpID");
                     // The left join keeps items that were never synced; their previous level
                     // becomes 0.
-                    query.AppendLine($"left join CtiECommerceSynchroStanyMag on ESM_TwrErpID=Twr_GIDNumer and ESM_MagShopID={magShopId}");
+                    query.AppendLine($"left join norbeza.CtiECommerceSynchroStanyMag on ESM_TwrErpID=Twr_GIDNumer and ESM_MagShopID={magShopId}");
                     query.AppendLine("where Twr_GIDNumer in (" + string.Join(",", magazynyErpIds) + ")");
                     if (!string.IsNullOrEmpty(filtrKoduTowaru))
                         query.AppendLine("and Twr_Kod like @filtrKoduTowaru");

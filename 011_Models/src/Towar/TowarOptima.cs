@@ -81,7 +81,7 @@ namespace Models.Towar
                 // This table name has no database prefix, so it resolves in the connection's
                 // default database. When several mapped rates match, top 1 takes one without an
                 // order.
-                sb.AppendLine(",(select top 1 EV_ShopStawkaWartosc from CtiECommerceStawkiVatSparowane where EV_ErpStawkaFlaga=Twr_Flaga and EV_ErpStawkaWartosc=Twr_Stawka) [StawkaVat]");
+                sb.AppendLine(",(select top 1 EV_ShopStawkaWartosc from norbeza.CtiECommerceStawkiVatSparowane where EV_ErpStawkaFlaga=Twr_Flaga and EV_ErpStawkaWartosc=Twr_Stawka) [StawkaVat]");
 
                 if (settings.WariantyWysylajTwrWariantowe && !string.IsNullOrEmpty(settings.WariantyAtrybutKoduReprezentanta))
                 {
