@@ -446,7 +446,7 @@ namespace Models.Towar
                     // ISNULL(ESZ_Typ, source) keeps rows with no image sync record, and
                     // ISNULL(TwA_DeAId,0) keeps rows whose attribute is gone. atrIdList must be
                     // non-null here, because string.Join on a null list throws.
-                    sb.AppendLine($"where ISNULL(ESZ_Typ,{(int)settings.KonfZdjeciaZrodlo})={(int)settings.KonfZdjeciaZrodlo} and ISNULL(TwA_DeAId,0) in (0,{string.Join(",",atrIdList)})");
+                    sb.AppendLine($"where ISNULL(ESZ_Typ,{(int)settings.KonfZdjeciaZrodlo})={(int)settings.KonfZdjeciaZrodlo} and ISNULL(TwA_DeAId,0) in ({string.Join(",",atrIdList.Prepend(0))})");
                     if (settings.ZdjeciaAktualizacjaRoznicowa)
                     {
                         // In differential mode, a never-sent image has no ESZ_DataModyfikacji and

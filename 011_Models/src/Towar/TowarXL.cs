@@ -145,7 +145,7 @@ namespace Models.Towar
                     var grupaXL = new TwrGrupa.TwrGrupaXL();
                     var listaPotomkow = grupaXL.PobierzListePotomkowGrupyErp(openSettings.TwrGrupyGrupaNadrzednaId);
                     if (openSettings.TwrGrupyUwzgledniajGrupeNadrzedna) listaPotomkow.Add(openSettings.TwrGrupyGrupaNadrzednaId);
-                    stringBuilder.AppendLine(@"where GrupErpId in (" + string.Join(",", listaPotomkow) + @")");
+                    stringBuilder.AppendLine(listaPotomkow.Any() ? @"where GrupErpId in (" + string.Join(",", listaPotomkow) + @")" : @"where 0=1");
                 }
                 Console.WriteLine(stringBuilder);
                 #endregion
