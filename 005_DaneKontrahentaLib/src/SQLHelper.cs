@@ -49,11 +49,8 @@ namespace DaneKontrahentaLib
         {
             using (SqlConnection cn = new SqlConnection(ConnectionString))
             {
-                cn.Execute(query, param, null, timeout, null);
+                return cn.Execute(query, param, null, timeout, null);
             }
-
-            // Always returns 0, whatever the statement affected.
-            return 0;
         }
 
 

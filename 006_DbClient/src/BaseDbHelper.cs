@@ -1527,8 +1527,7 @@ CREATE TABLE {nazwa} (
                 }
 
                 // An empty result is treated as an error. With throwOnFail false the exception is
-                // swallowed, and Rows[0] on the next line then throws IndexOutOfRangeException, so
-                // callers always get a row or an exception.
+                // swallowed and null is returned.
                 if (dataTable.Rows.Count == 0) throw new Exception("Nie znaleziono rekordu.\r\n" + GetQueryToLog(query, parameters));
             }
             catch (Exception ex)
@@ -1536,9 +1535,8 @@ CREATE TABLE {nazwa} (
                 if (throwOnFail) throw ex;
             }
 
-            // This line is only reached without a throw when the table has at least one row, or
-            // when throwOnFail is false.
-            return dataTable.Rows[0];
+            // With throwOnFail false, this line is reached even when the table holds no rows.
+            return dataTable.Rows.Count > 0 ? dataTable.Rows[0] : null;
         }
 
         public int Update(string query, Dictionary<string, object> parameters = null, 

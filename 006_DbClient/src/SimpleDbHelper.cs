@@ -324,11 +324,11 @@ namespace DbClient
                             }
                             using (MySqlDataReader reader = cmd.ExecuteReader())
                             {
-                                // Reading stops at the first row whose first column is NULL, so
-                                // later rows are never returned, even non-null ones. The same rule
-                                // applies in GetIds.
-                                while (reader.Read() && reader[0] != DBNull.Value)
+                                // Rows whose first column is NULL are skipped, as in GetStrings
+                                // and GetIds.
+                                while (reader.Read())
                                 {
+                                    if (reader[0] == DBNull.Value) continue;
                                     // A repeated key makes Add throw inside the try. With
                                     // throwOnFail false, the caller gets only the pairs read
                                     // before the repeat.
@@ -385,9 +385,10 @@ namespace DbClient
                             }
                             using (MySqlDataReader reader = cmd.ExecuteReader())
                             {
-                                while (reader.Read() && reader[0] != DBNull.Value)
+                                while (reader.Read())
                                 {
-                                    listInt.Add(Convert.ToInt32(reader[0]));
+                                    if (reader[0] != DBNull.Value)
+                                        listInt.Add(Convert.ToInt32(reader[0]));
                                 }
                             }
                         }
