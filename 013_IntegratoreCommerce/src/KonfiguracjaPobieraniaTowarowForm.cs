@@ -44,16 +44,27 @@ namespace Integrator_eCommerce
 
         /// <summary>
         /// Loads the ERP price definitions and units of measure off the UI thread, then binds them
-        /// and copies the stored settings into the controls. As async void, an exception from
-        /// either load is not caught here.
+        /// and copies the stored settings into the controls. If either load fails, the error is
+        /// shown and the controls stay unfilled.
         /// </summary>
         private async void ladowanieUstawien()
         {
             Settings settings = Settings.GetInstance();
             ModelsService modelService = ModelsService.GetInstance();
 
-            List<Models.Cena.CenaBase> cenyErpList = await System.Threading.Tasks.Task.Run(() => modelService.Cena.PobierzDefinicjeCenErp());
-            List<string> jmErpList = await System.Threading.Tasks.Task.Run(() => modelService.Towar.PobierzJednostkiMiaryErp());
+            List<Models.Cena.CenaBase> cenyErpList;
+            List<string> jmErpList;
+            try
+            {
+                cenyErpList = await System.Threading.Tasks.Task.Run(() => modelService.Cena.PobierzDefinicjeCenErp());
+                jmErpList = await System.Threading.Tasks.Task.Run(() => modelService.Towar.PobierzJednostkiMiaryErp());
+            }
+            catch (Exception ex)
+            {
+                Utilities.ExtentionsMethods.ExceptionExtensions.ErrorLog(ex);
+                MessageBox.Show("Wystąpił błąd " + ex.Message);
+                return;
+            }
 
             // Set only after both awaits so the SelectedValueChanged handlers ignore the binding
             // and the pre-selection below; without it, binding a DataSource would write the first

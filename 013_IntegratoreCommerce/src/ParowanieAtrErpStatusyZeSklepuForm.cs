@@ -34,12 +34,24 @@ namespace Integrator_eCommerce
             statusyAtrybutyRGV.Enabled = false;
             ShopClient shopClient = ShopClient.GetInstance();
             ModelsService modelsService = ModelsService.GetInstance();
-            List<StatusZamowienia> statusyList = await Task.Run(() => shopClient.ShopService.PobierzStatusyZamowienia());
-            List<int> atrTyp = new List<int>() { (int)AtrybutERP.Zamowienie };
-            // For Comarch the attribute type list is replaced, not extended, so only that type is
-            // offered.
-            if (Settings.GetInstance().ErpTyp == ErpTypEnum.Comarch) atrTyp = new List<int>() { (int)AtrybutERP.Datasoft_zamowienia };
-            List<AtrybutBase> atrybutyList = await Task.Run(() => modelsService.Atrybut.PobierzListeAtrybutowErp(atrTyp));
+            List<StatusZamowienia> statusyList;
+            List<AtrybutBase> atrybutyList;
+            try
+            {
+                statusyList = await Task.Run(() => shopClient.ShopService.PobierzStatusyZamowienia());
+                List<int> atrTyp = new List<int>() { (int)AtrybutERP.Zamowienie };
+                // For Comarch the attribute type list is replaced, not extended, so only that type is
+                // offered.
+                if (Settings.GetInstance().ErpTyp == ErpTypEnum.Comarch) atrTyp = new List<int>() { (int)AtrybutERP.Datasoft_zamowienia };
+                atrybutyList = await Task.Run(() => modelsService.Atrybut.PobierzListeAtrybutowErp(atrTyp));
+            }
+            catch (Exception ex)
+            {
+                Utilities.ExtentionsMethods.ExceptionExtensions.ErrorLog(ex);
+                MessageBox.Show("Wystąpił błąd " + ex.Message);
+                // The flag stays set, so closing the window keeps the stored list.
+                return;
+            }
             List<StatusAtrybut> statusMagazynList = new List<StatusAtrybut>();
             // A missing list is created here so the add and remove steps below always have one to
             // work on.

@@ -32,8 +32,20 @@ namespace Integrator_eCommerce
             statusyMagazynyRGV.Enabled = false;
             ShopClient shopClient = ShopClient.GetInstance();
             ModelsService modelsService = ModelsService.GetInstance();
-            List<StatusZamowienia> statusyList = await Task.Run(() => shopClient.ShopService.PobierzStatusyZamowienia());
-            List<MagazynBase> magazynyList = await Task.Run(() => modelsService.Magazyn.PobierzMagazynyErp());
+            List<StatusZamowienia> statusyList;
+            List<MagazynBase> magazynyList;
+            try
+            {
+                statusyList = await Task.Run(() => shopClient.ShopService.PobierzStatusyZamowienia());
+                magazynyList = await Task.Run(() => modelsService.Magazyn.PobierzMagazynyErp());
+            }
+            catch (Exception ex)
+            {
+                Utilities.ExtentionsMethods.ExceptionExtensions.ErrorLog(ex);
+                MessageBox.Show("Wystąpił błąd " + ex.Message);
+                // The flag stays set, so closing the window keeps the stored list.
+                return;
+            }
             List<StatusMagazyn> statusMagazynList = new List<StatusMagazyn>();
             // A missing list is created so the add and remove steps below always have one to work
             // on.

@@ -38,20 +38,32 @@ namespace Integrator_eCommerce
             ModelsService services = ModelsService.GetInstance();
 
             //Pobieranie danych
-            List<PoleDodatkowe> polaDodatkoweList = await Task.Run(() => shopClient.ShopService.PobierzPolaDodatkoweZamowienia());
-            // Only fields with Id greater than 2 are offered for pairing; lower ids are dropped
-            // here and any saved pairing for them is removed further down.
-            polaDodatkoweList = polaDodatkoweList.Where(x => x.Id > 2).ToList();
-            List<int> atrTyp = new List<int>() { (int)AtrybutTypEnum.KontrahentAtrybut };
-            List<int> atrFormat = new List<int>() { (int)AtrybutFormatEnum.Tekst };
-            // Subiekt reads attributes of order details in universal format; other ERP types read
-            // text attributes of the contractor.
-            if (Settings.GetInstance().ErpTyp == ErpTypEnum.Subiekt)
+            List<PoleDodatkowe> polaDodatkoweList;
+            List<AtrybutBase> atrybutyList;
+            try
             {
-                atrTyp = new List<int>() { (int)AtrybutTypEnum.ZamowienieSzczegoly };
-                atrFormat = new List<int>() { (int)AtrybutFormatEnum.Uniwersalny };
+                polaDodatkoweList = await Task.Run(() => shopClient.ShopService.PobierzPolaDodatkoweZamowienia());
+                // Only fields with Id greater than 2 are offered for pairing; lower ids are dropped
+                // here and any saved pairing for them is removed further down.
+                polaDodatkoweList = polaDodatkoweList.Where(x => x.Id > 2).ToList();
+                List<int> atrTyp = new List<int>() { (int)AtrybutTypEnum.KontrahentAtrybut };
+                List<int> atrFormat = new List<int>() { (int)AtrybutFormatEnum.Tekst };
+                // Subiekt reads attributes of order details in universal format; other ERP types read
+                // text attributes of the contractor.
+                if (Settings.GetInstance().ErpTyp == ErpTypEnum.Subiekt)
+                {
+                    atrTyp = new List<int>() { (int)AtrybutTypEnum.ZamowienieSzczegoly };
+                    atrFormat = new List<int>() { (int)AtrybutFormatEnum.Uniwersalny };
+                }
+                atrybutyList = await Task.Run(() => services.Atrybut.PobierzListeAtrybutowErp(atrTyp, atrFormat));
             }
-            List<AtrybutBase> atrybutyList = await Task.Run(() => services.Atrybut.PobierzListeAtrybutowErp(atrTyp, atrFormat));
+            catch (Exception ex)
+            {
+                Utilities.ExtentionsMethods.ExceptionExtensions.ErrorLog(ex);
+                MessageBox.Show("Wystąpił błąd " + ex.Message);
+                // The flag stays set, so closing the window keeps the stored list.
+                return;
+            }
 
             List<PoleDodatkoweAtrybut> polaDodatkoweAtrybutyList = new List<PoleDodatkoweAtrybut>();                        
             // A missing saved list is created empty so the add and remove steps below can work on
