@@ -103,6 +103,31 @@ namespace Models.Tests
             }
         }
 
+        [Theory, InlineData("optima"), InlineData("xl")]
+        public void TowaryIGrupyDoWyslania_GrupaNadrzednaBezPodgrup_DajaPustaListe(string erp)
+        {
+            using (var b = new BazaErp(erp))
+            {
+                b.S.TwrGrupyGrupaNadrzednaId = 2;
+                b.S.TwrGrupyUwzgledniajGrupeNadrzedna = false;
+                Assert.Empty(b.M.Towar.PobierzTowaryAktualizacji());
+                Assert.Empty(b.M.TwrGrupa.PobierzGrupyDoAktualizacji());
+            }
+        }
+
+        [Fact]
+        public void Xl_StanZamowieniaINieaktualneParowania()
+        {
+            using (var b = new BazaErp("xl"))
+            {
+                b.Wstaw("cdn.ZamNag", "ZaN_Stan", 5);
+                var zamowienie = b.M.Zamowienie.PobierzDaneZamowieniaErp(1);
+                Assert.Equal((true, false), (zamowienie.Potwierdzone, zamowienie.Anulowane));
+                b.Wstaw("norbeza.CtiECommerceSynchroTowary", "EST_ErpID,EST_ShopID", 99, 7);
+                Assert.Equal(99, Assert.Single(b.M.Towar.PobierzNieaktualneParowania(new List<int> { 7 })).ErpId);
+            }
+        }
+
         [Fact]
         public void TabeleSynchronizacji_TowaryIProducenci_ZapisIWyczyszczenie()
         {

@@ -459,6 +459,27 @@ namespace Zamowienia.Tests
         }
 
         [Fact]
+        public void PobieranieZamowienXl_BladPozycji_NieZostawiaZapisanegoNaglowka()
+        {
+            Firma("xl");
+            Erp("INSERT INTO CDN.TwrKarty (Twr_Kod, Twr_Nazwa, Twr_Typ) VALUES ('SOK1', 'Sok', 1), ('KURIER', 'Kurier', 4)");
+            Erp("INSERT INTO CDN.Konfig (Kon_Numer, Kon_Wartosc) VALUES (736, 'Przelew bankowy 14 dni')");
+            Zamowienie(1, "7770001111");
+            settings.ZamowieniaPobieraneStatusy.Add(new StatusZamowienia(1, "Nowe zamówienia"));
+            settings.ZamowieniaTworzenieNazwyFormyPlatnosci.Zapytanie = "select 'PRZELEW BANKOWY'";
+            settings.ZamowieniaTworzenieKoduUslugiDostawy.Zapytanie = "select 'KURIER'";
+            var zakladka = Zakladka();
+
+            // No VAT rate is paired, so the order fails at its first line, after its header is saved.
+            Zadanie(zakladka, "pobieranieZamowienBtn");
+            Zadanie(zakladka, "pobieranieZamowienBtn");
+
+            Assert.Contains(bledy, x => x.Contains("Nie znaleziono sparowanej stawki VAT"));
+            Assert.Equal(0, Convert.ToInt32(Erp("SELECT COUNT(*) FROM CDN.ZamNag")));
+            Assert.Equal(0, Convert.ToInt32(Erp("SELECT COUNT(*) FROM norbeza.CtiECommerceSynchroZamowienia")));
+        }
+
+        [Fact]
         public void OknaKonfiguracji_LadujaListyIZapisujaWybor()
         {
             Firma();
