@@ -25,10 +25,9 @@ namespace XLApiBuilder
         private cdn_api.XLAtrybutInfo_20231 Atrybut;
 
         /// <summary>
-        /// Static, so every DocumentBuilder instance shares this one API document handle. Clear()
-        /// on any instance sets it back to 0 for all of them.
+        /// The API document handle of this DocumentBuilder instance. Clear() sets it back to 0.
         /// </summary>
-        public static int _DokumentIdAPI;
+        public int _DokumentIdAPI;
         /// <summary>
         /// Decides whether calls go to the standard structures (Dokument, Pozycja, ...) or to the
         /// order ones (Zamowienie, ZamPozycja, ...). Set it before WykreujNowyDokument, because
@@ -118,7 +117,7 @@ namespace XLApiBuilder
         }
         /// <summary>
         /// Order matters. A fresh session comes first, then Clear() drops all state from the
-        /// previous document (including the shared handle), then the connection is resolved. Only
+        /// previous document (including the handle), then the connection is resolved. Only
         /// the header and closing structures for the current dokXlTyp are created, so the other
         /// kind's fields stay null.
         /// </summary>
@@ -186,7 +185,7 @@ namespace XLApiBuilder
             return this;
         }
         /// <summary>
-        /// Creates the document in the API and fills the shared _DokumentIdAPI by ref. Lines and
+        /// Creates the document in the API and fills _DokumentIdAPI by ref. Lines and
         /// closing both need that handle, so call this before ZapiszPozycjeDokumentu or
         /// ZapiszDokument.
         /// </summary>
@@ -1487,7 +1486,7 @@ where ZaN_GIDNumer = @id ";
         }
 
         /// <summary>
-        /// Drops every header, line, open and close structure and resets the shared handle to 0.
+        /// Drops every header, line, open and close structure and resets the handle to 0.
         /// Any later call that needs one of them must first create or open a document again.
         /// </summary>
         private void Clear()

@@ -3,14 +3,13 @@ using System;
 namespace XLApiBuilder
 {
     /// <summary>
-    /// Builds one address per session through the API. The id field is static, so every instance
-    /// shares it and two builders must not run at the same time.
+    /// Builds one address per session through the API. The id field belongs to each instance.
     /// </summary>
     public class KntAdres_20231 : ApiBuilder.Builders.BaseAdresBuilder
     {
         cdn_api.XLAdresInfo_20231 KntAdres;
         cdn_api.XLZamkniecieAdresuInfo_20231 ZamkniecieKntAdresu;
-        public static int _KntAdresIdAPI;
+        public int _KntAdresIdAPI;
 
         public KntAdres_20231(ApiBuilder.Builders.BaseLogowanieBuilder logowanie) : base(logowanie)
         {
@@ -20,7 +19,7 @@ namespace XLApiBuilder
 
         public override ApiBuilder.Builders.BaseAdresBuilder WykreujNowyAdres()
         {
-            // The session is opened before Clear, and Clear resets the shared id to 0, so Zapisz
+            // The session is opened before Clear, and Clear resets the id to 0, so Zapisz
             // later creates rather than edits.
             UtworzNowaSesje();
             Clear();
@@ -54,8 +53,7 @@ namespace XLApiBuilder
             if (_KntAdresIdAPI > 0)
                 return;
 
-            // The API writes the new address id back through the ref argument into the shared
-            // static field.
+            // The API writes the new address id back through the ref argument into the field.
             int apiResult = cdn_api.cdn_api.XLNowyAdres(Sesja, ref _KntAdresIdAPI,
                 this.KntAdres);
 

@@ -5,14 +5,14 @@ using System;
 namespace XLApiBuilder
 {
     /// <summary>
-    /// Creates a supplier as a contractor record. Like the address builder, the id field is static
-    /// and shared by all instances.
+    /// Creates a supplier as a contractor record. As in the address builder, the id field belongs
+    /// to each instance.
     /// </summary>
     public class Producent_20231 : BaseProducentBuilder
     {
         cdn_api.XLKontrahentInfo_20231 Producent;
         cdn_api.XLZamkniecieKontrahentaInfo_20231 ZamkniecieProducenta;
-        public static int _ProducentIdAPI;
+        public int _ProducentIdAPI;
         public Producent_20231(BaseLogowanieBuilder logowanie) : base(logowanie)
         {
         }
@@ -84,7 +84,7 @@ namespace XLApiBuilder
             }
             finally
             {
-                // Clearing also resets the shared id, so the next save creates a new supplier.
+                // Clearing also resets the id, so the next save creates a new supplier.
                 Clear();
             }
         }

@@ -24,10 +24,10 @@ namespace XLApiBuilder
         public string ConnString = "";
         public bool Modyfikacja = false;
         /// <summary>
-        /// Static, so this id is shared by every instance in the process. UtworzNowyTowar skips
-        /// creation when it is above zero, and Clear resets it for all instances.
+        /// This id belongs to each instance. UtworzNowyTowar skips creation when it is above zero,
+        /// and Clear resets it.
         /// </summary>
-        public static int _TowarIdAPI;
+        public int _TowarIdAPI;
         public string _TowarKodAPI;
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace XLApiBuilder
         }
 
         /// <summary>
-        /// Starts a new product. Clear resets the static id to 0, so the later UtworzNowyTowar
+        /// Starts a new product. Clear resets the id to 0, so the later UtworzNowyTowar
         /// really calls XLNowyTowar.
         /// </summary>
         public override BaseTowarBuilder WykreujNowyTowar()
@@ -256,13 +256,13 @@ namespace XLApiBuilder
                 StringBuilder sql = new StringBuilder();
                 // The product code is duplicated in the product's group entry (TwG_GIDTyp=16).
                 // Both updates run in one batch, so the group row keeps the same code as the card.
-                sql.AppendLine("update cdn.twrkarty set Twr_Kod=@Twr_Kod " + filtrWhere);
+                sql.AppendLine("update cdn.twrkarty set Twr_Kod=@NowyKod " + filtrWhere);
                 // The second update joins TwrKarty after the first statement has already changed
                 // Twr_Kod. When the filter is by code, it therefore looks for the new code.
-                sql.AppendLine("update g set TwG_Kod=@Twr_Kod");
+                sql.AppendLine("update g set TwG_Kod=@NowyKod");
                 sql.AppendLine("from cdn.TwrGrupy g join cdn.TwrKarty on TwG_GIDTyp=16 and TwG_GIDNumer=Twr_GIDNumer");
                 sql.AppendLine($"{filtrWhere} and TwG_GIDTyp=16");
-                var parDic = new Dictionary<string, object>() { { "Twr_Kod", value } };
+                var parDic = new Dictionary<string, object>() { { "NowyKod", value } };
                 parDic = SqlHelper.PolaczSlownikiPrametrow(parDic, paramDic);
                 SqlHelper.WykonajZapytanie(this.ConnString, sql.ToString(), parDic);
             }
@@ -517,7 +517,7 @@ namespace XLApiBuilder
         }
 
         /// <summary>
-        /// Resets all per-product state, including the shared static id and the connection string,
+        /// Resets all per-product state, including the id and the connection string,
         /// so the next call reconnects.
         /// </summary>
         private void Clear()
