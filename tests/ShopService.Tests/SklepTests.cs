@@ -344,10 +344,11 @@ namespace SklepTesty
         [Fact]
         public void AktualizacjaStatusow_UstawiaOstatniOsiagnietyStatus()
         {
-            int zamowienie = Zamowienie("", "Polska", "PL");
+            int zamowienie = Zamowienie("", "Polska", "PL"), usuniete = Zamowienie("", "Polska", "PL");
             Wstaw("CDN.TraNag", "TrN_TypDokumentu,TrN_NumerPelny,TrN_NrListuPrzewozowego,TrN_Bufor", 308, "RO/1/2024", "PKG1", 0, 302, "FA/1/2024", "", 0);
             Wstaw("CDN.TraNagRelacje", "TrR_TrNId,TrR_RelTrNId", 1, 2);
-            Wstaw("norbeza.CtiECommerceSynchroZamowienia", "ESZ_ErpID,ESZ_ShopID,ESZ_ShopStatusID,ESZ_DataDodaniaDoErp,ESZ_Kierunek", 1, zamowienie, 1, DateTime.Now, 0);
+            // The first pairing names a document deleted from the ERP: only that order is skipped.
+            Wstaw("norbeza.CtiECommerceSynchroZamowienia", "ESZ_ErpID,ESZ_ShopID,ESZ_ShopStatusID,ESZ_DataDodaniaDoErp,ESZ_Kierunek", 99, usuniete, 1, DateTime.Now, 0, 1, zamowienie, 1, DateTime.Now, 0);
             settings.StatusyPoPobraniu = 2;
             // A confirmed invoice made from the downloaded order (RO) sets its status.
             settings.StatusyPotwierdzenieDokSprzedazay = 4;
@@ -358,8 +359,8 @@ namespace SklepTesty
             Sklep.AktualizujStatusyZamowien();
 
             Assert.Equal(3, (int)Api("getOrders", new { order_id = zamowienie })["orders"][0]["order_status_id"]);
-            Assert.Equal(3, Convert.ToInt32(Sql("SELECT ESZ_ShopStatusID FROM norbeza.CtiECommerceSynchroZamowienia")));
-            Assert.Empty(bledy);
+            Assert.Equal(3, Convert.ToInt32(Sql("SELECT ESZ_ShopStatusID FROM norbeza.CtiECommerceSynchroZamowienia WHERE ESZ_ErpID = 1")));
+            Assert.Equal(new[] { "AktualizujStatusyZamowien - nie udało się pobrać zamówienia erpId = 99" }, bledy);
         }
 
         [Fact]
@@ -408,6 +409,8 @@ namespace SklepTesty
             settings.ZamKonfDodatPoleListPrzewozowy = Utilities.PoleListPrzewozowyErpEnum.Naglowek;
             settings.ZamKonfDodatPoleKurier = Utilities.PoleKurierErpEnum.UslugaTransportowa;
             settings.ZamKonfDodatUslugaErpKurierList = new List<UslugaErpKurier> { new UslugaErpKurier(2, "KURIER", "dpd") };
+            // Only orders of the last week: the documents, saved today, are among them.
+            settings.ZamKonfDodatDatyZamDoPrzesylaniaListowPrzew = 2;
 
             Sklep.PrzeslijListPrzewozowy();
             Sklep.PobierzListPrzewozowy(Klient());
