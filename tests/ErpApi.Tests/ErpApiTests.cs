@@ -234,7 +234,10 @@ namespace ErpApi.Tests
                     ids[i] = dok.ZapiszDokument().TrN_ID;
                 }
             }
-            Assert.Equal(ids[0], Fasada().UsunDokument(ids[0], typ).TrN_ID);
+            // A façade made afterwards for another company leaves this one's login as it was.
+            var fasada = Fasada();
+            new ComarchApi("INNA", "ADMIN", "", WersjaApiHelper.WersjaApi());
+            Assert.Equal(ids[0], fasada.UsunDokument(ids[0], typ).TrN_ID);
             Fasada().AnulujDokument(ids[1], typ);
             string tabela = optima ? "CDN.TraNag WHERE TrN_TrNID" : "CDN.ZamNag WHERE ZaN_GIDNumer";
             Assert.Equal(0L, Convert.ToInt64(Erp($"SELECT COUNT(*) FROM {tabela}=@p0", ids[0])));
