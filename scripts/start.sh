@@ -63,7 +63,7 @@ JSON
 fi
 # The service tab registers the program through sc.exe, whose stand-in is found on PATH.
 export PATH="$PWD/stubs/ServiceManager/bin/Debug:$PATH"
-program=013_IntegratoreCommerce/bin/Debug/IntegratorBaseLinker.exe
+program=Integrator_eCommerce/bin/Debug/IntegratorBaseLinker.exe
 if [ -n "${DISPLAY:-}" ]; then
   mono "$program"
 else

@@ -18,7 +18,7 @@ namespace Wydruki.Tests
         private static readonly string Id = Guid.NewGuid().ToString("N").Substring(0, 8);
         public readonly string Optima = "CDN_Wydruki" + Id, Knf = "CDN_KNF_Wydruki" + Id, XL = "XL_Wydruki" + Id;
         public static string SerwerWydrukow => Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-            "../../../../013_IntegratoreCommerce/bin/Debug/SerwerWydrukowUniwersalny/OptimaWydrukiSerwer.exe"));
+            "../../../../Integrator_eCommerce/bin/Debug/SerwerWydrukowUniwersalny/OptimaWydrukiSerwer.exe"));
 
         public Serwery()
         {
