@@ -1,8 +1,0 @@
-using ShopService.Interfaces;
-
-namespace ShopService.BaseLinker
-{
-    public partial class BaseLinkerService : ShopService, IShopService
-    {
-    }
-}
