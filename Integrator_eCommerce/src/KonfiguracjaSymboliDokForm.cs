@@ -52,22 +52,22 @@ namespace Integrator_eCommerce
 
             try
             {
-            var dokSymboleList = await Task.Run(() => ModelsService.GetInstance().DokDefinicja.PobierzDokDefinicje(dokTyp).Select(x => x.ErpSymbol).ToList());
-            // Index 0 is the "Domyślny" placeholder; the handlers store null for it rather than
-            // the text.
-            dokSymboleList.Insert(0, "Domyślny");
+                var dokSymboleList = await Task.Run(() => ModelsService.GetInstance().DokDefinicja.PobierzDokDefinicje(dokTyp).Select(x => x.ErpSymbol).ToList());
+                // Index 0 is the "Domyślny" placeholder; the handlers store null for it rather than
+                // the text.
+                dokSymboleList.Insert(0, "Domyślny");
 
-            // Each drop-down gets its own list copy, so its selection stays independent of the
-            // other one.
-            this.SymboleZamSymbolOsFizycznaCB.DataSource = dokSymboleList.Select(x => x).ToList();
-            this.SymboleZamSymbolPodGospodarczyCB.DataSource = dokSymboleList.Select(x => x).ToList();
+                // Each drop-down gets its own list copy, so its selection stays independent of the
+                // other one.
+                this.SymboleZamSymbolOsFizycznaCB.DataSource = dokSymboleList.Select(x => x).ToList();
+                this.SymboleZamSymbolPodGospodarczyCB.DataSource = dokSymboleList.Select(x => x).ToList();
 
-            // An empty or null setting leaves the placeholder selected.
-            if (!string.IsNullOrEmpty(ustawienia.SymboleZamSymbolOsFizyczna))
-                this.SymboleZamSymbolOsFizycznaCB.Text = ustawienia.SymboleZamSymbolOsFizyczna;
+                // An empty or null setting leaves the placeholder selected.
+                if (!string.IsNullOrEmpty(ustawienia.SymboleZamSymbolOsFizyczna))
+                    this.SymboleZamSymbolOsFizycznaCB.Text = ustawienia.SymboleZamSymbolOsFizyczna;
 
-            if (!string.IsNullOrEmpty(ustawienia.SymboleZamSymbolPodGospodarczy))
-                this.SymboleZamSymbolPodGospodarczyCB.Text = ustawienia.SymboleZamSymbolPodGospodarczy;
+                if (!string.IsNullOrEmpty(ustawienia.SymboleZamSymbolPodGospodarczy))
+                    this.SymboleZamSymbolPodGospodarczyCB.Text = ustawienia.SymboleZamSymbolPodGospodarczy;
             }
             catch (Exception ex)
             {

@@ -53,14 +53,14 @@ namespace Integrator_eCommerce
             List<AtrybutExportExtended> atrybutyList;
             try
             {
-            atrybutyList = await System.Threading.Tasks.Task.Run(() =>
-                {
-                    var atrTmpList = modelsService.Atrybut.PobierzListeAtrybutowErp(atrTypList, atrFormat);
-                    // A row starts ticked when its ErpId is already in the saved export list, so
-                    // reopening shows the previous choice.
-                    return atrTmpList.Select(x => new AtrybutExportExtended(x, settings.PrzesTowAtrybutyExportList.Contains(x.ErpId)))
-                                         .OrderBy(x => x.Kod).ToList();
-                }); 
+                atrybutyList = await System.Threading.Tasks.Task.Run(() =>
+                    {
+                        var atrTmpList = modelsService.Atrybut.PobierzListeAtrybutowErp(atrTypList, atrFormat);
+                        // A row starts ticked when its ErpId is already in the saved export list, so
+                        // reopening shows the previous choice.
+                        return atrTmpList.Select(x => new AtrybutExportExtended(x, settings.PrzesTowAtrybutyExportList.Contains(x.ErpId)))
+                                             .OrderBy(x => x.Kod).ToList();
+                    }); 
             }
             catch (Exception ex)
             {
