@@ -1650,11 +1650,11 @@ FROM {table}
             return InsertRow(table, fieldsAndValues, GetConnectionString(true, configDatabase), parameters, identityInsert, selectID, logTrace);
         }
 
-        public int InsertRowFrom(string table1,string fromQuery, Dictionary<string, string> fieldsAndValues,
+        public int InsertRowFrom(string table,string fromQuery, Dictionary<string, string> fieldsAndValues,
             Dictionary<string, object> parameters = null, bool configDatabase = false, bool identityInsert = false,
             bool selectID = true)
         {
-            var query = QueryBuilder.BuildInsertFromQuery(table1,fromQuery, fieldsAndValues, false, true);
+            var query = QueryBuilder.BuildInsertFromQuery(table,fromQuery, fieldsAndValues, false, true);
             var connString = GetConnectionString(true, configDatabase);
             // throwOnFail is true, so insert errors propagate. The returned id is whatever the
             // built query selects, and -1 if it returns nothing.

@@ -299,7 +299,7 @@ namespace DbClient
             /// </summary>
             private Dictionary<int, string> GetDictionary(string query, string connStr, Dictionary<string, object> parameters = null, bool throwOnFail = false)
             {
-                Dictionary<int, string> liststr = new Dictionary<int, string>();
+                Dictionary<int, string> dict = new Dictionary<int, string>();
 
                 try
                 {
@@ -337,7 +337,7 @@ namespace DbClient
                                     // throws here, and the error is swallowed unless throwOnFail
                                     // is set.
                                     string value = reader[1].ToString();
-                                    liststr.Add(key, value);
+                                    dict.Add(key, value);
                                 }
                             }
                         }
@@ -349,7 +349,7 @@ namespace DbClient
                     if (throwOnFail) throw e;
                 }
 
-                return liststr;
+                return dict;
             }
 
             public List<int> GetIds(string query, Dictionary<string, object> parameters = null, bool throwOnFail = false)

@@ -16,10 +16,10 @@ namespace MSSQL
         public static DynamicParameters Param;
         public static System.Int32 DateTimeToInt(DateTime theDate)
         {
-            var dt2 = new System.DateTime(1900, 1, 1);
+            var epoka1900 = new System.DateTime(1900, 1, 1);
             // Only the date part counts, so any time of day is dropped: 2 January 1900 at 18:00
             // gives 1. Dates before 1900 give negative counts.
-            return  (int)(theDate.Date - dt2).TotalDays;
+            return  (int)(theDate.Date - epoka1900).TotalDays;
         }
         public static IEnumerable<T> DoQuery<T>(string query, object param = null, int? commandTimeout = null)
         {

@@ -442,14 +442,14 @@ END
 
         public int? LoadSettingInt(string name, int? defaultValue = null, bool allowNull = false)
         {
-            string str2;
+            string str;
             try
             {
-                str2 = LoadSettingString(name, null);
+                str = LoadSettingString(name, null);
                 // With allowNull an empty stored value returns null instead of failing to parse.
-                if (string.IsNullOrEmpty(str2) && allowNull)
+                if (string.IsNullOrEmpty(str) && allowNull)
                     return null;
-                return Convert.ToInt32(str2);
+                return Convert.ToInt32(str);
             }
             catch
             {

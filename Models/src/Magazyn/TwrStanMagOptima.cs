@@ -25,7 +25,7 @@ namespace Models.Magazyn
 
                
                 var modelsService = ModelsService.GetInstance();
-                var magazynyErpIds = modelsService.Towar.PobierzListeTowarowErp();
+                var towaryErpIds = modelsService.Towar.PobierzListeTowarowErp();
                 var sparowaneMagazyny = modelsService.MagazynSparowany.PobierzSparowaneMagazyny();
                 var listaMagazynyErpIds = sparowaneMagazyny.Select(x => x.ErpId).Distinct();
                 var stanyMagazynowe = new List<TwrStanMagOptima>();
@@ -67,7 +67,7 @@ namespace Models.Magazyn
                     query.AppendLine($"join (SELECT TwI_TwrId, max(TwI_Data) as [data] From {bazaDanych}.CDN.TwrIlosci Where   TwI_MagId = {magId} And TwI_Data <= @data group by TwI_TwrId) ");
                     query.AppendLine($"as il_data on il.TwI_TwrId = il_data.TwI_TwrId and il.twi_data = il_data.data And IL.TwI_MagId = {magId})  B on Twr_TwrId = b.TwI_TwrId  ");
                     query.AppendLine($"LEFT OUTER JOIN {bazaDanych}.CDN.TwrCeny C ON C.TwC_TwrID = A.Twr_TwrId AND Twr_TwCNumer = TwC_TwCNumer");
-                    query.AppendLine("where Twr_TwrId in (" + (magazynyErpIds.Any() ? string.Join(",", magazynyErpIds) : "NULL") + ")");
+                    query.AppendLine("where Twr_TwrId in (" + (towaryErpIds.Any() ? string.Join(",", towaryErpIds) : "NULL") + ")");
                     if (!string.IsNullOrEmpty(filtrKoduTowaru))
                         query.AppendLine("and Twr_Kod like @filtrKoduTowaru");
                     if (!string.IsNullOrEmpty(filtrNazwyTowaru))

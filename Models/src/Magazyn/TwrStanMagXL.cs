@@ -31,7 +31,7 @@ namespace Models.Magazyn
 
                
                 var modelsService = ModelsService.GetInstance();
-                var magazynyErpIds = modelsService.Towar.PobierzListeTowarowErp();
+                var towaryErpIds = modelsService.Towar.PobierzListeTowarowErp();
                 var sparowaneMagazyny = modelsService.MagazynSparowany.PobierzSparowaneMagazyny();
                 // Each ERP warehouse is queried once. If it is paired with several shop
                 // warehouses, only the first pairing's shop id is used.
@@ -49,7 +49,7 @@ namespace Models.Magazyn
 
                 foreach (var magId in listaMagazynyErpIds)
                 {
-                    if (!magazynyErpIds.Any()) break;
+                    if (!towaryErpIds.Any()) break;
                     int magShopId = sparowaneMagazyny.FirstOrDefault(x => x.ErpId == magId).ShopId;
 
                     var query = new StringBuilder();
@@ -63,7 +63,7 @@ namespace Models.Magazyn
                     // The left join keeps items that were never synced; their previous level
                     // becomes 0.
                     query.AppendLine($"left join norbeza.CtiECommerceSynchroStanyMag on ESM_TwrErpID=Twr_GIDNumer and ESM_MagShopID={magShopId}");
-                    query.AppendLine("where Twr_GIDNumer in (" + string.Join(",", magazynyErpIds) + ")");
+                    query.AppendLine("where Twr_GIDNumer in (" + string.Join(",", towaryErpIds) + ")");
                     if (!string.IsNullOrEmpty(filtrKoduTowaru))
                         query.AppendLine("and Twr_Kod like @filtrKoduTowaru");
                     if (!string.IsNullOrEmpty(filtrNazwyTowaru))

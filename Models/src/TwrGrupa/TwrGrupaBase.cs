@@ -102,10 +102,10 @@ namespace Models.TwrGrupa
 
                 var query = new StringBuilder();
                 query.AppendLine("select ESG_ShopID[GrupaShopId] from " + mssqlBazaDanych + ".norbeza.CtiECommerceSynchroTwrGrupy");
-                var twrGrupaBaseList = SQLHelper.DoQuery<int>(query.ToString()).ToList();
+                var grupyShopIdList = SQLHelper.DoQuery<int>(query.ToString()).ToList();
 
-                Logger.GetInstance().Trace($"PobierzListePrzeslanychGrup - pobrano {twrGrupaBaseList.Count()}");
-                return twrGrupaBaseList;
+                Logger.GetInstance().Trace($"PobierzListePrzeslanychGrup - pobrano {grupyShopIdList.Count()}");
+                return grupyShopIdList;
             }
             catch (Exception ex)
             {

@@ -56,13 +56,13 @@ namespace Models.TwrGrupa
                 // included, and then every group is read.
                 if (_Settings.TwrGrupyGrupaNadrzednaId >= 0 || !_Settings.TwrGrupyUwzgledniajGrupeNadrzedna)
                 {
-                    List<int> cte = PobierzListePotomkowGrupyErp(_Settings.TwrGrupyGrupaNadrzednaId);
+                    List<int> listaPotomkow = PobierzListePotomkowGrupyErp(_Settings.TwrGrupyGrupaNadrzednaId);
                     // The ID may already be in the list; a duplicate in the IN list changes
                     // nothing.
                     if (_Settings.TwrGrupyUwzgledniajGrupeNadrzedna)
-                        cte.Add(_Settings.TwrGrupyGrupaNadrzednaId);
+                        listaPotomkow.Add(_Settings.TwrGrupyGrupaNadrzednaId);
 
-                    query.AppendLine(cte.Count > 0 ? "and TwG_GIDNumer in (" + String.Join(",", cte) + ")" : "and 1=0");
+                    query.AppendLine(listaPotomkow.Count > 0 ? "and TwG_GIDNumer in (" + String.Join(",", listaPotomkow) + ")" : "and 1=0");
                 }
 
                 // Columns are matched to properties by alias name.
@@ -226,11 +226,11 @@ namespace Models.TwrGrupa
                 {
                     if (_Settings.TwrGrupyGrupaNadrzednaId >= 0 || !_Settings.TwrGrupyUwzgledniajGrupeNadrzedna)
                     {
-                        List<int> cte = PobierzListePotomkowGrupyErp(_Settings.TwrGrupyGrupaNadrzednaId);
+                        List<int> listaPotomkow = PobierzListePotomkowGrupyErp(_Settings.TwrGrupyGrupaNadrzednaId);
                         if (_Settings.TwrGrupyUwzgledniajGrupeNadrzedna)
-                            cte.Add(_Settings.TwrGrupyGrupaNadrzednaId);
+                            listaPotomkow.Add(_Settings.TwrGrupyGrupaNadrzednaId);
 
-                        query.AppendLine(cte.Count > 0 ? "and TwG_GIDNumer in (" + String.Join(",", cte) + ")" : "and 1=0");
+                        query.AppendLine(listaPotomkow.Count > 0 ? "and TwG_GIDNumer in (" + String.Join(",", listaPotomkow) + ")" : "and 1=0");
                     }
                 }
 

@@ -56,13 +56,13 @@ namespace Models.TwrGrupa
                 // parent is included; then every group is read.
                 if (_Settings.TwrGrupyGrupaNadrzednaId >= 0 || !_Settings.TwrGrupyUwzgledniajGrupeNadrzedna)
                 {
-                    List<int> cte = PobierzListePotomkowGrupyErp(_Settings.TwrGrupyGrupaNadrzednaId);
+                    List<int> listaPotomkow = PobierzListePotomkowGrupyErp(_Settings.TwrGrupyGrupaNadrzednaId);
                     // The list may already hold this ID; a repeat in the IN list does not change
                     // the result.
                     if (_Settings.TwrGrupyUwzgledniajGrupeNadrzedna)
-                        cte.Add(_Settings.TwrGrupyGrupaNadrzednaId);
+                        listaPotomkow.Add(_Settings.TwrGrupyGrupaNadrzednaId);
 
-                    query.AppendLine(cte.Count > 0 ? "and TwG_GIDNumer in (" + String.Join(",", cte) + ")" : "and 1=0");
+                    query.AppendLine(listaPotomkow.Count > 0 ? "and TwG_GIDNumer in (" + String.Join(",", listaPotomkow) + ")" : "and 1=0");
                 }
 
                 // Rows are mapped to properties by column alias, so aliases must match property

@@ -412,18 +412,18 @@ namespace Models.Zamowienie
                 // ZaN_DataWystawienia. TSToDate below converts it back for Data.
                 var param = new { ZaN_DataWystawienia = set.WysylkaZamRezerwacjeDataOd.ToClarion()};
 
-                string stanowiskoFilter="";
+                string statusFilter="";
                 // Both settings false adds "1=0", so nothing is returned. Only the buffer setting
                 // keeps ZaN_Stan<3, and only the confirmed setting keeps ZaN_Stan>=3. Both true
                 // adds no filter.
                 if (!set.WysylkaZamRezerwacjeBufor || !set.WysylkaZamRezerwacjePotwierdzone)
                 {
                     if (!set.WysylkaZamRezerwacjeBufor && !set.WysylkaZamRezerwacjePotwierdzone)
-                        stanowiskoFilter = " and 1=0 ";
+                        statusFilter = " and 1=0 ";
                     else if (set.WysylkaZamRezerwacjeBufor)
-                        stanowiskoFilter=" and ZaN_Stan<3 ";
+                        statusFilter=" and ZaN_Stan<3 ";
                     else if (set.WysylkaZamRezerwacjePotwierdzone)
-                        stanowiskoFilter = " and ZaN_Stan>=3 ";
+                        statusFilter = " and ZaN_Stan>=3 ";
                 }
                 var sql = new StringBuilder();
                 sql.AppendLine("select");
@@ -468,7 +468,7 @@ namespace Models.Zamowienie
                 sql.AppendLine("and ZaN_GIDNumer not in (select ESZ_ErpID from " + set.MssqlBazaDanych + ".norbeza.CtiECommerceSynchroZamowienia)");
                 // ZaN_Stan<=21 leaves out the orders that PobierzDaneZamowieniaErp reports as
                 // Anulowane (ZaN_Stan>21).
-                sql.AppendLine("and ZaN_DataWystawienia >=@ZaN_DataWystawienia and ZaN_Stan<=21 and ZaN_ZamTyp=1280 " + stanowiskoFilter);
+                sql.AppendLine("and ZaN_DataWystawienia >=@ZaN_DataWystawienia and ZaN_Stan<=21 and ZaN_ZamTyp=1280 " + statusFilter);
                 Console.WriteLine(sql);
                 List<ZamowienieOptima> res = SQLHelper.DoQuery<ZamowienieOptima>(sql.ToString(), param, 400).ToList();
                 Logger.GetInstance().Trace(String.Format("PobierzZamowieniaDoWysylki - pobrano ({0})", res.Count()));

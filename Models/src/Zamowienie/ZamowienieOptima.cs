@@ -26,20 +26,20 @@ namespace Models.Zamowienie
 
                 // This value is passed to cdn.powiazania below. A configured type other than RO,
                 // PA or FA leaves it at 0.
-                var fieldYear = 0;
+                var typDokumentu = 0;
                 if (settings.KonfZamowieniaTypTworzonegoDok == TypTworzonegoDokEnum.RO)
-                    fieldYear = 308;
+                    typDokumentu = 308;
                 else if (settings.KonfZamowieniaTypTworzonegoDok == TypTworzonegoDokEnum.PA)
-                    fieldYear = 305;
+                    typDokumentu = 305;
                 else if (settings.KonfZamowieniaTypTworzonegoDok == TypTworzonegoDokEnum.FA)
-                    fieldYear = 302;
+                    typDokumentu = 302;
 
                 var query = new StringBuilder();
                 query.AppendLine("SELECT");
                 // The order's own waybill number is used when it is non-empty. Otherwise it is the
                 // first non-empty waybill among documents linked to it, limited to document types
                 // 302, 306, 308 and 305.
-                query.AppendLine($@"case when len(TrN_NrListuPrzewozowego)>0 then TrN_NrListuPrzewozowego else (SELECT top 1 tn.TrN_NrListuPrzewozowego FROM {mssqlBazaDanych}.cdn.powiazania(@TrN_TrNID,{fieldYear}) pow join {mssqlBazaDanych}.cdn.TraNag tn on tn.TrN_TrNID=pow.TrN_TrNID where pow.TrN_TypDokumentu in (302,306,308,305) and len(tn.TrN_NrListuPrzewozowego)>0) end[NrListuPrzewozowego]");
+                query.AppendLine($@"case when len(TrN_NrListuPrzewozowego)>0 then TrN_NrListuPrzewozowego else (SELECT top 1 tn.TrN_NrListuPrzewozowego FROM {mssqlBazaDanych}.cdn.powiazania(@TrN_TrNID,{typDokumentu}) pow join {mssqlBazaDanych}.cdn.TraNag tn on tn.TrN_TrNID=pow.TrN_TrNID where pow.TrN_TypDokumentu in (302,306,308,305) and len(tn.TrN_NrListuPrzewozowego)>0) end[NrListuPrzewozowego]");
                 // This inverts the buffer flag: TrN_Bufor 1 gives 0 (not confirmed), and TrN_Bufor
                 // 0 gives 1 (confirmed).
                 query.AppendLine(",((TrN_Bufor-1)*(-1)) [Potwierdzone]");
