@@ -60,8 +60,7 @@ AND COLUMN_NAME = @columnName
                 // throwOnFail is true, so a column that is missing or not (n)varchar ends in the
                 // catch below and the method returns an empty string.
                 var colRow = GetTop1(query, prams, true);
-                var dataType = colRow["DATA_TYPE"].ToString();
-                return dataType;
+                return colRow["DATA_TYPE"].ToString();
             }
             catch
             {
@@ -469,8 +468,7 @@ END
             INTO @Nazwa IF @@Fetch_Status <> 0 BREAK SET @SqlStm = 
             N'IF EXISTS (SELECT * FROM ['+@Nazwa+']..sysobjects WHERE name=''KonfigCDN'' AND xtype=''U'') INSERT INTO #Lista Values ('''+@Nazwa+''')'
             EXEC sp_executesql @SqlStm END SET NOCOUNT OFF SELECT Nazwa FROM #Lista DROP TABLE #Lista  ";
-                var nazwy = GetStrings(sqlCode, GetConnectionString(false), throwOnFail: true).Distinct().ToList();
-                return nazwy;
+                return GetStrings(sqlCode, GetConnectionString(false), throwOnFail: true).Distinct().ToList();
             }
             catch
             {
@@ -944,8 +942,7 @@ VALUES
                         {
                             try
                             {
-                                string val = reader.GetString(0);
-                                return val;
+                                return reader.GetString(0);
                             }
                             catch
                             {

@@ -51,7 +51,7 @@ namespace DbClient.Helpers
             {
                 // Probe only: a subclass that throws NotImplementedException here has no lookup
                 // table, and every lookup method then proceeds without creating one.
-                string nazwaTabeliSLW = GetSlownikiTableName();
+                GetSlownikiTableName();
             }
             catch (NotImplementedException)
             {
@@ -430,9 +430,8 @@ END
         {
             try
             {
-                string str2 = LoadSettingString(name, null);
                 // Empty or non-numeric text, or a negative number, returns defaultValue.
-                return Convert.ToUInt32(str2);
+                return Convert.ToUInt32(LoadSettingString(name, null));
             }
             catch
             {
@@ -478,8 +477,7 @@ END
         {
             try
             {
-                string str2 = LoadSettingString(name, null);
-                return Convert.ToDecimal(str2);
+                return Convert.ToDecimal(LoadSettingString(name, null));
             }
             catch
             {
@@ -493,10 +491,9 @@ END
         {
             try
             {
-                string str2 = LoadSettingString(name, null);
                 // Parsed with the current culture; "yyyy-MM-dd HH:mm:ss" as saved by SaveSetting
                 // parses in common cultures.
-                return Convert.ToDateTime(str2);
+                return Convert.ToDateTime(LoadSettingString(name, null));
             }
             catch
             {

@@ -41,9 +41,7 @@ namespace Models.Cena
                 query.AppendLine("select EC_ID[Id],EC_ErpID[ErpId],EC_ShopID[ShopId],EC_Przelicznik[Przelicznik],EC_ShopCenaTyp[CenaShopTyp]");
                 query.AppendLine("FROM " + mssqlBazaDanych + ".norbeza.CtiECommerceCenySparowane");
 
-                var cenaSparowanaList = SQLHelper.DoQuery<CenaSparowana>(query.ToString()).ToList();
-
-                return cenaSparowanaList;
+                return SQLHelper.DoQuery<CenaSparowana>(query.ToString()).ToList();
             }
             catch (Exception ex)
             {

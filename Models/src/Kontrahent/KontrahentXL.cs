@@ -188,9 +188,7 @@ namespace Models.Kontrahent
                 if (settings.KntAdresZgodnaKodPocztowy)
                     sb.AppendLine($"and KnA_KodP=@kodPocz");
 
-                var idList = MSSQL.SQLHelper.DoQuery<int?>(sb.ToString(), paramList).FirstOrDefault();
-
-                return idList;
+                return MSSQL.SQLHelper.DoQuery<int?>(sb.ToString(), paramList).FirstOrDefault();
             }
             catch (Exception ex)
             {

@@ -35,8 +35,7 @@ namespace Models.Magazyn
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine($"select EM_ID[Id],EM_ErpID[ErpId],EM_ShopID[ShopId]");
                 sb.AppendLine($"FROM {dbName}.norbeza.CtiECommerceMagazynySparowane");
-                var maggList = SQLHelper.DoQuery<MagazynSparowany>(sb.ToString(), null).ToList();
-                return maggList;
+                return SQLHelper.DoQuery<MagazynSparowany>(sb.ToString(), null).ToList();
 
             }
             catch (Exception ex)

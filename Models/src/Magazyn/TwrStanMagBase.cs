@@ -77,11 +77,10 @@ namespace Models.Magazyn
         /// <param name="twrStanMagList"></param>
         protected void DostosujDaneDoSynchronizacjiRoznicowej(List<TwrStanMagBase> twrStanMagList)
         {
-            var listNiepotrzebne = new List<TwrStanMagBase>();
             // Uses exact decimal equality, so 5.0 against 5 is dropped but 5 against 4.999 is
             // kept. An item with no stored level and a current level of 0 also matches and is
             // dropped. The list is changed in place.
-            listNiepotrzebne = twrStanMagList.Where(x => x.StanMag == x.StanMagErpPoprzedni).ToList();
+            var listNiepotrzebne = twrStanMagList.Where(x => x.StanMag == x.StanMagErpPoprzedni).ToList();
             listNiepotrzebne.ForEach(x => twrStanMagList.Remove(x));
         }
     }

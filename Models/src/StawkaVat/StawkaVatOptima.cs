@@ -57,8 +57,7 @@ namespace Models.StawkaVat
                         }
                     });
 
-                var response = new List<StawkaVatBase>(stawki.Cast<StawkaVatBase>());
-                return response;
+                return new List<StawkaVatBase>(stawki.Cast<StawkaVatBase>());
 
             }
             catch (Exception ex)

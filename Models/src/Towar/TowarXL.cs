@@ -210,7 +210,7 @@ namespace Models.Towar
                 stringBuilder.AppendLine(@"where Twr_Archiwalny = 0 and Twr_Kod=@Twr_Kod");
                 // Returns null when no active product has this code. Only the first row is used if
                 // more than one matches.
-                var towar = SQLHelper.DoQuery<TowarXL>(stringBuilder.ToString(), (object)parametry).FirstOrDefault();
+                var towar = SQLHelper.DoQuery<TowarXL>(stringBuilder.ToString(), parametry).FirstOrDefault();
                 Logger.GetInstance().Trace($"PobierzTowarErpNaPodstawieKodu - pobrano {towar?.Kod}");
                 return towar;
             }
@@ -237,7 +237,7 @@ namespace Models.Towar
                 stringBuilder.AppendLine(@"where Twr_Archiwalny = 0 and Twr_EAN=@Twr_EAN");
                 // EAN is not enforced unique here. When several active products share it, the
                 // first row returned is used, and null is returned when none match.
-                var towar = SQLHelper.DoQuery<TowarXL>(stringBuilder.ToString(), (object)parametry).FirstOrDefault();
+                var towar = SQLHelper.DoQuery<TowarXL>(stringBuilder.ToString(), parametry).FirstOrDefault();
                 Logger.GetInstance().Trace($"PobierzTowarErpNaPodstawieEan - pobrano {towar?.Kod}");
                 return towar;
             }
@@ -263,7 +263,7 @@ namespace Models.Towar
                 
                 stringBuilder.AppendLine(@"FROM " + mssqlBazaDanych + @".CDN.TwrKarty");
                 stringBuilder.AppendLine(@"where Twr_Archiwalny = 0 and Twr_GIDNumer=@Twr_GIDNumer");
-                var towar = SQLHelper.DoQuery<TowarXL>(stringBuilder.ToString(), (object)parametry).FirstOrDefault();
+                var towar = SQLHelper.DoQuery<TowarXL>(stringBuilder.ToString(), parametry).FirstOrDefault();
                 Logger.GetInstance().Trace($"PobierzTowarErpNaPodstawieId - pobrano {towar?.Kod}");
                 return towar;
             }
@@ -531,7 +531,7 @@ namespace Models.Towar
                 }
                 stringBuilder.AppendLine(@"from " + mssqlBazaDanych + @".cdn.TwrKarty");
                 stringBuilder.AppendLine(@"where Twr_GIDNumer>0 and Twr_GIDNumer not in (select EST_ErpID from " + mssqlBazaDanych + @".norbeza.CtiECommerceSynchroTowary)");
-                var lista = SQLHelper.DoQuery<TowarOptima>(stringBuilder.ToString(), (object)parametry).ToList();
+                var lista = SQLHelper.DoQuery<TowarOptima>(stringBuilder.ToString(), parametry).ToList();
                 Logger.GetInstance().Trace($"PobierzNiesparowaneTowary - pobrano {lista.Count}");
                 return new List<TowarBase>(lista);
 

@@ -57,8 +57,7 @@ namespace Models.TwrAtrybut
                 }
 
                 Logger.GetInstance().Trace($"PobierzListeAtrybutowTowaruErp - pobrano {result.Count}");
-                var response = new List<TwrAtrybutBase>(result.Cast<TwrAtrybutBase>());
-                return response;
+                return new List<TwrAtrybutBase>(result.Cast<TwrAtrybutBase>());
             }
             catch (Exception ex)
             {

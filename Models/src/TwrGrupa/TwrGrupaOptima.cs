@@ -95,9 +95,7 @@ namespace Models.TwrGrupa
                 query.AppendLine($"FROM {_MssqlBazaDanych}.CDN.TwRGrupy");
                 query.AppendLine("where TwG_GidTyp = -16");
 
-                List<TwrGrupaOptima> grupyErp = MSSQL.SQLHelper.DoQuery<TwrGrupaOptima>(query.ToString()).ToList<TwrGrupaOptima>();
-
-                return grupyErp;
+                return MSSQL.SQLHelper.DoQuery<TwrGrupaOptima>(query.ToString()).ToList<TwrGrupaOptima>();
             }
             catch (Exception ex)
             {

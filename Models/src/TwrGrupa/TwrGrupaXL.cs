@@ -97,9 +97,7 @@ namespace Models.TwrGrupa
                 query.AppendLine($"FROM {_MssqlBazaDanych}.CDN.TwRGrupy");
                 query.AppendLine("where TwG_GidTyp = -16");
 
-                List<TwrGrupaXL> grupyErp = MSSQL.SQLHelper.DoQuery<TwrGrupaXL>(query.ToString()).ToList<TwrGrupaXL>();
-
-                return grupyErp;
+                return MSSQL.SQLHelper.DoQuery<TwrGrupaXL>(query.ToString()).ToList<TwrGrupaXL>();
             }
             catch (Exception ex)
             {

@@ -486,8 +486,7 @@ namespace Models.Zamowienie
         /// </summary>
         public override ZamowienieBase UtworzObiektZamowienia(int erpId, int? shopId, int shopStatusId, int shopMarketplaceId)
         {
-            var retVal = new ZamowienieXL() { ErpId = erpId, ShopId = shopId, ShopStatusId = shopStatusId, ShopMarketplaceId = shopMarketplaceId };
-            return retVal;
+            return new ZamowienieXL() { ErpId = erpId, ShopId = shopId, ShopStatusId = shopStatusId, ShopMarketplaceId = shopMarketplaceId };
         }
     }
 }
