@@ -305,9 +305,9 @@ namespace Integrator_eCommerce
             {
                 // The dialog is modal and is disposed when it closes. It saves its own settings,
                 // so nothing is read back from it here.
-                using (ParowanieUslugErpZKurieramiForm rejestrZmianStatusowMarketplaceForm = new ParowanieUslugErpZKurieramiForm())
+                using (ParowanieUslugErpZKurieramiForm parowanieUslugErpZKurieramiForm = new ParowanieUslugErpZKurieramiForm())
                 {
-                    rejestrZmianStatusowMarketplaceForm.ShowDialog();
+                    parowanieUslugErpZKurieramiForm.ShowDialog();
                 }
             }
             catch (Exception ex)
@@ -321,9 +321,9 @@ namespace Integrator_eCommerce
         {
             try
             {
-                using (KonfiguracjaAtrybutowForm rejestrZmianStatusowMarketplaceForm = new KonfiguracjaAtrybutowForm())
+                using (KonfiguracjaAtrybutowForm konfiguracjaAtrybutowForm = new KonfiguracjaAtrybutowForm())
                 {
-                    rejestrZmianStatusowMarketplaceForm.ShowDialog();
+                    konfiguracjaAtrybutowForm.ShowDialog();
                 }
             }
             catch (Exception ex)

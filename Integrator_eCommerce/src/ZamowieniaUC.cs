@@ -320,16 +320,16 @@ namespace Integrator_eCommerce
                 // Rebinding fires SelectedValueChanged, and the flag keeps that event from
                 // overwriting the saved attribute code.
                 ladowanieDanych = true;
-                // These are the default group and product ids. Comarch uses the
+                // These are the default attribute type and format ids. Comarch uses the
                 // CechyZamowienia2021 group with Standard instead.
                 List<int> idGrup = new List<int> { (int)GrupaEnum.CechyZamowienia };
-                List<int> usProduactProows = new List<int> { (int)ProduactEnum.Produact };
+                List<int> atrFormat = new List<int> { (int)AtrybutFormatEnum.Tekst };
                 if (Settings.GetInstance().ErpTyp == ErpTypEnum.Comarch)
                 {
                     idGrup = new List<int> { (int)GrupaEnum.CechyZamowienia2021 };
-                    usProduactProows = new List<int> { (int)ProduactEnum.Standard };
+                    atrFormat = new List<int> { (int)AtrybutFormatEnum.Uniwersalny };
                 }
-                List<AtrybutBase> atrybuty = ModelsService.GetInstance().Atrybut.PobierzListeAtrybutowErp(idGrup, usProduactProows);
+                List<AtrybutBase> atrybuty = ModelsService.GetInstance().Atrybut.PobierzListeAtrybutowErp(idGrup, atrFormat);
 
                 // The previous code is captured before rebinding, because setting DataSource
                 // replaces the selection.
@@ -431,14 +431,14 @@ namespace Integrator_eCommerce
                 // overwrite the saved code.
                 ladowanieDanych = true;
                 List<int> idGrup = new List<int> { (int)GrupaEnum.CechyZamowienia };
-                List<int> usProduactProows = new List<int> { (int)ProduactEnum.Produact };
+                List<int> atrFormat = new List<int> { (int)AtrybutFormatEnum.Tekst };
                 if (Settings.GetInstance().ErpTyp == ErpTypEnum.Comarch)
                 {
                     idGrup = new List<int> { (int)GrupaEnum.CechyZamowienia2021 };
-                    usProduactProows = new List<int> { (int)ProduactEnum.Standard };
+                    atrFormat = new List<int> { (int)AtrybutFormatEnum.Uniwersalny };
                 }
 
-                List<AtrybutBase> atrybuty = ModelsService.GetInstance().Atrybut.PobierzListeAtrybutowErp(idGrup, usProduactProows);
+                List<AtrybutBase> atrybuty = ModelsService.GetInstance().Atrybut.PobierzListeAtrybutowErp(idGrup, atrFormat);
 
                 string wcześniejZaznaczony = ZamowieniaAtrybutDlaOpcjiChceFaktureCB.Text;
 

@@ -128,10 +128,4 @@ namespace Models
         CechyZamowienia = 4,
         CechyZamowienia2021 = 960
     }
-
-    public enum ProduactEnum
-    {
-        Produact = 1,
-        Standard = 2
-    }
 }

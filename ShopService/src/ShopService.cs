@@ -81,9 +81,9 @@ namespace ShopService
         }
 
         /// <summary>
-        /// Counts any event type despite the name; the first occurrence inserts 1.
+        /// Counts one event of the given type; the first occurrence inserts 1.
         /// </summary>
-        private void dodajWydarzenieTworzenia(WydarzenieTypEnum wydarzenieTyp)
+        private void dodajWydarzenie(WydarzenieTypEnum wydarzenieTyp)
         {
             if (WydarzeniaDictionary.ContainsKey(wydarzenieTyp))
                 WydarzeniaDictionary[wydarzenieTyp] = WydarzeniaDictionary[wydarzenieTyp] + 1;
@@ -91,11 +91,11 @@ namespace ShopService
                 WydarzeniaDictionary.Add(wydarzenieTyp, 1);
         }
 
-        protected void DodajWydarzenieTworzenia() => dodajWydarzenieTworzenia(WydarzenieTypEnum.Tworzenie);
-        protected void DodajWydarzenieAktualizacji() => dodajWydarzenieTworzenia(WydarzenieTypEnum.Aktualizacja);
-        protected void DodajWydarzeniePominiecia() => dodajWydarzenieTworzenia(WydarzenieTypEnum.Pominiecie);
-        protected void DodajWydarzenieUsuniecia() => dodajWydarzenieTworzenia(WydarzenieTypEnum.Usuniecie);
-        protected void DodajWydarzenieBledu() => dodajWydarzenieTworzenia(WydarzenieTypEnum.Blad);
+        protected void DodajWydarzenieTworzenia() => dodajWydarzenie(WydarzenieTypEnum.Tworzenie);
+        protected void DodajWydarzenieAktualizacji() => dodajWydarzenie(WydarzenieTypEnum.Aktualizacja);
+        protected void DodajWydarzeniePominiecia() => dodajWydarzenie(WydarzenieTypEnum.Pominiecie);
+        protected void DodajWydarzenieUsuniecia() => dodajWydarzenie(WydarzenieTypEnum.Usuniecie);
+        protected void DodajWydarzenieBledu() => dodajWydarzenie(WydarzenieTypEnum.Blad);
 
         protected string UtworzKomunikatWydarzen()
         {

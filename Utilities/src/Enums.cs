@@ -43,11 +43,8 @@ namespace Utilities
     public enum PoleListPrzewozowyErpEnum
     {
         Atrybut = 0,
-        KartotekaKontrahenta = 0,
-        _2_15 = 0,
         PoleListu = 1,
-        Naglowek = 1,
-        _3 = 1
+        Naglowek = 1
     }
 
     public enum TwrGrupaPoleErpZNazwaEnum

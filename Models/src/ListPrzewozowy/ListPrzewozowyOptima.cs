@@ -105,7 +105,7 @@ namespace Models.ListPrzewozowy
                     ).FirstOrDefault();
 
                 var nrListuId = 0;
-                if (settings.ZamKonfDodatPoleListPrzewozowy == PoleListPrzewozowyErpEnum.KartotekaKontrahenta)
+                if (settings.ZamKonfDodatPoleListPrzewozowy == PoleListPrzewozowyErpEnum.Atrybut)
                     nrListuId = MSSQL.SQLHelper.DoQuery<int>(
                         "select top 1 DeA_DeAId from cdn.DefAtrybuty where DeA_Kod=@DeA_Kod",
                         new { DeA_Kod = settings.ListPrzewNrListuAtrybut },

@@ -15,11 +15,11 @@ namespace Models.StawkaVat
     public class StawkaVatOptima : StawkaVatBase
     {
         /// <summary>
-        /// Optima VAT flags; ZaklapieWybraneStawki is the ordinary taxed rate.
+        /// Optima VAT flags; Opodatkowana is the ordinary taxed rate.
         /// </summary>
         public enum FlagaStawki
         {
-            ZaklapieWybraneStawki = 2
+            Opodatkowana = 2
         }
 
         public string ErpWartoscFlagaString { get; set; }

@@ -427,13 +427,13 @@ namespace ShopService.BaseLinker
                 apiRequestsWatcher();
                 var content = client.Execute(request).Content;
                 int errorValue = -1;
-                var user = new { package_id = errorValue };
+                var package = new { package_id = errorValue };
                 BaseLinkerRestResult result = JsonService.Deserialize<BaseLinkerRestResult>(content);
                 if (result.status == BaseLinkerRestStatusTypeEnum.SUCCESS.ToString())
                 {
                     // As in addOrder, a success response without package_id gives -1, which
                     // callers must tell apart from null, the error result.
-                    var temp = JsonService.DeserializeAnonymousType(content, user).package_id;
+                    var temp = JsonService.DeserializeAnonymousType(content, package).package_id;
                     Logger.GetInstance().Trace($"createPackageManual - dodano/zaktualizowano {temp}");
                     return temp;
                 }

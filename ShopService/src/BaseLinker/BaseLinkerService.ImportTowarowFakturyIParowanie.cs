@@ -601,10 +601,10 @@ namespace ShopService.BaseLinker
             List<TowarBase> nieaktualneParowaniaList = nieaktualneParowaniaListTemp;
             List<int> nieaktualneParowania = null;
 
-            using (NieaktualneParowaniaTowarowForm kreatorSchematuXML = new NieaktualneParowaniaTowarowForm(nieaktualneParowaniaList))
+            using (NieaktualneParowaniaTowarowForm nieaktualneParowaniaForm = new NieaktualneParowaniaTowarowForm(nieaktualneParowaniaList))
             {
-                kreatorSchematuXML.ShowDialog();
-                nieaktualneParowania = kreatorSchematuXML.NieaktualneParowania;
+                nieaktualneParowaniaForm.ShowDialog();
+                nieaktualneParowania = nieaktualneParowaniaForm.NieaktualneParowania;
             }
             return nieaktualneParowania;
         }

@@ -71,14 +71,12 @@ namespace ShopService.BaseLinker
                 if (restApi.status == BaseLinkerRestStatusTypeEnum.SUCCESS.ToString())
                 {
                     var result = JsonService.DeserializeAnonymousType(response, def);
-                    var products = new Dictionary<int, string>();
-                    var id = result.sources;
                     // The response nests sources under a group key; this flattens every group into
                     // one id-to-name map. ToDictionary throws if the same source id appears under
                     // two groups, and that exception is logged and rethrown.
-                    products = ((Dictionary<string, Dictionary<int, string>>)id).ToList().Select(x => x.Value).ToList().SelectMany(x => x).ToDictionary(x => x.Key, y => y.Value);
+                    var sources = result.sources.ToList().Select(x => x.Value).ToList().SelectMany(x => x).ToDictionary(x => x.Key, y => y.Value);
                     Logger.GetInstance().Trace("getOrderSources - pobrano");
-                    return products;
+                    return sources;
                 }
                 else
                 {
@@ -113,9 +111,9 @@ namespace ShopService.BaseLinker
                 if (restApi.status == BaseLinkerRestStatusTypeEnum.SUCCESS.ToString())
                 {
                     var result = JsonService.DeserializeAnonymousType(response, def);
-                    var products = result.extra_fields;
+                    var extraFields = result.extra_fields;
                     Logger.GetInstance().Trace("getOrderExtraFields - pobrano");
-                    return products;
+                    return extraFields;
                 }
                 else
                 {
@@ -158,9 +156,9 @@ namespace ShopService.BaseLinker
                 if (restApi.status == BaseLinkerRestStatusTypeEnum.SUCCESS.ToString())
                 {
                     var result = JsonService.DeserializeAnonymousType(response, def);
-                    var products = result.payments;
+                    var payments = result.payments;
                     Logger.GetInstance().Trace("getOrderPaymentsHistory - pobrano");
-                    return products;
+                    return payments;
                 }
                 else
                 {
@@ -246,9 +244,9 @@ namespace ShopService.BaseLinker
                 if (restApi.status == BaseLinkerRestStatusTypeEnum.SUCCESS.ToString())
                 {
                     var result = JsonService.DeserializeAnonymousType(response, def);
-                    var products = result.packages;
+                    var packages = result.packages;
                     Logger.GetInstance().Trace("getOrderPackages - pobrano");
-                    return products;
+                    return packages;
                 }
                 else
                 {

@@ -63,9 +63,7 @@ namespace ShopService.BaseLinker
                         klientAPI.Dokumenty.UtworzNowaSesje();
                         var doc = klientAPI.Dokumenty.OtworzDokument(listPrzewozowy.ESL_ZamErpID, 0);
 
-                        // Both sides are cast to int, so the setting and the enum are compared by
-                        // value.
-                        if ((int)settings.ZamKonfDodatPoleListPrzewozowy == (int)PoleListPrzewozowyErpEnum._2_15)//dodatkowa wartość 
+                        if (settings.ZamKonfDodatPoleListPrzewozowy == PoleListPrzewozowyErpEnum.Atrybut)//dodatkowa wartość 
                         {
                             if (string.IsNullOrEmpty(settings.ListPrzewNrListuAtrybut))
                             {
@@ -79,7 +77,7 @@ namespace ShopService.BaseLinker
                                 .Wartosc((package.courier_package_nr != null) ? package.courier_package_nr : "")
                                 .Zapisz();
                         }
-                        else if (PoleListPrzewozowyErpEnum._3 == settings.ZamKonfDodatPoleListPrzewozowy) //pole z panela transportowego
+                        else if (PoleListPrzewozowyErpEnum.PoleListu == settings.ZamKonfDodatPoleListPrzewozowy) //pole z panela transportowego
                         {
                             doc.UstawNrListuPrzewozowego(package.courier_package_nr);
                         }
@@ -439,7 +437,7 @@ namespace ShopService.BaseLinker
                     var id = JsonService.DeserializeAnonymousType(json, tempClass).category_id;
                     // The id returned by the shop is stored on the group, so later calls include
                     // it as category_id.
-                    grupa.GrupaShopId = (int)id;
+                    grupa.GrupaShopId = id;
                     Logger.GetInstance().Trace($"addInventoryCategory - dodano kategorię {id}");
                 }
                 else

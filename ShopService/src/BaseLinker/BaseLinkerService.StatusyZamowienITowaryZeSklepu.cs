@@ -395,9 +395,9 @@ namespace ShopService.BaseLinker
 					var stawkaVat = sparowaneStawkiVat.FirstOrDefault( x => x.ShopStawkaWartosc == produktShop.tax_rate );
 
 					// In Optima an unmatched shop VAT rate falls back to 23% with the
-					// ZaklapieWybraneStawki flag.
+					// Opodatkowana flag.
 					if( settings.ErpTyp == Utilities.ErpTypEnum.Optima && stawkaVat == null )
-						stawkaVat = new StawkaVatOptima() { ErpStawkaWartosc = defaultVatValue, ErpStawkaFlaga = (int)StawkaVatOptima.FlagaStawki.ZaklapieWybraneStawki };
+						stawkaVat = new StawkaVatOptima() { ErpStawkaWartosc = defaultVatValue, ErpStawkaFlaga = (int)StawkaVatOptima.FlagaStawki.Opodatkowana };
 
 
 					if( stawkaVat != null )
