@@ -345,7 +345,7 @@ namespace Integrator_eCommerce
             // Visibility is set before the loading check so the spin editor follows the selected
             // key while settings load as well. It is shown only for key 4. The cast expects an int
             // Key from the bound dictionary.
-            this.ZamKonfDodatListyPrzewZOstatnichXDniNum.Visible = (int)ZamKonfDodatDatyZamDoPrzesylaniaListowPrzewCB.SelectedValue == 4;
+            this.ZamKonfDodatListyPrzewZOstatnichXDniNum.Visible = (int)ZamKonfDodatDatyZamDoPrzesylaniaListowPrzewCB.SelectedValue == (int)Models.DatyAktualizacjiStatusowZamowien.OstatnieX;
 
             if (this.ladowanieDanych) return;
 

@@ -40,7 +40,7 @@ namespace Integrator_eCommerce
                 var result = shopClient.ShopService.PobierzStatusyZamowienia();
                 // Id 0 always heads the list as the "no rule" choice, so a stored setting of 0
                 // selects it. The entry is added only on success.
-                result.Insert(0, new StatusZamowienia(0, "Brak (nie stosuj reguły)"));
+                result.Insert(0, new StatusZamowienia((int)StatusyZamowienia.Brak, "Brak (nie stosuj reguły)"));
                 return result;
             }
             catch (Exception ex)
@@ -183,7 +183,7 @@ namespace Integrator_eCommerce
         {
             // Visibility is set before the loading check, so the day count also shows or hides
             // when the stored value is applied during loading. It is shown only for key 4.
-            StatusyAktualizacjaZOstatnichXDniNum.Visible = (int)StatusyAktualizacjaDatyZamowieniaCB.SelectedValue == 4;
+            StatusyAktualizacjaZOstatnichXDniNum.Visible = (int)StatusyAktualizacjaDatyZamowieniaCB.SelectedValue == (int)DatyAktualizacjiStatusowZamowien.OstatnieX;
             if (ladowanieDanych) return;
 
             Settings.GetInstance().StatusyAktualizacjaDatyZamowienia = (int)StatusyAktualizacjaDatyZamowieniaCB.SelectedValue;

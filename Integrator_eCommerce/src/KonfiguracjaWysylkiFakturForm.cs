@@ -119,7 +119,7 @@ namespace Integrator_eCommerce
             int dataZlozenia = (int)WysylkaFakturDatyZlozeniaZamowieniaCB.SelectedValue;
             // Visibility is updated even during loading, so the limit-date picker matches the
             // saved choice. Only value 4 shows it.
-            WysylkaFakturDataGranicznaDTP.Visible = (dataZlozenia == 4) ? true : false;
+            WysylkaFakturDataGranicznaDTP.Visible = (dataZlozenia == (int)WysylkaFakturDatyZlozeniaZamowieniaEnum.OdOkreslonejDaty) ? true : false;
 
             if (ladowanieDanych) return;
             Settings.GetInstance().WysylkaFakturDatyZlozeniaZamowienia = dataZlozenia;

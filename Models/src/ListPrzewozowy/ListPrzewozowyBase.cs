@@ -34,16 +34,16 @@ namespace Models.ListPrzewozowy
                 DateTime? dateTime = null;
                 Settings settings = Settings.GetInstance();
 
-                if (settings.ZamKonfDodatDatyZamDoPrzesylaniaListowPrzew != 0)
+                if (settings.ZamKonfDodatDatyZamDoPrzesylaniaListowPrzew != (int)DatyAktualizacjiStatusowZamowien.Wszystkie)
                 {
                     dateTime = DateTime.Now;
-                    if (settings.ZamKonfDodatDatyZamDoPrzesylaniaListowPrzew == 1)
+                    if (settings.ZamKonfDodatDatyZamDoPrzesylaniaListowPrzew == (int)DatyAktualizacjiStatusowZamowien.Dzisiejsze)
                         dateTime = dateTime.Value.AddDays(-1);
-                    else if (settings.ZamKonfDodatDatyZamDoPrzesylaniaListowPrzew == 2)
+                    else if (settings.ZamKonfDodatDatyZamDoPrzesylaniaListowPrzew == (int)DatyAktualizacjiStatusowZamowien.Tygodniowe)
                         dateTime = dateTime.Value.AddDays(-7);
-                    else if (settings.ZamKonfDodatDatyZamDoPrzesylaniaListowPrzew == 3)
+                    else if (settings.ZamKonfDodatDatyZamDoPrzesylaniaListowPrzew == (int)DatyAktualizacjiStatusowZamowien.Miesieczne)
                         dateTime = dateTime.Value.AddMonths(-1);
-                    else if (settings.ZamKonfDodatDatyZamDoPrzesylaniaListowPrzew == 4)
+                    else if (settings.ZamKonfDodatDatyZamDoPrzesylaniaListowPrzew == (int)DatyAktualizacjiStatusowZamowien.OstatnieX)
                         dateTime = dateTime.Value.AddDays(-settings.ZamKonfDodatListyPrzewZOstatnichXDni);
                 }
 

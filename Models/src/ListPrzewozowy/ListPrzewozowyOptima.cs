@@ -137,9 +137,9 @@ namespace Models.ListPrzewozowy
                 // Chooses the document that holds the waybill. If no linked document is found,
                 // TrNID is null and the inner join on TraNag below drops the order.
                 if (settings.KonfZamowieniaTypTworzonegoDok == Models.Enums.TypTworzonegoDokEnum.RO)
-                    sb.AppendLine($"case when 1={(int)settings.ZamKonfDodatDokPrzechowujacyNrListu} then (select top 1 TrN_TrNId from {dbName}.cdn.powiazania(ESZ_ErpID,308) where TrN_TypDokumentu=302) else TrN_TrNID end TrNID");//RO
+                    sb.AppendLine($"case when {(int)TypTworzonegoDokEnum.FA}={(int)settings.ZamKonfDodatDokPrzechowujacyNrListu} then (select top 1 TrN_TrNId from {dbName}.cdn.powiazania(ESZ_ErpID,308) where TrN_TypDokumentu=302) else TrN_TrNID end TrNID");//RO
                 else
-                    sb.AppendLine($"case when 0={(int)settings.ZamKonfDodatDokPrzechowujacyNrListu} then (select top 1 TrN_TrNId from {dbName}.cdn.powiazania(ESZ_ErpID,302) where TrN_TypDokumentu=308) else TrN_TrNID end TrNID");//WZ
+                    sb.AppendLine($"case when {(int)TypTworzonegoDokEnum.RO}={(int)settings.ZamKonfDodatDokPrzechowujacyNrListu} then (select top 1 TrN_TrNId from {dbName}.cdn.powiazania(ESZ_ErpID,302) where TrN_TypDokumentu=308) else TrN_TrNID end TrNID");//WZ
 
                 sb.AppendLine($",ESZ_ErpID [ESL_ZamErpID],ESZ_ShopID [ESL_ZamShopID]");
 

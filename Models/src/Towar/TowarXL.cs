@@ -379,7 +379,7 @@ namespace Models.Towar
                 // Typ 0 puts NazwaWBazie straight into the select as a column expression, so it
                 // must name a TwrKarty column. Any other type looks up the attribute value using
                 // the pairing field's Id as the attribute class id.
-                if (openSettings.SerwisPoleErpParowaniaTowarow.Typ == 0) stringBuilder.AppendLine($@",{openSettings.SerwisPoleErpParowaniaTowarow.NazwaWBazie}[Kod]");
+                if (openSettings.SerwisPoleErpParowaniaTowarow.Typ == (int)TypPolaParowaniaEnum.TwrKartoteka) stringBuilder.AppendLine($@",{openSettings.SerwisPoleErpParowaniaTowarow.NazwaWBazie}[Kod]");
                 else stringBuilder.AppendLine($@",(select top 1 Atr_Wartosc from cdn.Atrybuty where Atr_AtkId={openSettings.SerwisPoleErpParowaniaTowarow.Id} and Atr_ObiNumer=Twr_GIDNumer)[Kod]");
                 stringBuilder.AppendLine(@"from " + mssqlBazaDanych + @".cdn.TwrKarty");
                 stringBuilder.AppendLine(@"left join " + mssqlBazaDanych + @".norbeza.CtiECommerceSynchroTowary on EST_ErpID=Twr_GIDNumer");

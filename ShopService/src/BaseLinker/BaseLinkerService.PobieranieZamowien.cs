@@ -273,13 +273,13 @@ namespace ShopService.BaseLinker
                         {
                             if (settings.ErpTyp == ErpTypEnum.OPTIMA)
                             {
-                                export = 10;
+                                export = (int)KontrahenciTypTworzonegoKntEnum.OdbZagrPrywatnyOssIoss;
                                 rodzajTransakcji = export;
                             }
                             else if (settings.ErpTyp == ErpTypEnum.SUBIEKT)
                             {
-                                export = 2;
-                                rodzajTransakcji = 26;
+                                export = (int)KontrahenciTypTworzonegoKntEnum.Odbiorca_WDT;
+                                rodzajTransakcji = (int)KontrahenciRodzajTransakcji.WDT_krajowyERP;
                                 kontrahentWSTO = true;
                             }
                             oss = true;
@@ -709,7 +709,7 @@ namespace ShopService.BaseLinker
                         order.order_source = orderSourcesDic[int.Parse(order.order_source_id)];
 
                         klientAPI.Dokumenty.UtworzNowaSesje();
-                        BaseDokumentBuilder rezerwacja = klientAPI.Dokumenty.TypPrzetwarzanegoDokumentu((DokXlTyp)1)
+                        BaseDokumentBuilder rezerwacja = klientAPI.Dokumenty.TypPrzetwarzanegoDokumentu(DokXlTyp.Zamowienie)
                             .DodajNowyDokument(settings.ErpTyp == ErpTypEnum.OPTIMA ? dokTyp : 6)
                             .UstawKontrahenta(kntId.Value);
 
