@@ -52,7 +52,6 @@ namespace Integrator_eCommerce
                 // The flag stays set, so closing the window keeps the stored list.
                 return;
             }
-            List<StatusAtrybut> statusMagazynList = new List<StatusAtrybut>();
             // A missing list is created here so the add and remove steps below always have one to
             // work on.
             if (s.KonfZamowieniaStatusAtrybutList == null) s.KonfZamowieniaStatusAtrybutList = new List<StatusAtrybut>();

@@ -46,7 +46,6 @@ namespace Integrator_eCommerce
                 // The flag stays set, so closing the window keeps the stored list.
                 return;
             }
-            List<StatusMagazyn> statusMagazynList = new List<StatusMagazyn>();
             // A missing list is created so the add and remove steps below always have one to work
             // on.
             if (s.KonfZamowieniaStatusMagazynList == null) s.KonfZamowieniaStatusMagazynList = new List<StatusMagazyn>();

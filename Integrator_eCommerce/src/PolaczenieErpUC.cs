@@ -174,8 +174,7 @@ namespace Integrator_eCommerce
                 throw;
             }
 
-            List<string> dataBases = sqlDatabases.OrderBy((x) => x).ToList();
-            return dataBases;
+            return sqlDatabases.OrderBy((x) => x).ToList();
         }
 
         private async void mssqlBazaKonfiguracyjnaCB_PopupOpened(object sender, EventArgs e)

@@ -85,7 +85,7 @@ namespace Integrator_eCommerce
                 Settings.GetInstance().SaveSettings(Program.SciezkaDoUstawien);
                 // The upload runs on the thread pool. Its exception resurfaces at the await and is
                 // shown on the UI thread.
-                bool result = await Task.Run(() => PrzesylanieTowarow());
+                await Task.Run(() => PrzesylanieTowarow());
             }
             catch (Exception ex)
             {
@@ -192,7 +192,7 @@ namespace Integrator_eCommerce
             try
             {
                 Settings.GetInstance().SaveSettings(Program.SciezkaDoUstawien);
-                bool result = await Task.Run(() => PrzesylanieCen());
+                await Task.Run(() => PrzesylanieCen());
             }
             catch (Exception ex)
             {
@@ -227,7 +227,7 @@ namespace Integrator_eCommerce
             try
             {
                 Settings.GetInstance().SaveSettings(Program.SciezkaDoUstawien);
-                bool result = await Task.Run(() => PrzesylanieStanowMagazynowych());
+                await Task.Run(() => PrzesylanieStanowMagazynowych());
             }
             catch (Exception ex)
             {
@@ -293,7 +293,7 @@ namespace Integrator_eCommerce
                     var apiKlient = new ApiKlient.KlientAPI(apiDaneDoLogowania);
                     apiKlient.Test();
                 }
-                bool result = await Task.Run(() => PobierzTowary());
+                await Task.Run(() => PobierzTowary());
             }
             catch (Exception ex)
             {

@@ -166,7 +166,7 @@ namespace Integrator_eCommerce
 
                 // A value above zero selects one order by id. Zero means all orders matching the
                 // settings. The decimal spinner value is cast to int.
-                bool result = await Task.Run(() => PobieranieZamowien(IdKonkretnegoZamowieniaNum.Value > 0 ? (int?)IdKonkretnegoZamowieniaNum.Value : (int?)null));
+                await Task.Run(() => PobieranieZamowien(IdKonkretnegoZamowieniaNum.Value > 0 ? (int?)IdKonkretnegoZamowieniaNum.Value : (int?)null));
             }
             catch (Exception ex)
             {
@@ -506,7 +506,7 @@ namespace Integrator_eCommerce
 
                 // The id rule is the same as for downloading: above zero means one order, zero
                 // means all.
-                bool result = await Task.Run(() => AktualizujStatusyZamowien(IdKonkretnegoZamowieniaNum.Value > 0 ? (int?)IdKonkretnegoZamowieniaNum.Value : (int?)null));
+                await Task.Run(() => AktualizujStatusyZamowien(IdKonkretnegoZamowieniaNum.Value > 0 ? (int?)IdKonkretnegoZamowieniaNum.Value : (int?)null));
             }
             catch (Exception ex)
             {
@@ -571,7 +571,7 @@ namespace Integrator_eCommerce
                     apiKlient.Test();
                 }
 
-                bool result = await Task.Run(() => PrzeslijFaktury());
+                await Task.Run(() => PrzeslijFaktury());
             }
             catch (Exception ex)
             {
@@ -720,7 +720,7 @@ namespace Integrator_eCommerce
                     return;
                 }
 
-                bool result = await Task.Run(() => PrzeslijZamowienia());
+                await Task.Run(() => PrzeslijZamowienia());
             }
             catch (Exception ex)
             {
@@ -784,7 +784,7 @@ namespace Integrator_eCommerce
             {
                 Settings.GetInstance().SaveSettings(Program.SciezkaDoUstawien);
                 Settings settings = Settings.GetInstance();
-                bool result = await Task.Run(() => PrzeslijNrListowPrzewozowy());
+                await Task.Run(() => PrzeslijNrListowPrzewozowy());
             }
             catch (Exception ex)
             {
@@ -846,7 +846,7 @@ namespace Integrator_eCommerce
                 Settings.GetInstance().SaveSettings(Program.SciezkaDoUstawien);
 
                 Settings settings = Settings.GetInstance();               
-                bool result = await Task.Run(() => PobierzNrListowPrzewozowy());
+                await Task.Run(() => PobierzNrListowPrzewozowy());
             }
             catch (Exception ex)
             {

@@ -236,7 +236,7 @@ namespace Integrator_eCommerce
 
             try
             {
-                bool result = await Task.Run(() => parujTowary(SerwisParujWariantyChB.Checked));
+                await Task.Run(() => parujTowary(SerwisParujWariantyChB.Checked));
             }
             catch (Exception ex)
             {
@@ -265,7 +265,7 @@ namespace Integrator_eCommerce
 
             try
             {
-                bool result = await Task.Run(() => parujGrupyTowarowe());
+                await Task.Run(() => parujGrupyTowarowe());
             }
             catch (Exception ex)
             {

@@ -335,9 +335,7 @@ namespace ShopService.BaseLinker
 				var inventory = inventories.First();
 				var response = getInventoryWarehouses(inventory.inventory_id);
 				var magazyn = ModelsService.GetInstance().Magazyn;
-				var listMagazyn = response.Select(x => magazyn.UtworzObiektMagazyn(x.warehouse_id, x.name, x.name)).ToList();
-
-				return listMagazyn;
+				return response.Select(x => magazyn.UtworzObiektMagazyn(x.warehouse_id, x.name, x.name)).ToList();
 			}
 			catch (Exception ex)
 			{
@@ -367,8 +365,7 @@ namespace ShopService.BaseLinker
 				var cena = ModelsService.GetInstance().Cena;
 
 				// The platform's price group currency is passed as the third argument.
-				var listCeny = response.Select(x => cena.UtworzObiektCena(x.price_group_id, x.name, x.currency)).ToList();
-				return listCeny;
+				return response.Select(x => cena.UtworzObiektCena(x.price_group_id, x.name, x.currency)).ToList();
 
 			}
 			catch (Exception ex)
@@ -420,8 +417,7 @@ namespace ShopService.BaseLinker
 
 			var settings = Settings.GetInstance();
 
-			var result = settings.KontrahenciTworzenieNazwyPodmiotu.UtworzKodNazwe(data, TworzeniePodmiotNazwaZapytanie);
-			return result;
+			return settings.KontrahenciTworzenieNazwyPodmiotu.UtworzKodNazwe(data, TworzeniePodmiotNazwaZapytanie);
 		}
 
 		/// <summary>
@@ -438,8 +434,7 @@ namespace ShopService.BaseLinker
 
 			var settings = Settings.GetInstance();
 
-			var result = settings.KontrahenciTworzenieNazwyOdbiorcy.UtworzKodNazwe(data, TworzenieOdbiorcaNazwaZapytanie);
-			return result;
+			return settings.KontrahenciTworzenieNazwyOdbiorcy.UtworzKodNazwe(data, TworzenieOdbiorcaNazwaZapytanie);
 		}
 
 		private string utworzKodKontrahenta(Order order)
@@ -453,8 +448,7 @@ namespace ShopService.BaseLinker
 
 			var settings = Settings.GetInstance();
 
-			var result = settings.KontrahenciTworzenieKoduKontrahenta.UtworzKodNazwe(data, TworzenieKntKodZapytanie);
-			return result;
+			return settings.KontrahenciTworzenieKoduKontrahenta.UtworzKodNazwe(data, TworzenieKntKodZapytanie);
 		}
 
 		private string utworzNazweFormyPlatnosci(Order order)
@@ -467,8 +461,7 @@ namespace ShopService.BaseLinker
 
 			var settings = Settings.GetInstance();
 
-			var result = settings.ZamowieniaTworzenieNazwyFormyPlatnosci.UtworzKodNazwe(data, TworzenieFormaPlatnosciNazwaZapytanie);
-			return result;
+			return settings.ZamowieniaTworzenieNazwyFormyPlatnosci.UtworzKodNazwe(data, TworzenieFormaPlatnosciNazwaZapytanie);
 
 		}
 
@@ -480,8 +473,7 @@ namespace ShopService.BaseLinker
 
 			var settings = Settings.GetInstance();
 
-			var result = settings.ZamowieniaTworzenieKoduUslugiDostawy.UtworzKodNazwe(data, TworzenieUslugaDostawyKodZapytanie);
-			return result;
+			return settings.ZamowieniaTworzenieKoduUslugiDostawy.UtworzKodNazwe(data, TworzenieUslugaDostawyKodZapytanie);
 		}
 
 		private string utworzSymbolDokumentu(Order order)

@@ -102,8 +102,7 @@ namespace ShopService.BaseLinker
                 Models.ModelsService modelService = Models.ModelsService.GetInstance();
                 InventoryResponse katalog = inventoryList.First();
                 List<Category> grupyShopList = getInventoryCategories(katalog.inventory_id);
-                List<TwrGrupaBase> grupaList = grupyShopList.Select(x => modelService.TwrGrupa.UtworzObiektTwrGrupy(x.category_id, x.parent_id, x.name, x.name)).ToList();
-                return grupaList;
+                return grupyShopList.Select(x => modelService.TwrGrupa.UtworzObiektTwrGrupy(x.category_id, x.parent_id, x.name, x.name)).ToList();
             }
             catch (Exception ex)
             {

@@ -493,8 +493,7 @@ namespace ShopService.BaseLinker
                         };
                         // The form has to be opened on the UI thread. The delegate runs there, and
                         // its object result is cast back to the list of ids.
-                        var o = MainThreadDelegate.InvokeParam(funkcja, nieaktualneParowaniaList);
-                        idTowaroduDoRozparowaniaPoZwerfyfikowaniu = (List<int>)o;
+                        idTowaroduDoRozparowaniaPoZwerfyfikowaniu = (List<int>)MainThreadDelegate.InvokeParam(funkcja, nieaktualneParowaniaList);
                     }
                     else
                     {
@@ -596,9 +595,8 @@ namespace ShopService.BaseLinker
         /// Shows the stale-pairings form as a modal dialog and returns the ids the user chose. The
         /// result is whatever the form exposes after closing, which may be null.
         /// </summary>
-        private List<int> otworzListeNieaktualnychParowan(List<TowarBase> nieaktualneParowaniaListTemp)
+        private List<int> otworzListeNieaktualnychParowan(List<TowarBase> nieaktualneParowaniaList)
         {
-            List<TowarBase> nieaktualneParowaniaList = nieaktualneParowaniaListTemp;
             List<int> nieaktualneParowania = null;
 
             using (NieaktualneParowaniaTowarowForm nieaktualneParowaniaForm = new NieaktualneParowaniaTowarowForm(nieaktualneParowaniaList))

@@ -276,9 +276,7 @@ namespace ShopService.BaseLinker
 
                 var extraFields = getOrderExtraFields();
 
-                var result = extraFields.Select(x => new PoleDodatkowe(x.extra_field_id, x.name)).ToList();
-
-                return result;
+                return extraFields.Select(x => new PoleDodatkowe(x.extra_field_id, x.name)).ToList();
             }
             catch (Exception ee)
             {

@@ -286,9 +286,7 @@ namespace ShopService.BaseLinker
 				walidacjaTokenaApi();
 
 				List<Status> statusList = getOrderStatusList();
-				var statusSklepList = statusList.Select( x => new StatusZamowienia( x.id, x.name ) ).ToList();
-
-				return statusSklepList;
+				return statusList.Select( x => new StatusZamowienia( x.id, x.name ) ).ToList();
 			}
 			catch( Exception ex )
 			{
