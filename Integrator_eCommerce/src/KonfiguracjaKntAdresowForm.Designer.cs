@@ -77,7 +77,7 @@ namespace Integrator_eCommerce
             this.KntAdresZgodnyNazwaChB.Size = new System.Drawing.Size(53, 18);
             this.KntAdresZgodnyNazwaChB.TabIndex = 1;
             this.KntAdresZgodnyNazwaChB.Text = "Nazwa";
-            this.KntAdresZgodnyNazwaChB.CheckStateChanged += new System.EventHandler(this.KntAdresZgodnyNazwa1ChB_CheckStateChanged);
+            this.KntAdresZgodnyNazwaChB.CheckStateChanged += new System.EventHandler(this.KntAdresZgodnyNazwaChB_CheckStateChanged);
             // 
             // KntAdresZgodnaKodPocztowyChB
             // 

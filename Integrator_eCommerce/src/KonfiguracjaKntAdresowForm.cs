@@ -49,10 +49,7 @@ namespace Integrator_eCommerce
         {
             Models.Settings.GetInstance().KntAdresZgodnaUlica = KntAdresZgodnaUlicaChB.Checked;
         }
-        /// <summary>
-        /// The designer wires this handler by this exact name.
-        /// </summary>
-        private void KntAdresZgodnyNazwa1ChB_CheckStateChanged(object sender, EventArgs e)
+        private void KntAdresZgodnyNazwaChB_CheckStateChanged(object sender, EventArgs e)
         {
             Models.Settings.GetInstance().KntAdresZgodnyNazwa = KntAdresZgodnyNazwaChB.Checked;
         }

@@ -85,9 +85,9 @@ namespace Integrator_eCommerce
                 }
 
             }
-            catch (Exception a)
+            catch (Exception ex)
             {
-                MessageBox.Show("Wystąpił błąd " + a.Message);
+                MessageBox.Show("Wystąpił błąd " + ex.Message);
             }
         }
 
@@ -105,9 +105,9 @@ namespace Integrator_eCommerce
                 }
 
             }
-            catch (Exception a)
+            catch (Exception ex)
             {
-                MessageBox.Show("Wystąpił błąd " + a.Message);
+                MessageBox.Show("Wystąpił błąd " + ex.Message);
             }
         }
 
@@ -163,10 +163,10 @@ namespace Integrator_eCommerce
                     atrybutyCB.SelectedIndex = -1;
                 }
             }
-            catch (Exception a)
+            catch (Exception ex)
             {
-                a.ErrorLog();
-                MessageBox.Show("Wystąpił błąd " + a.Message);
+                ex.ErrorLog();
+                MessageBox.Show("Wystąpił błąd " + ex.Message);
             }
             finally
             {
@@ -209,10 +209,10 @@ namespace Integrator_eCommerce
 
 
             }
-            catch (Exception a)
+            catch (Exception ex)
             {
-                a.ErrorLog();
-                MessageBox.Show("Wystąpił błąd " + a.Message);
+                ex.ErrorLog();
+                MessageBox.Show("Wystąpił błąd " + ex.Message);
             }
 
         }
@@ -243,10 +243,10 @@ namespace Integrator_eCommerce
                 KonfZdjeciaAtrybutyRGV.Rows.Remove(KonfZdjeciaAtrybutyRGV.SelectedRows[0]);
                 KonfZdjeciaAtrybutyRGV.DataSource =  reorderAtrybuty();
             }
-            catch (Exception a)
+            catch (Exception ex)
             {
-                a.ErrorLog();
-                MessageBox.Show("Wystąpił błąd " + a.Message);
+                ex.ErrorLog();
+                MessageBox.Show("Wystąpił błąd " + ex.Message);
             }
         }
 
@@ -271,10 +271,10 @@ namespace Integrator_eCommerce
                 KonfZdjeciaAtrybutyRGV.Rows[index - 1].IsSelected = true;
                 KonfZdjeciaAtrybutyRGV.Rows[index - 1].IsCurrent = true;
             }
-            catch (Exception a)
+            catch (Exception ex)
             {
-                a.ErrorLog();
-                MessageBox.Show("Wystąpił błąd " + a.Message);
+                ex.ErrorLog();
+                MessageBox.Show("Wystąpił błąd " + ex.Message);
             }
         }
 
@@ -298,10 +298,10 @@ namespace Integrator_eCommerce
                 KonfZdjeciaAtrybutyRGV.Rows[index + 1].IsSelected = true;
                 KonfZdjeciaAtrybutyRGV.Rows[index + 1].IsCurrent = true;
             }
-            catch (Exception a)
+            catch (Exception ex)
             {
-                a.ErrorLog();
-                MessageBox.Show("Wystąpił błąd " + a.Message);
+                ex.ErrorLog();
+                MessageBox.Show("Wystąpił błąd " + ex.Message);
             }
         }
 
@@ -328,10 +328,10 @@ namespace Integrator_eCommerce
                     form.ShowDialog();
                 }
             }
-            catch (Exception a)
+            catch (Exception ex)
             {
-                a.ErrorLog();
-                MessageBox.Show("Wystąpił błąd " + a.Message);
+                ex.ErrorLog();
+                MessageBox.Show("Wystąpił błąd " + ex.Message);
             }
         }
 
@@ -358,10 +358,10 @@ namespace Integrator_eCommerce
                 {
                     client.ShopService.GenerowanieFolderowZdjec(towar);
                 }
-                catch (Exception b)
+                catch (Exception ex)
                 {
                     iloscBledow++;
-                    Logger.GetInstance().Error($"generowanieKatalogow - błąd tworzenia folderu dla towaru {towar.Kod}. " + b.Message);
+                    Logger.GetInstance().Error($"generowanieKatalogow - błąd tworzenia folderu dla towaru {towar.Kod}. " + ex.Message);
                 }
             });
             return iloscBledow;
@@ -380,10 +380,10 @@ namespace Integrator_eCommerce
                 if (iloscBledow > 0) MessageBox.Show($"Nie udało się utworzyć {iloscBledow} katalogów.");
                 else MessageBox.Show("Zakończono generowanie katalogów.");
             }
-            catch (Exception a)
+            catch (Exception ex)
             {
-                a.ErrorLog();
-                MessageBox.Show("Wystąpił błąd " + a.Message);
+                ex.ErrorLog();
+                MessageBox.Show("Wystąpił błąd " + ex.Message);
             }
             finally
             {

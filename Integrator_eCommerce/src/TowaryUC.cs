@@ -133,7 +133,7 @@ namespace Integrator_eCommerce
                 TowaryPrzesylanieAtrybutowChB.Checked = settings.TowaryPrzesylanieAtrybutow;
 
                 // The attribute filter flag is set before the exact-value flag, so its handler has
-                // already enabled the exact-value checkbox when 106 raises its own handler.
+                // already enabled the exact-value checkbox when the next line raises its own handler.
                 TowaryPrzesFiltrAtrybutuChB.Checked = settings.TowaryPrzesFiltrAtrybutu;
                 TowaryPrzesFiltrAtrybutuUwzglWartoscChB.Checked = settings.TowaryPrzesFiltrAtrybutuUwzglWartosc;
                 TowaryPrzesFiltrAtrybutulWartoscTxtBox.Text = settings.TowaryPrzesFiltrAtrybutulWartosc;

@@ -597,11 +597,11 @@ namespace ShopService.BaseLinker
                 {
                     try
                     {
-                        CreatePackage odb = new CreatePackage(listPrzewozzowy);
+                        CreatePackage createPackage = new CreatePackage(listPrzewozzowy);
 
                         // A null reply means the package was not created, so the sync row is left
                         // untouched and the shipment is sent again next time.
-                        if (createPackageManual(odb) == null)
+                        if (createPackageManual(createPackage) == null)
                         {
                             DodajWydarzenieBledu();
                             logger.Info($"Nie udało się przesłać listu przewozowego zamówienia ERP TrnId={listPrzewozzowy.ESL_ZamErpID}");

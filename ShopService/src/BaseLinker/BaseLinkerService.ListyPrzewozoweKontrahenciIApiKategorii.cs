@@ -351,10 +351,10 @@ namespace ShopService.BaseLinker
 
                 if (apiResult.status == BaseLinkerRestStatusTypeEnum.SUCCESS.ToString())
                 {
-                    dynamic cat = JsonService.DeserializeAnonymousType(json, tempClass).inventories;
-                    Logger.GetInstance().Trace($"getInventories - pobrano {JsonService.SerializeObject(cat)}");
+                    dynamic inventories = JsonService.DeserializeAnonymousType(json, tempClass).inventories;
+                    Logger.GetInstance().Trace($"getInventories - pobrano {JsonService.SerializeObject(inventories)}");
 
-                    return cat;
+                    return inventories;
                 }
                 Logger.GetInstance().Error($"getInventories - wystąpił błąd {apiResult.error_message} ({apiResult.error_code})");
                 return new List<InventoryResponse>();

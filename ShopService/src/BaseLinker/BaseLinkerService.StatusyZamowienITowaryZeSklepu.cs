@@ -558,9 +558,9 @@ namespace ShopService.BaseLinker
 				{
 					break;
 				}
-				Dictionary<int, Product> ta = getInventoryProductsData( inventory_id, productIdsList );
+				Dictionary<int, Product> productsPage = getInventoryProductsData( inventory_id, productIdsList );
 
-				ta.ToList().ForEach( x => productsDictionary.Add( x.Key, x.Value ) );
+				productsPage.ToList().ForEach( x => productsDictionary.Add( x.Key, x.Value ) );
 				page++;
 			}
 			return productsDictionary;
