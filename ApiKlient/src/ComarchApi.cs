@@ -83,7 +83,7 @@ namespace ApiKlient
             // The document is always built in the buffer (UstawBufor(true) below). When the caller
             // asked for a non-buffered document, this saved flag triggers a second session at the
             // end that reopens the saved document and applies the requested state.
-            bool tmp = dokNag.CzyBufor; // zapisuje informację, czy dokument był wystawiany w buforze. Jeśli nie zmienia stan dokumentu na zatwierdzony
+            bool czyBufor = dokNag.CzyBufor; // zapisuje informację, czy dokument był wystawiany w buforze. Jeśli nie zmienia stan dokumentu na zatwierdzony
 
             //Rozpoczęcie kalienta api
             try
@@ -399,7 +399,7 @@ namespace ApiKlient
             // A failure in this last step leaves the document saved in the buffer with its Id
             // already set in dokNag. UtworzDokument then throws, so the caller gets no result even
             // though the document exists.
-            if (!tmp)  // Jeśli dokument był robiony nie z bufora to zmieniam status dokumentu na zatwierdzony dokumnet wystawiony bez bufora nie trafia do raportu z ewidencji sprzedaży
+            if (!czyBufor)  // Jeśli dokument był robiony nie z bufora to zmieniam status dokumentu na zatwierdzony dokumnet wystawiony bez bufora nie trafia do raportu z ewidencji sprzedaży
             {
                 try
                 {

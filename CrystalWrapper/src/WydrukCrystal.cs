@@ -253,7 +253,7 @@ namespace CrystalWrapper
             return attributes;
         }
 
-        private static CrystalDecisions.Shared.DbConnectionAttributes PrepareAttributes2(string server, string user, string password, string database, bool integratedSecurity)
+        private static CrystalDecisions.Shared.DbConnectionAttributes PrepareConnectionAttributes(string server, string user, string password, string database, bool integratedSecurity)
         {
             var options = PrepareAttributes(server, user, password, database, integratedSecurity);
             var attributes = new CrystalDecisions.Shared.DbConnectionAttributes();
@@ -320,7 +320,7 @@ namespace CrystalWrapper
             connectionInfo.DatabaseName = database;
             connectionInfo.Type = CrystalDecisions.Shared.ConnectionInfoType.SQL;
             connectionInfo.AllowCustomConnection = true;
-            connectionInfo.Attributes = PrepareAttributes2(server, user, password, database, integratedSecurity);
+            connectionInfo.Attributes = PrepareConnectionAttributes(server, user, password, database, integratedSecurity);
         }
 
         public static void ApplyReportConnectionsOld(CrystalDecisions.CrystalReports.Engine.ReportDocument report, string server, string user, string password, string database, bool integratedSecurity, Action<string> _log = null)
@@ -686,57 +686,57 @@ namespace CrystalWrapper
                         H = Convert.ToInt32(heightMM / 10.0 / 2.54 * 100);
                     }
 
-                    int Ld = 0;
-                    int Le = 0;
-                    int Lg = 0;
-                    int Lp = 0;
+                    int dolny = 0;
+                    int gorny = 0;
+                    int lewy = 0;
+                    int prawy = 0;
 
                     if (methodApply == 1)
                     {
-                        Ld = defaultsPrinter1.Margins.Bottom;
-                        Le = defaultsPrinter1.Margins.Top;
-                        Lg = defaultsPrinter1.Margins.Left;
-                        Lp = defaultsPrinter1.Margins.Right;
+                        dolny = defaultsPrinter1.Margins.Bottom;
+                        gorny = defaultsPrinter1.Margins.Top;
+                        lewy = defaultsPrinter1.Margins.Left;
+                        prawy = defaultsPrinter1.Margins.Right;
                     }
                     else
                     {
-                        Ld = report.PrintOptions.PageMargins.bottomMargin;
-                        Le = report.PrintOptions.PageMargins.topMargin;
-                        Lg = report.PrintOptions.PageMargins.leftMargin;
-                        Lp = report.PrintOptions.PageMargins.rightMargin;
+                        dolny = report.PrintOptions.PageMargins.bottomMargin;
+                        gorny = report.PrintOptions.PageMargins.topMargin;
+                        lewy = report.PrintOptions.PageMargins.leftMargin;
+                        prawy = report.PrintOptions.PageMargins.rightMargin;
                     }
 
                     if (marginesGorny > -1)
                     {
                         setMargin = true;
-                        Le = marginesGorny;
+                        gorny = marginesGorny;
                     }
                     if (marginesDolny > -1)
                     {
                         setMargin = true;
-                        Ld = marginesDolny;
+                        dolny = marginesDolny;
                     }
                     if (marginesLewy > -1)
                     {
                         setMargin = true;
-                        Lg = marginesLewy;
+                        lewy = marginesLewy;
                     }
                     if (marginesPrawy > -1)
                     {
                         setMargin = true;
-                        Lp = marginesPrawy;
+                        prawy = marginesPrawy;
                     }
 
                     if (setMargin)
                     {
                         if (methodApply == 1)
                         {
-                            defaultsPrinter2.Margins = new Margins(Lg, Lp, Le, Ld);
-                            defaultsPrinter1.Margins = new Margins(Lg, Lp, Le, Ld);
+                            defaultsPrinter2.Margins = new Margins(lewy, prawy, gorny, dolny);
+                            defaultsPrinter1.Margins = new Margins(lewy, prawy, gorny, dolny);
                         }
                         else
                         {
-                            report.PrintOptions.ApplyPageMargins(new CrystalDecisions.Shared.PageMargins(Lg, Le, Lp, Ld));
+                            report.PrintOptions.ApplyPageMargins(new CrystalDecisions.Shared.PageMargins(lewy, gorny, prawy, dolny));
                             report.PrintOptions.CopyTo(settingsPrinter1, defaultsPrinter1);
                         }
                     }
@@ -823,7 +823,7 @@ namespace CrystalWrapper
             int metoda = rs.LoadSettingInt("Metoda", 0);
 
             bool sukces1 = false;
-            bool sukces2 = false;
+            bool bladDrugiejProby = false;
 
             bool retry = false;
             Dictionary<int, long> resultData = new Dictionary<int, long>();
@@ -874,12 +874,12 @@ namespace CrystalWrapper
                 }
                 catch (Exception ex)
                 {
-                    sukces2 = true;
+                    bladDrugiejProby = true;
                     messages += $"Próba metodą {metoda}: {ex.Message}\r\n{ex.StackTrace}\r\n";
                 }
             }
 
-            if (retry && sukces2)
+            if (retry && bladDrugiejProby)
                 throw new Exception(messages);
 
             var setting = resultData.OrderBy(o => o.Value).First().Key;

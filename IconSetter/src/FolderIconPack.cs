@@ -16,11 +16,11 @@ namespace IconSetter
         public FolderIconPack(string dir) 
         {
             Icons = new Dictionary<IconType, Image>();
-            IEnumerable<IconType> iictp = Enum.GetValues(typeof(IconType)).Cast<IconType>();
+            IEnumerable<IconType> iconTypes = Enum.GetValues(typeof(IconType)).Cast<IconType>();
             var files = Directory.GetFiles(dir);
             // Longer enum names are tried first; the result does not depend on this order, since
             // each kind is matched by whole file name.
-            foreach (var icotype in iictp.OrderByDescending(o=> o.ToString().Length))
+            foreach (var icotype in iconTypes.OrderByDescending(o=> o.ToString().Length))
             {
                 try
                 {

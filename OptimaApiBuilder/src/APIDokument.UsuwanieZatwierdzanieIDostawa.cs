@@ -15,12 +15,12 @@ namespace OptimaApiBuilder
                 // The pending session state is saved before the delete, so earlier changes are not
                 // lost with it.
                 base.ZapiszSesje();
-                var gt = Sesja.CreateObject("CDN.DokumentyHaMag", null);
+                var dokumenty = Sesja.CreateObject("CDN.DokumentyHaMag", null);
                 if (Dokument != null && Dokument.ID != null && Dokument.ID != 0)
                 {
                     // Deletes by the id of the document held in the session, so the delete is
                     // skipped when that object has no id or an id of 0.
-                    gt.Delete("trn_trnid=" + Dokument.ID);
+                    dokumenty.Delete("trn_trnid=" + Dokument.ID);
                     base.ZapiszSesje();
                 }
             }
@@ -29,8 +29,8 @@ namespace OptimaApiBuilder
                 // An explicit id does not depend on the current document, so a fresh session is
                 // opened instead of reusing the current one.
                 base.UtworzNowaSesje();
-                var gt = Sesja.CreateObject("CDN.DokumentyHaMag", null);
-                gt.Delete("trn_trnid=" + DokId);
+                var dokumenty = Sesja.CreateObject("CDN.DokumentyHaMag", null);
+                dokumenty.Delete("trn_trnid=" + DokId);
                 base.ZapiszSesje();
             }
             return this;
@@ -44,10 +44,10 @@ namespace OptimaApiBuilder
                 throw new Exception("Do anulowania wymagane jest podanie Id dokumentu.");
             }
             base.UtworzNowaSesje();
-            var hm = Sesja.CreateObject("CDN.DokumentyHaMag", null);
+            var dokumenty = Sesja.CreateObject("CDN.DokumentyHaMag", null);
             // Loads the document by id into Dokument, so after cancelling the builder holds the
             // cancelled document.
-            Dokument = hm[$"TrN_TrNID = {DokId}"];
+            Dokument = dokumenty[$"TrN_TrNID = {DokId}"];
             // Cancelling means moving the document back to draft; the change only takes effect
             // after the session save below.
             Dokument.Bufor = -1;

@@ -525,10 +525,10 @@ namespace OptimaApiBuilder
             }
             catch (Exception) { }
 
-            var cgid = Sesja.CreateObject("CDN.CfgGrupy");
+            var cfgGrupy = Sesja.CreateObject("CDN.CfgGrupy");
             // The unit has to be defined in the configuration groups before it can be attached to
             // a product; otherwise adding it fails with an exception.
-            var jm = cgid["Gru_Typ = 32 and Gru_Nazwa = '" + EscapeSql(kod) + "'"];
+            var jm = cfgGrupy["Gru_Typ = 32 and Gru_Nazwa = '" + EscapeSql(kod) + "'"];
 
             if (jm == null) throw new Exception("W bazie Optimy nie ma zdefiniowanej jednostki wskazanej jednostki " + kod);
 

@@ -122,8 +122,8 @@ namespace OptimaWydrukiSerwer
             try
             {
                 var key = Registry.ClassesRoot;
-                var val1 = key.OpenSubKey("CDNBase.AdoSession\\CLSID").GetValue(null).ToString();
-                optimaDirectory = key.OpenSubKey("CLSID\\" + val1 + "\\InprocServer32").GetValue(null).ToString();
+                var clsid = key.OpenSubKey("CDNBase.AdoSession\\CLSID").GetValue(null).ToString();
+                optimaDirectory = key.OpenSubKey("CLSID\\" + clsid + "\\InprocServer32").GetValue(null).ToString();
                 optimaDirectory = optimaDirectory.Substring(0, optimaDirectory.Length - 12);
                 _log?.Invoke("Folder Optimy odczytany z rejestru: " + optimaDirectory);
             }
@@ -149,25 +149,25 @@ namespace OptimaWydrukiSerwer
 
             sesja = Login.CreateSession();
             var commonLogicDll = Path.Combine(_optimaDirectory, "Common.Logic.dll");
-            var asm3 = Assembly.LoadFrom(commonLogicDll);
-            var asm3_formatEksportu = asm3.GetType("Optima.Common.Logic.Wydruki.UrzadzenieWydrukuFormatEksportu");
-            var asm3_dvt = asm3.GetType("Optima.Common.Logic.DynamicParametersLanguage.DynamicVariableValueType");
-            var asm3_typKatalogu = asm3.GetType("Optima.Common.Logic.Wydruki.UrzadzenieWydrukuTypKataloguEksp");
-            var asm3_wydruk = asm3.GetType("Optima.Common.Logic.Wydruki.UrzadzenieWydrukuTyp");
-            dynamic wydrukCDN = Activator.CreateInstance(asm3.GetType("Optima.Common.Logic.Wydruki.Wydruk"), new object[] { dane.WydrukStandardowy, dane.WydrukID });
+            var commonLogic = Assembly.LoadFrom(commonLogicDll);
+            var typFormatuEksportu = commonLogic.GetType("Optima.Common.Logic.Wydruki.UrzadzenieWydrukuFormatEksportu");
+            var typWartosciZmiennej = commonLogic.GetType("Optima.Common.Logic.DynamicParametersLanguage.DynamicVariableValueType");
+            var typKataloguEksp = commonLogic.GetType("Optima.Common.Logic.Wydruki.UrzadzenieWydrukuTypKataloguEksp");
+            var typUrzadzeniaWydruku = commonLogic.GetType("Optima.Common.Logic.Wydruki.UrzadzenieWydrukuTyp");
+            dynamic wydrukCDN = Activator.CreateInstance(commonLogic.GetType("Optima.Common.Logic.Wydruki.Wydruk"), new object[] { dane.WydrukStandardowy, dane.WydrukID });
             wydrukCDN.FiltrAplikacji = dane.FiltrAplikacji;
             if (dane.IloscKopii.HasValue)
                 wydrukCDN.IloscKopii = dane.IloscKopii.Value;
 
-            dynamic TypKataloguPodany = asm3_typKatalogu.GetField("Podany").GetValue(null);
-            dynamic PDF = asm3_formatEksportu.GetField("PortableDocFormat").GetValue(null);
-            dynamic TypPlikuEksp = asm3_wydruk.GetField("PlikEksp").GetValue(null);
+            dynamic TypKataloguPodany = typKataloguEksp.GetField("Podany").GetValue(null);
+            dynamic PDF = typFormatuEksportu.GetField("PortableDocFormat").GetValue(null);
+            dynamic TypPlikuEksp = typUrzadzeniaWydruku.GetField("PlikEksp").GetValue(null);
 
             dynamic zmienneDynamiczne = null;
             if ((dane.ZmienneDynamiczne != null) && dane.ZmienneDynamiczne.Any())
             {
-                var asm3_dv = asm3.GetType("Optima.Common.Logic.DynamicParametersLanguage.DynamicVariable");
-                var dictionaryType = typeof(Dictionary<,>).MakeGenericType(typeof(string), asm3_dv);
+                var typZmiennejDynamicznej = commonLogic.GetType("Optima.Common.Logic.DynamicParametersLanguage.DynamicVariable");
+                var dictionaryType = typeof(Dictionary<,>).MakeGenericType(typeof(string), typZmiennejDynamicznej);
                 dynamic zmienneDynDict = Activator.CreateInstance(dictionaryType);
                 foreach (var item in dane.ZmienneDynamiczne)
                 {
@@ -198,12 +198,12 @@ namespace OptimaWydrukiSerwer
                         typ = "None";
                     }
 
-                    dynamic dd = asm3_dvt.GetField(typ).GetValue(null);
+                    dynamic typWartosci = typWartosciZmiennej.GetField(typ).GetValue(null);
 
-                    dynamic zmiennaDynamiczna = Activator.CreateInstance(asm3_dv);
+                    dynamic zmiennaDynamiczna = Activator.CreateInstance(typZmiennejDynamicznej);
                     zmiennaDynamiczna.Name = item.Key;
                     zmiennaDynamiczna.Value = item.Value;
-                    zmiennaDynamiczna.ValueType = dd;
+                    zmiennaDynamiczna.ValueType = typWartosci;
                     zmienneDynDict.Add(item.Key, zmiennaDynamiczna);
                 }
                 zmienneDynamiczne = zmienneDynDict;
@@ -217,15 +217,15 @@ namespace OptimaWydrukiSerwer
                 if (!Directory.Exists(dane.OutputPath))
                     Directory.CreateDirectory(dane.OutputPath);
 
-                dynamic wydrukParametryPlikuEksp = Activator.CreateInstance(asm3.GetType("Optima.Common.Logic.Wydruki.UrzadzenieWydrukuParametryPlikuEksp"));
+                dynamic wydrukParametryPlikuEksp = Activator.CreateInstance(commonLogic.GetType("Optima.Common.Logic.Wydruki.UrzadzenieWydrukuParametryPlikuEksp"));
                 wydrukParametryPlikuEksp.Format = PDF;
                 wydrukParametryPlikuEksp.TypKatalogu = TypKataloguPodany;
                 wydrukParametryPlikuEksp.Katalog = dane.OutputPath;
 
-                dynamic wydrukParametry = Activator.CreateInstance(asm3.GetType("Optima.Common.Logic.Wydruki.UrzadzenieWydrukuParametry"));
+                dynamic wydrukParametry = Activator.CreateInstance(commonLogic.GetType("Optima.Common.Logic.Wydruki.UrzadzenieWydrukuParametry"));
                 wydrukParametry.ParametryPlikuEksp = wydrukParametryPlikuEksp;
 
-                dynamic wydrukUstawienia = Activator.CreateInstance(asm3.GetType("Optima.Common.Logic.Wydruki.UrzadzenieWydruku"));
+                dynamic wydrukUstawienia = Activator.CreateInstance(commonLogic.GetType("Optima.Common.Logic.Wydruki.UrzadzenieWydruku"));
                 wydrukUstawienia.TypUrzadzenia = TypPlikuEksp;
                 wydrukUstawienia.ParametryUrzadzenia = wydrukParametry;
 

@@ -75,16 +75,16 @@ namespace TelerikWrapper
         }
         public static List<GridViewRowInfo> MySelectedRows(this RadGridView grid, string wyborColumn = "Wybierz")
         {
-            List<GridViewRowInfo> IDS = new List<GridViewRowInfo>();
+            List<GridViewRowInfo> rows = new List<GridViewRowInfo>();
 
             if (!grid.Columns.Contains(wyborColumn))
-                return IDS;
+                return rows;
 
             foreach (GridViewRowInfo row in grid.ChildRows)
             {
-                IDS.AddRange(GetSelectedRows(row, wyborColumn));
+                rows.AddRange(GetSelectedRows(row, wyborColumn));
             }
-            return IDS;
+            return rows;
         }
         /// <summary>
         /// Walks group rows down to data rows; a data row counts when its checkbox cell converts to
@@ -92,7 +92,7 @@ namespace TelerikWrapper
         /// </summary>
         private static List<GridViewRowInfo> GetSelectedRows(this GridViewRowInfo row, string wyborColumn)
         {
-            List<GridViewRowInfo> IDS = new List<GridViewRowInfo>();
+            List<GridViewRowInfo> rows = new List<GridViewRowInfo>();
             if (row is GridViewGroupRowInfo)
             {
                 GridViewGroupRowInfo childRow = row as GridViewGroupRowInfo;
@@ -101,16 +101,16 @@ namespace TelerikWrapper
                 {
                     foreach (GridViewRowInfo row2 in childRow.ChildRows)
                     {
-                        IDS.AddRange(GetSelectedRows(row2, wyborColumn));
+                        rows.AddRange(GetSelectedRows(row2, wyborColumn));
                     }
                 }
             }
             else
             {
                 if (Convert.ToBoolean(row.Cells[wyborColumn].Value))
-                    IDS.Add(row);
+                    rows.Add(row);
             }
-            return IDS;
+            return rows;
         }
         /// <summary>
         /// Collects ids of every data row reachable through expanded groups; no checkbox column is

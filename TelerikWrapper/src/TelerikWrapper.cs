@@ -146,9 +146,9 @@ namespace TelerikWrapper
 		/// </summary>
 		public static PictureBox MakeValidator(Control parentControl, string errorMessage, Image icon)
 		{
-			// create is true when an existing validator was reused; nothing new is built in that
+			// reused is true when an existing validator was reused; nothing new is built in that
 			// case.
-			bool create = false;
+			bool reused = false;
 			PictureBox validator = null;
 			// If Tag already holds something that is not a PictureBox, it is overwritten by the
 			// new validator.
@@ -156,7 +156,7 @@ namespace TelerikWrapper
 			{
 				if (parentControl.Tag is PictureBox)
 				{
-					create = true;
+					reused = true;
 					validator = parentControl.Tag as PictureBox;
 					if (!string.IsNullOrEmpty(errorMessage))
 					{
@@ -170,7 +170,7 @@ namespace TelerikWrapper
 					}
 				}
 			}
-			if (!create)
+			if (!reused)
 			{
 				validator = new System.Windows.Forms.PictureBox();
 				validator.Dock = System.Windows.Forms.DockStyle.Right;
@@ -779,9 +779,9 @@ namespace TelerikWrapper
 
 				// Going one level above the temp folder (typically AppData\Local\Temp) places the
 				// layout folder beside it, e.g. ...\Local\ProgramLayout for "Program".
-				string folderAppdata = Path.GetTempPath();
-				string folderRoaming = Path.GetFullPath(Path.Combine(folderAppdata, ".."));
-				string customFolder = Path.Combine(folderRoaming, ProgramName);
+				string folderTemp = Path.GetTempPath();
+				string folderLocal = Path.GetFullPath(Path.Combine(folderTemp, ".."));
+				string customFolder = Path.Combine(folderLocal, ProgramName);
 				if (!Directory.Exists(customFolder)) Directory.CreateDirectory(customFolder);
 				return customFolder;
 			}

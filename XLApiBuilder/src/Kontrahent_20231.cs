@@ -476,9 +476,9 @@ namespace XLApiBuilder
             {
                 // The appended text goes straight onto the stored street. Calling this twice adds
                 // the value twice, because the new-record duplicate check does not apply here.
-                var cmd = "update cdn.kntkarty set Knt_Ulica=Knt_Ulica+'/'+@NrLokalu " + filtrWhere;
+                var cmd = "update cdn.kntkarty set Knt_Ulica=Knt_Ulica+'/'+@NrDomu " + filtrWhere;
                 var param = new Dictionary<string, object>();
-                param.Add("NrLokalu", value);
+                param.Add("NrDomu", value);
                 param = SqlHelper.PolaczSlownikiPrametrow(param, this.paramDic);
 
                 SqlHelper.WykonajZapytanie(ConnString, cmd, param);

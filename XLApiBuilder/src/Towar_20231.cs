@@ -426,14 +426,14 @@ namespace XLApiBuilder
             {
                  // A subquery that resolves the product GID number from the code filter, so group
                  // updates also work when only the code is known.
-                 var im = $"(select top 1 Twr_GIDNumer from cdn.TwrKarty " + filtrWhere + ")"; 
+                 var twrNumerZapytanie = $"(select top 1 Twr_GIDNumer from cdn.TwrKarty " + filtrWhere + ")"; 
                 var sql = "";
                 // Without a code, the filter is by GID number, so @Twr_GIDNumer from paramDic is
                 // used directly.
                 if (string.IsNullOrEmpty(this._TowarKodAPI))
                     sql = $"update cdn.TwrGrupy set TwG_GrONumer=@TwG_GrONumer where TwG_GIDNumer=@Twr_GIDNumer and TwG_GrONumer=(select top 1 TwG_GrONumer from cdn.TwrGrupy where TwG_GIDTyp=16 AND TwG_GIDNumer=@Twr_GIDNumer)";
                 else
-                 sql = $"update cdn.TwrGrupy set TwG_GrONumer=@TwG_GrONumer where TwG_GIDNumer=(" + im + ") and TwG_GrONumer=(select top 1 TwG_GrONumer from cdn.TwrGrupy where TwG_GIDTyp=16 AND TwG_GIDNumer=(" + im + "))";
+                 sql = $"update cdn.TwrGrupy set TwG_GrONumer=@TwG_GrONumer where TwG_GIDNumer=(" + twrNumerZapytanie + ") and TwG_GrONumer=(select top 1 TwG_GrONumer from cdn.TwrGrupy where TwG_GIDTyp=16 AND TwG_GIDNumer=(" + twrNumerZapytanie + "))";
                 var parDic = new Dictionary<string, object>() { { "TwG_GrONumer", id.Value } };
                 parDic = SqlHelper.PolaczSlownikiPrametrow(parDic, paramDic);
                 SqlHelper.WykonajZapytanie(this.ConnString, sql, parDic);

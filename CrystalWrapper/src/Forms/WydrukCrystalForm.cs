@@ -52,20 +52,20 @@ namespace CrystalWrapper.Forms
 
     private void LoadTypDokumentu()
     {
-      var tmp = string.Empty;
+      var nazwaTypu = string.Empty;
 
       // An id absent from the dictionary, such as on a new printout, falls back to the first type
       // in dictionary order.
       if (_typyWydrukow.ContainsKey(_wydruk.TypDokumentuID))
-        tmp = _typyWydrukow[_wydruk.TypDokumentuID];
+        nazwaTypu = _typyWydrukow[_wydruk.TypDokumentuID];
       else
-        tmp = _typyWydrukow.First().Value;
+        nazwaTypu = _typyWydrukow.First().Value;
 
       //lista typów dokumentów
       comboTypDokumentu.DataSource = _typyWydrukow.Values.ToList();
       // Setting Text fires comboTypDokumentu_TextChanged, which writes the id and name back into
       // the printout.
-      comboTypDokumentu.Text = tmp;
+      comboTypDokumentu.Text = nazwaTypu;
 
       //ukrywanie jeżeli jest tylko 1 typ dokumentu w konfiguracji
       comboTypDokumentu.Visible = _typyWydrukow.Count > 1;
@@ -77,10 +77,10 @@ namespace CrystalWrapper.Forms
 
     private void LoadDataPliku()
     {
-      var tmp = string.Empty;
+      var opisDaty = string.Empty;
       if (_wydruk.DataPliku.HasValue)
-        tmp = "Data wgrania pliku:   " + _wydruk.DataPliku.Value.ToString("yyyy.MM.dd HH:mm:ss");
-      this.labelDataPliku.Text = tmp;
+        opisDaty = "Data wgrania pliku:   " + _wydruk.DataPliku.Value.ToString("yyyy.MM.dd HH:mm:ss");
+      this.labelDataPliku.Text = opisDaty;
     }
 
     private void textNazwaWydruku_TextChanged(object sender, EventArgs e)
@@ -112,9 +112,9 @@ namespace CrystalWrapper.Forms
         {
           // The menu item text is the display name and its Tag holds the macro text that
           // macroButton_Click copies to the clipboard.
-          RadMenuItem tmp = new RadMenuItem(macro.DisplayName, macro.Name);
-          tmp.Click += this.macroButton_Click;
-          radDropDownButton1.Items.Add(tmp);
+          RadMenuItem pozycjaMenu = new RadMenuItem(macro.DisplayName, macro.Name);
+          pozycjaMenu.Click += this.macroButton_Click;
+          radDropDownButton1.Items.Add(pozycjaMenu);
         }
       }
       catch (Exception ex)
@@ -240,16 +240,16 @@ namespace CrystalWrapper.Forms
       try
       {
         this._wydruk.SaveData(this._config);
-        Dictionary<string, string> tmpDict = null;
+        Dictionary<string, string> makraPodgladu = null;
 
         // Preview macros are optional; any failure leaves them null and the preview still runs.
         try
         {
-          tmpDict = this._config.GetPreviewMacros();
+          makraPodgladu = this._config.GetPreviewMacros();
         }
         catch { }
 
-        this._config.WykonajWydruk(this._wydruk.ID, TrybWydruku.PodgladWydruku, tmpDict);
+        this._config.WykonajWydruk(this._wydruk.ID, TrybWydruku.PodgladWydruku, makraPodgladu);
       }
       catch (Exception ex)
       {

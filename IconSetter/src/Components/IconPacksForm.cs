@@ -248,11 +248,11 @@ namespace IconSetter.Components
                         if (IconHelper.SaveMode == SaveMode.Folder)
                         {
                             var baseFolder = IconHelper.GetBaseIconPackDirectory();
-                            var newIconPackFolder = Path.Combine(baseFolder, dropDownPaczkaIkon.Text);
+                            var iconPackFolder = Path.Combine(baseFolder, dropDownPaczkaIkon.Text);
                             // Every file whose name without extension matches the icon is deleted
                             // first, so no older copy with a different extension remains. Files
                             // that cannot be deleted are skipped quietly.
-                            string[] Files = Directory.GetFiles(newIconPackFolder);
+                            string[] Files = Directory.GetFiles(iconPackFolder);
                             foreach (string file in Files)
                             {
                                 if (Path.GetFileNameWithoutExtension(file).ToUpper() == iconName)
@@ -270,7 +270,7 @@ namespace IconSetter.Components
                             // The picked file keeps its own extension. For example, "c:\a\x.JPG"
                             // for the Save icon is copied as "SAVE.JPG".
                             var newFileName = iconName + "." + extension.TrimStart('.');
-                            var newFileNameWithPath = Path.Combine(newIconPackFolder, newFileName);
+                            var newFileNameWithPath = Path.Combine(iconPackFolder, newFileName);
                             File.Copy(dlg.FileName, newFileNameWithPath, true);
                         }
                         else
@@ -321,21 +321,21 @@ namespace IconSetter.Components
                 if (iconType == IconType.Empty)
                     continue;
 
-                RenderButton(iconType, ref level, ref i);
+                RenderButton(iconType, ref i, ref level);
 
                 if (iconType == IconType.Documents)
                 {
-                    RenderButton(iconType, ref level, ref i, "PW");
-                    RenderButton(iconType, ref level, ref i, "", IconType.Add);
-                    RenderButton(iconType, ref level, ref i, "", IconType.Delete);
-                    RenderButton(iconType, ref level, ref i, "", IconType.Minus);
-                    RenderButton(iconType, ref level, ref i, "", IconType.Show);
+                    RenderButton(iconType, ref i, ref level, "PW");
+                    RenderButton(iconType, ref i, ref level, "", IconType.Add);
+                    RenderButton(iconType, ref i, ref level, "", IconType.Delete);
+                    RenderButton(iconType, ref i, ref level, "", IconType.Minus);
+                    RenderButton(iconType, ref i, ref level, "", IconType.Show);
                 }
 
                 if (iconType == IconType.Filter)
                 {
-                    RenderButton(iconType, ref level, ref i, "", IconType.Add);
-                    RenderButton(iconType, ref level, ref i, "", IconType.Plus);
+                    RenderButton(iconType, ref i, ref level, "", IconType.Add);
+                    RenderButton(iconType, ref i, ref level, "", IconType.Plus);
                 }
             }
         }
@@ -350,19 +350,19 @@ namespace IconSetter.Components
         private void RenderButton(IconType iconType, ref int i, ref int level, string text = "", IconType? iconType2 = null)
         {
             var h = 56;
-            var wc = 10;
+            var padding = 10;
             var fontSize = 14;
             // Small preview mode halves the height and padding, and reduces the text size from 14
             // to 8.
             if (radRadioButton2.IsChecked)
             {
                 h = h / 2;
-                wc = wc / 2;
+                padding = padding / 2;
                 fontSize = 8;
             }
 
             var w = 170;
-            var wci = 5;
+            var odstep = 5;
 
             var button = new RadIconButton();
             button.Width = w;
@@ -371,12 +371,12 @@ namespace IconSetter.Components
             if (string.IsNullOrEmpty(text))
                 button.Click += iconButton_Click;
             radScrollablePanel1.Controls.Add(button);
-            button.Padding = new Padding(wc, 0, wc, 0);
+            button.Padding = new Padding(padding, 0, padding, 0);
             button.ImageAlignment = ContentAlignment.MiddleLeft;
             button.TextAlignment = ContentAlignment.MiddleRight;
             button.TextImageRelation = TextImageRelation.ImageBeforeText;
-            button.Left = i * wci + i * w + wci;
-            button.Top = level * wci + level * h + wci;
+            button.Left = i * odstep + i * w + odstep;
+            button.Top = level * odstep + level * h + odstep;
             button.Text = iconType.ToString();
 
             lastTop = button.Top;
@@ -487,11 +487,11 @@ namespace IconSetter.Components
                 if (IconHelper.SaveMode == SaveMode.Folder)
                 {
                     var baseFolder = IconHelper.GetBaseIconPackDirectory();
-                    var newIconPackFolder = Path.Combine(baseFolder, dropDownPaczkaIkon.Text);
+                    var iconPackFolder = Path.Combine(baseFolder, dropDownPaczkaIkon.Text);
                     // The folder is emptied first, because Directory.Delete without the recursive
                     // flag fails on a folder that still has contents.
-                    clearFolder(newIconPackFolder);
-                    Directory.Delete(newIconPackFolder);
+                    clearFolder(iconPackFolder);
+                    Directory.Delete(iconPackFolder);
                 }
                 else
                 {
