@@ -124,7 +124,7 @@ namespace Dialogs {
 
 
 
-    private void RadButton1_Click(object sender, EventArgs e) {
+    private void buttonSave_Click(object sender, EventArgs e) {
       SelectedCodes = new List<string>();
       SelectedIDS = new List<int>();
       // Walks all rows, so ticked rows hidden by a filter are still returned.
@@ -152,7 +152,7 @@ namespace Dialogs {
       Close();
     }
 
-    private void radButton2_Click(object sender, EventArgs e) {
+    private void buttonCheckAll_Click(object sender, EventArgs e) {
       // ChildRows holds only rows passing the filter; hidden rows keep their state.
       foreach (GridViewRowInfo i in radGridView1.ChildRows) {
         i.Cells["Wybierz"].Value = checkAll;
@@ -292,7 +292,7 @@ namespace Dialogs {
       buttonCheckAll.Text = "Zaznacz wszystkie";
       buttonCheckAll.TextAlignment = ContentAlignment.MiddleRight;
       buttonCheckAll.TextImageRelation = TextImageRelation.ImageBeforeText;
-      buttonCheckAll.Click += radButton2_Click;
+      buttonCheckAll.Click += buttonCheckAll_Click;
 
       // buttonSave
       buttonSave.Dock = DockStyle.Right;
@@ -305,7 +305,7 @@ namespace Dialogs {
       buttonSave.Text = "Zapisz";
       buttonSave.TextAlignment = ContentAlignment.MiddleRight;
       buttonSave.TextImageRelation = TextImageRelation.ImageBeforeText;
-      buttonSave.Click += RadButton1_Click;
+      buttonSave.Click += buttonSave_Click;
 
       // buttonZamknij
       buttonZamknij.DialogResult = DialogResult.Cancel;

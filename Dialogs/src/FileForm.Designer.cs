@@ -107,7 +107,7 @@ namespace Dialogs
             this.printButton.Text = "Wydrukuj";
             this.printButton.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
             this.printButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.printButton.Click += new System.EventHandler(this.radButton2_Click);
+            this.printButton.Click += new System.EventHandler(this.printButton_Click);
             // 
             // downloadButton
             // 
@@ -121,7 +121,7 @@ namespace Dialogs
             this.downloadButton.Text = "Pobierz";
             this.downloadButton.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
             this.downloadButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.downloadButton.Click += new System.EventHandler(this.radButton1_Click_1);
+            this.downloadButton.Click += new System.EventHandler(this.downloadButton_Click);
             // 
             // buttonZamknij
             // 

@@ -380,7 +380,7 @@ namespace Dialogs
 
         private string _ext;
 
-        private void radButton1_Click_1(object sender, EventArgs e)
+        private void downloadButton_Click(object sender, EventArgs e)
         {
             try
             {
@@ -414,7 +414,7 @@ namespace Dialogs
             }
         }
 
-        private void radButton2_Click(object sender, EventArgs e)
+        private void printButton_Click(object sender, EventArgs e)
         {
             try
             {

@@ -791,7 +791,7 @@ namespace TelerikWrapper
 			}
 		}
 
-		private static void radGridView1_CreateRow(object sender, GridViewCreateRowEventArgs e)
+		private static void grid_CreateRow(object sender, GridViewCreateRowEventArgs e)
 		{
 			if (e.RowType == typeof(GridDataRowElement))
 			{
@@ -1012,10 +1012,10 @@ namespace TelerikWrapper
 		/// <param name="grid"></param>
 		public static void SetDateAutoSelectNextPart(RadGridView grid)
 		{
-			grid.CellEditorInitialized += radGridView1_CellEditorInitialized;
+			grid.CellEditorInitialized += grid_CellEditorInitialized;
 		}
 
-		private static void radGridView1_CellEditorInitialized(object sender, GridViewCellEventArgs e)
+		private static void grid_CellEditorInitialized(object sender, GridViewCellEventArgs e)
 		{
 			RadDateTimeEditor dateTimeEditor = e.ActiveEditor as RadDateTimeEditor;
 

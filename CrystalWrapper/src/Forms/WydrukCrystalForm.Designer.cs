@@ -215,7 +215,7 @@ namespace CrystalWrapper.Forms
       this.buttonPodglad.Text = "Podgląd";
       this.buttonPodglad.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
       this.buttonPodglad.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-      this.buttonPodglad.Click += new System.EventHandler(this.radButton4_Click);
+      this.buttonPodglad.Click += new System.EventHandler(this.buttonPodglad_Click);
       // 
       // buttonParametry
       // 
@@ -228,7 +228,7 @@ namespace CrystalWrapper.Forms
       this.buttonParametry.Text = "Ustal parametry wydruku";
       this.buttonParametry.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
       this.buttonParametry.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-      this.buttonParametry.Click += new System.EventHandler(this.radButton3_Click);
+      this.buttonParametry.Click += new System.EventHandler(this.buttonParametry_Click);
       // 
       // radDropDownButton1
       // 

@@ -212,7 +212,7 @@ namespace CrystalWrapper.Forms
       }
     }
 
-    private void radButton3_Click(object sender, EventArgs e)
+    private void buttonParametry_Click(object sender, EventArgs e)
     {
       try
       {
@@ -235,7 +235,7 @@ namespace CrystalWrapper.Forms
       }
     }
 
-    private void radButton4_Click(object sender, EventArgs e)
+    private void buttonPodglad_Click(object sender, EventArgs e)
     {
       try
       {

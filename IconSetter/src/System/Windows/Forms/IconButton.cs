@@ -27,10 +27,10 @@ namespace System.Windows.Forms
         public IconButton() : base()
         {
             // The image is scaled to the button size, so each resize rebuilds it.
-            this.Resize += new EventHandler(RadIconButton_Resize);
+            this.Resize += new EventHandler(IconButton_Resize);
         }
 
-        private void RadIconButton_Resize(object sender, EventArgs e)
+        private void IconButton_Resize(object sender, EventArgs e)
         {
             try
             {
