@@ -522,7 +522,6 @@ namespace ApiKlient
 
             try
             {
-                DokumentResult returnWynik;
                 using (KlientAPI klient = new KlientAPI(dane))
                 {
                     // The document is reopened with the caller's buffer flag, so saving it can
@@ -633,8 +632,7 @@ namespace ApiKlient
                         }
 
                     //Zapisanie dokumentu do bazy
-                    returnWynik = doc.ZapiszOtwartyDokument();
-                    return returnWynik;
+                    return doc.ZapiszOtwartyDokument();
                 }
             }
             catch (Exception EX)
@@ -672,7 +670,7 @@ namespace ApiKlient
 
                         // A missing ObiLp becomes 0, which targets the object itself rather than a
                         // position.
-                        var dodaj = klient.Atrybut.DodajAtrybut((int)atr.ObiTyp, (int)atr.ObiId, atr.ObiLp.GetValueOrDefault(), 0).Wartosc(atr.Wartosc).Kod(atr.Kod).Zapisz();
+                        klient.Atrybut.DodajAtrybut((int)atr.ObiTyp, (int)atr.ObiId, atr.ObiLp.GetValueOrDefault(), 0).Wartosc(atr.Wartosc).Kod(atr.Kod).Zapisz();
                     }
                 }
             }
@@ -694,7 +692,7 @@ namespace ApiKlient
             DokumentResult returnWynik = new DokumentResult();
             using (KlientAPI klient = new KlientAPI(dane))
             {
-                var dokument = klient.Dokumenty.TypPrzetwarzanegoDokumentu(typ.Value).UsunDokument(id, typ);
+                klient.Dokumenty.TypPrzetwarzanegoDokumentu(typ.Value).UsunDokument(id, typ);
 
                 // Only the id is echoed back. The full number is blank because the document is
                 // deleted.
@@ -717,7 +715,7 @@ namespace ApiKlient
             DokumentResult returnWynik = new DokumentResult();
             using (KlientAPI klient = new KlientAPI(dane))
             {
-                var dokument = klient.Dokumenty.TypPrzetwarzanegoDokumentu(typ.Value).AnulujDokument(id, typ);
+                klient.Dokumenty.TypPrzetwarzanegoDokumentu(typ.Value).AnulujDokument(id, typ);
 
                 returnWynik.TrN_ID = id.Value;
                 returnWynik.TrN_NumerPelny = "";
@@ -740,8 +738,7 @@ namespace ApiKlient
             {
                 using (KlientAPI klient = new KlientAPI(dane))
                 {
-                    DokumentResult returnWynik = klient.Dokumenty.PrzeksztalcDokument(id, typ, newDokMagId, newDokTypId);
-                    return returnWynik;
+                    return klient.Dokumenty.PrzeksztalcDokument(id, typ, newDokMagId, newDokTypId);
                 }
             }
            
@@ -1086,8 +1083,6 @@ namespace ApiKlient
         /// </summary>
         public KntAdresResult UtworzAdres(Knt kntNew)
         {
-            KntAdresResult odpowiedz = null;
-
             using (KlientAPI klient = new KlientAPI(dane))
             {
                 // Always adds a new address for the customer with acronym Kod. There is no lookup,
@@ -1109,9 +1104,7 @@ namespace ApiKlient
                       ;
 
 
-                odpowiedz = knt.Zapisz();
-
-                return odpowiedz;
+                return knt.Zapisz();
             }
         }
 

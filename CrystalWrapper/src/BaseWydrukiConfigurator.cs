@@ -181,8 +181,7 @@ FROM " + GetWydrukiTableName() + @"
 ORDER BY WW_TypDokumentuNazwa ASC, WW_Nazwa ASC
 ";
 
-            DataTable table = _db.GetTable(query);
-            return table;
+            return _db.GetTable(query);
         }
 
         /// <summary>

@@ -271,8 +271,6 @@ namespace CrystalWrapper
         {
             var rptClientDoc = report.ReportClientDocument;
 
-            var clientDoc = rptClientDoc;
-
             var task = System.Threading.Tasks.Task.Run(() => rptClientDoc.DatabaseController.LogonEx(server, database, user, password));
 
             if (!task.Wait(TimeSpan.FromSeconds(120)))
@@ -280,7 +278,7 @@ namespace CrystalWrapper
 
             CrystalDecisions.ReportAppServer.DataDefModel.ConnectionInfo newCrDBInfo = new CrystalDecisions.ReportAppServer.DataDefModel.ConnectionInfoClass();
             CrystalDecisions.ReportAppServer.DataDefModel.ConnectionInfo oldCDBInfo;
-            var connInfos = clientDoc.DatabaseController.GetConnectionInfos(null);
+            var connInfos = rptClientDoc.DatabaseController.GetConnectionInfos(null);
             for (int i = 0; i < connInfos.Count; i++)
             {
                 oldCDBInfo = connInfos[i];
@@ -289,7 +287,7 @@ namespace CrystalWrapper
                 newCrDBInfo.Attributes = PrepareAttributes(server, user, password, database, integratedSecurity);
                 newCrDBInfo.Kind = CrystalDecisions.ReportAppServer.DataDefModel.CrConnectionInfoKindEnum.crConnectionInfoKindSQL;
 
-                clientDoc.DatabaseController.ReplaceConnection(oldCDBInfo, newCrDBInfo, null, CrystalDecisions.ReportAppServer.DataDefModel.CrDBOptionsEnum.crDBOptionDoNotVerifyDB);
+                rptClientDoc.DatabaseController.ReplaceConnection(oldCDBInfo, newCrDBInfo, null, CrystalDecisions.ReportAppServer.DataDefModel.CrDBOptionsEnum.crDBOptionDoNotVerifyDB);
             }
             try
             {
@@ -822,7 +820,6 @@ namespace CrystalWrapper
             SimpleRegistryHelper rs = new SimpleRegistryHelper("PelnoRio", null);
             int metoda = rs.LoadSettingInt("Metoda", 0);
 
-            bool sukces1 = false;
             bool bladDrugiejProby = false;
 
             bool retry = false;
@@ -946,8 +943,6 @@ namespace CrystalWrapper
             {
                 if (printAdobe)
                 {
-                    var processNames = new List<string> { "AcroRd32" };
-
                     try
                     {
                         for (int i = 0; i < kopieNaDrukarke; i++)

@@ -279,7 +279,7 @@ namespace Dialogs
 
                 // Save the document in HTML format
                 object fileNameDest = tempFileNameDestination;
-                object format = (Microsoft.Office.Interop.Word.WdSaveFormat)WdSaveFormat.wdFormatHTML;
+                object format = WdSaveFormat.wdFormatHTML;
                 document.SaveAs(ref fileNameDest, ref format, ref missing, ref missing, ref missing, ref missing,
                     ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,
                     ref missing, ref missing);

@@ -115,8 +115,7 @@ namespace OptimaApiBuilder
         {
             dynamic kontrahenci = base.Sesja.CreateObject("CDN.Kontrahenci", null);
             // The id is an integer, so it goes into the filter unquoted without escaping.
-            dynamic val = kontrahenci[$"Knt_KntId={kntID}"];
-            return (object)val;
+            return kontrahenci[$"Knt_KntId={kntID}"];
         }
     }
 }

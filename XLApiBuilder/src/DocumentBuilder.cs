@@ -1152,8 +1152,6 @@ namespace XLApiBuilder
         /// </summary>
         private string NumerDokumentu()
         {
-            string numer = "";
-
             string TypDok = "";
             string Nr = "";
             string Rok = "";
@@ -1185,8 +1183,6 @@ namespace XLApiBuilder
         }
         private string ZnajdzNumerDokumentu(int id)
         {
-            string Nr = "";
-
             string qr = "";
 
             // Each kind reads its number from its own header table, with the id passed as the @id
@@ -1207,9 +1203,7 @@ where ZaN_GIDNumer = @id ";
             // Merges in the builder-wide parameters held in paramDic.
             param = SqlHelper.PolaczSlownikiPrametrow(param, paramDic);
 
-            Nr = SqlHelper.GetData(ConnString, "NumerDokumentu", qr, param).Item1;
-
-            return Nr;
+            return SqlHelper.GetData(ConnString, "NumerDokumentu", qr, param).Item1;
         }
         /// <summary>
         /// With no id, this discards the document open in this builder. With an id, it first opens

@@ -129,12 +129,12 @@ namespace XLApiBuilder
 			if (Pozycja is XLDokumentElemInfo_20231)
 			{
 				var pozycja = Pozycja as XLDokumentElemInfo_20231;
-				pozycja.Waluta = value.ToString();
+				pozycja.Waluta = value;
 			}
 			else if (Pozycja is XLDokumentZamElemInfo_20231)
 			{
 				var pozycja = Pozycja as XLDokumentZamElemInfo_20231;
-				pozycja.Waluta = value.ToString();
+				pozycja.Waluta = value;
 			}
 
 			return this;

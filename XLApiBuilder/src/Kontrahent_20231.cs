@@ -406,8 +406,7 @@ namespace XLApiBuilder
         /// </summary>
         private void UruchomienieZapytaniaModyfikacji(string parametr, object value)
         {
-            string tableSufix = "kntkarty";
-            var cmd1 = "update cdn." + tableSufix + " set " + parametr + "=@" + parametr + " " + filtrWhere;
+            var cmd1 = "update cdn.kntkarty set " + parametr + "=@" + parametr + " " + filtrWhere;
             var param = new Dictionary<string, object>();
             param.Add(parametr, value);
             param = SqlHelper.PolaczSlownikiPrametrow(param, this.paramDic);
@@ -566,7 +565,7 @@ namespace XLApiBuilder
                 {
                     // The base value is read through dynamic, so a value that cannot convert to
                     // string fails only at run time.
-                    ConnString = (((dynamic)base._ConnString));
+                    ConnString = base._ConnString;
                 }
 
             }
@@ -720,8 +719,7 @@ namespace XLApiBuilder
                 else throw new Exception("Błąd przekazanych informacji");
 
 
-                var result = new KontrahentResult() { Knt_Id = (int)id, Knt_Kod = kod };
-                return result;
+                return new KontrahentResult() { Knt_Id = (int)id, Knt_Kod = kod };
             }
             catch (Exception)
             {
@@ -737,24 +735,19 @@ namespace XLApiBuilder
         /// </summary>
         private string ZnajdzKontrahentaWgID(int id)
         {
-            string kod = "";
             string cmd = "select Knt_Akronim Kod from CDN.KntKarty where  Knt_GIDNumer = @KntId ";
             var param = new Dictionary<string, object>();
             param["KntId"] = id;
             param = SqlHelper.PolaczSlownikiPrametrow(param, this.paramDic);
-            kod = SqlHelper.GetData(ConnString, "KntKarty", cmd, param).Item1;
-
-            return kod;
+            return SqlHelper.GetData(ConnString, "KntKarty", cmd, param).Item1;
         }
         private int ZnajdzKontrahentaWgAkronim(string kod)
         {
-            int id = 0;
             string cmd = "select Knt_GIDNumer Id from CDN.KntKarty where  Knt_Akronim = @Knt_Akronim ";
             var param = new Dictionary<string, object>();
             param["Knt_Akronim"] = kod;
             param = SqlHelper.PolaczSlownikiPrametrow(param, this.paramDic);
-            id = SqlHelper.GetData(ConnString, "KntKarty", cmd, param).Item2;
-            return id;
+            return SqlHelper.GetData(ConnString, "KntKarty", cmd, param).Item2;
         }
 
         public override BaseKontrahentBuilder DokLiczonyOdBrutto(bool? czyBrutto)

@@ -476,7 +476,7 @@ namespace XLApiBuilder
             STOKCeny.Wartosc = wartosc.ToString().Replace(",", ".");
             STOKCeny.Wersja = this.APIWersja;
             // The return code is not checked. A failed price change does not throw here.
-            int ret = cdn_api.cdn_api.XLZmienCene(STOKCeny);
+            cdn_api.cdn_api.XLZmienCene(STOKCeny);
             return this;
         }
 

@@ -177,9 +177,7 @@ namespace CrystalWrapper.Forms
         var tmpPath = WindowsHelper.WindowsHelper.SelectFile("Wskaż plik raportu Crystal Reports", WindowsHelper.WindowsHelper.FileType.CrystalReports);
         // The report file is stored inside the printout as Base64 rather than as a path, so later
         // downloads do not need the source file.
-        var tmpBase64 = WindowsHelper.WindowsHelper.GetBase64(tmpPath);
-
-        this._wydruk.Base64 = tmpBase64;
+        this._wydruk.Base64 = WindowsHelper.WindowsHelper.GetBase64(tmpPath);
         this._wydruk.NazwaPliku = Path.GetFileName(tmpPath);
         this._wydruk.DataPliku = DateTime.Now;
 

@@ -53,16 +53,15 @@ namespace IconSetter.Components
 
             if (SetThemeName != null)
             {
-                var themeNames = telerikThemeNames;
                 // The handler is detached so that choosing the starting theme does not write it
                 // back through SetThemeName or reapply it.
                 dropDownTheme.TextChanged -= dropDownTheme_TextChanged;
-                dropDownTheme.Items.AddRange(themeNames);
+                dropDownTheme.Items.AddRange(telerikThemeNames);
 
                 // An unknown or missing theme name falls back to the first theme in the list. An
                 // empty list makes First throw.
-                if (!themeNames.Contains(ThemeName))
-                    dropDownTheme.Text = themeNames.First();
+                if (!telerikThemeNames.Contains(ThemeName))
+                    dropDownTheme.Text = telerikThemeNames.First();
                 else
                     dropDownTheme.Text = ThemeName;
 
@@ -215,7 +214,7 @@ namespace IconSetter.Components
                             }
                             else
                             {
-                                var newMsSqlPack = MsSqlIconPack.CreatePack(newPackName);
+                                MsSqlIconPack.CreatePack(newPackName);
 
                                 foreach (var icon in IconHelper.IconPack.Icons)
                                 {
@@ -442,7 +441,7 @@ namespace IconSetter.Components
                 }
                 else
                 {
-                    var newMsSqlPack = MsSqlIconPack.CreatePack(newPackName);
+                    MsSqlIconPack.CreatePack(newPackName);
                 }
 
                 dropDownPaczkaIkon.Text = newPackName;
