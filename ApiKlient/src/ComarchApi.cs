@@ -3,6 +3,7 @@ using ApiBuilder.Builders;
 using ApiBuilder.Exceptions;
 using ApiBuilder.Results;
 using ApiNORBEZA;
+using ApiNORBEZA.Slowniki;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -138,7 +139,7 @@ namespace ApiKlient
                     // For these three types the issue date and the receipt date are set a second
                     // time after the general date block. Each setter is called again with the same
                     // value, so the last call wins if the builder reacts to call order.
-                    if (dokNag.Typ == 308 || dokNag.Typ == 320 || dokNag.Typ == 2033)
+                    if (dokNag.Typ == (int)DokTyp.Opt_RO || dokNag.Typ == (int)DokTyp.Opt_FPF || dokNag.Typ == (int)DokTyp.XL_FS)
                     {
                         dok.UstawDateWystawienia(dokNag.DataWystawienia).UstawDateWplywu(dokNag.DataWplywu);
                     }
@@ -216,7 +217,7 @@ namespace ApiKlient
                                 {
                                     // Correction type 1 sends only the quantity: IloscKW and Cena
                                     // are cleared.
-                                    if (dokNag.TypKorekty == 1)
+                                    if (dokNag.TypKorekty == (int)KorektaTyp.ilościowa)
                                     {
                                         linia.IloscKW = null;
                                         linia.Cena = null;
@@ -225,7 +226,7 @@ namespace ApiKlient
                                     // Correction type 2 sends no quantity. A missing IloscKW falls
                                     // back to Cena, so a caller may pass the corrected value in
                                     // either field.
-                                    if (dokNag.TypKorekty == 2)
+                                    if (dokNag.TypKorekty == (int)KorektaTyp.wartościowa)
                                     {
                                         linia.Ilosc = null;
                                         linia.IloscKW = (linia.IloscKW) == null ? linia.Cena : linia.IloscKW;
@@ -427,7 +428,7 @@ namespace ApiKlient
             if (dokNag.Typ == 0) throw new Exception("Należy wskazać typ dokumentu.");
 
             // sprawdzanie magazynów dla dokumentów MM
-            if (dokNag.Typ == 312 || dokNag.Typ == 1603 || dokNag.Typ == 1604)
+            if (dokNag.Typ == (int)DokTyp.Opt_MM || dokNag.Typ == (int)DokTyp.XL_MMW || dokNag.Typ == (int)DokTyp.XL_MMP)
             {   // Jeśli magazyn źródłowy lub docelowy nie został uzupełniony to zwrócimy błąd
                 // && binds tighter than ||. Each warehouse counts as missing only when both its
                 // code and its id are empty, and either one missing fails the check. A null code
@@ -494,13 +495,13 @@ namespace ApiKlient
             if (dokNag.TypNazwa.Substring(0, 2) == "XL" && dokNag.TypKorekty > 0)
             {
                 // For XL, only these types are accepted as corrections when TypKorekty is set.
-                if (dokNag.Typ != 1497 &&
-                   dokNag.Typ != 1529 &&
-                   dokNag.Typ != 2009 &&
-                   dokNag.Typ != 2041 &&
-                   dokNag.Typ != 2042 &&
-                   dokNag.Typ != 2044 &&
-                   dokNag.Typ != 1625 &&
+                if (dokNag.Typ != (int)DokTyp.XL_PZK &&
+                   dokNag.Typ != (int)DokTyp.XL_FZK &&
+                   dokNag.Typ != (int)DokTyp.XL_WZK &&
+                   dokNag.Typ != (int)DokTyp.XL_FSK &&
+                   dokNag.Typ != (int)DokTyp.XL_PAK &&
+                   dokNag.Typ != (int)DokTyp.XL_FWK &&
+                   dokNag.Typ != (int)DokTyp.XL_PWK &&
                     dokNag.Typ != 2043)
                     throw new Exception("Wybrano korektę " + dokNag.TypKorektyNazwa + ", typ dokumentu " + dokNag.TypNazwa + " nie został rozpoznany jako koretka.");
                 // A correction cannot have the same type as the document it corrects.
@@ -783,9 +784,9 @@ namespace ApiKlient
                     throw new Exception("Błąd weryfikacji towaru po zapytaniu." + EXs.Message);
                 }
 
-                // A missing product type defaults to 1.
+                // A missing product type defaults to TwrTyp.Towar (1).
                 if (twrNew.Typ == null)
-                    twrNew.Typ = 1;
+                    twrNew.Typ = (int)TwrTyp.Towar;
 
                 BaseTowarBuilder towar = null;
 

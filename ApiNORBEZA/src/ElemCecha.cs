@@ -37,7 +37,7 @@ namespace ApiNORBEZA
         public string Wartosc { get; set; }
 
         [AttributeParam(false, false, false, false, "")]
-        public int? Format { get; set; } = 1;
+        public int? Format { get; set; } = (int)AtrFormat.Tekstowe;
 
         [AttributeParam(true, false, false, true, "")]
         public int Lp { get; set; } = -1;
@@ -49,9 +49,9 @@ namespace ApiNORBEZA
         public string FormatNazwa => ((AtrFormat)Format.Value).ToString().Replace("_", " ");
         
         /// <summary>
-        /// Format 4 marks a date value. A null Format gives false here.
+        /// Format 4 (AtrFormat.Data) marks a date value. A null Format gives false here.
         /// </summary>
-        public bool czyFormatData => Format.HasValue && Format.Value == 4;
+        public bool czyFormatData => Format.HasValue && Format.Value == (int)AtrFormat.Data;
 
         public ElemCecha()
         {
@@ -61,7 +61,7 @@ namespace ApiNORBEZA
         /// <summary>
         /// Format is passed as a non-nullable int, so an object built this way always has a Format.
         /// </summary>
-        public ElemCecha(string Kod, string Wartosc, int Format = 1, int Lp = -1)
+        public ElemCecha(string Kod, string Wartosc, int Format = (int)AtrFormat.Tekstowe, int Lp = -1)
         {
             this.Lp = Lp;
             this.Kod = Kod;

@@ -16,7 +16,7 @@ namespace ApiNORBEZA
         public string Kod { get; set; }
 
         [AttributeParam(true, false, false, false, "")]
-        public int? Typ { get; set; } = 1;
+        public int? Typ { get; set; } = (int)TwrTyp.Towar;
 
         public int Id { get; set; }
 
@@ -74,17 +74,17 @@ namespace ApiNORBEZA
         }
 
         /// <summary>
-        /// id must not be null, because .Value throws otherwise. A null typ falls back to 1, the
-        /// same as the parameterless default.
+        /// id must not be null, because .Value throws otherwise. A null typ falls back to
+        /// TwrTyp.Towar (1), the same as the parameterless default.
         /// </summary>
-        public Twr(string kod, int? id, string nazwa, string vat, string jm, int? typ = 1)
+        public Twr(string kod, int? id, string nazwa, string vat, string jm, int? typ = (int)TwrTyp.Towar)
         {
             Kod = kod;
             Id = id.Value;
             Nazwa = nazwa;
             Vat = vat;
             JM = jm;
-            Typ = typ == null ? 1 : typ.Value;
+            Typ = typ == null ? (int)TwrTyp.Towar : typ.Value;
         }
 
         private string DebuggerDisplay()
