@@ -74,7 +74,7 @@ namespace ErpApi.Tests
 
         private object Erp(string zapytanie, params object[] parametry) => Sql(baza, zapytanie, parametry);
 
-        /// <summary>As 013's tabs create it.</summary>
+        /// <summary>As the program's tabs create it.</summary>
         private static KlientAPI Klient()
         {
             var s = Settings.GetInstance();
