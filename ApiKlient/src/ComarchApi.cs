@@ -369,7 +369,7 @@ namespace ApiKlient
                 // Line attributes go through klient.Atrybut, which DodanieAtrybutu skips entirely
                 // when that service is null. ModyfikacjaDokumentu handles the null case instead,
                 // so each ERP gets them through one path only.
-                if (dokNag.dokElem.Exists(i => i.elemAtrybuty.Count > 0))
+                if (czyPozycjeArbut)
                 {
                     try // Próba dodania atrybutów podczas wystawiania dokumentu 
                     {

@@ -215,9 +215,10 @@ ALTER COLUMN {column} NVARCHAR({lengthString}) {nullableString}
                         continue;
                     if (threeWordCount >= 3)
                     {
-                        var closesString = part.TrimEnd(',').EndsWith("'");
+                        var value = part.TrimEnd(',');
+                        var closesString = value.EndsWith("'");
                         if (!innerString && part.StartsWith("'"))
-                            innerString = part.TrimEnd(',').Length < 2 || !closesString;
+                            innerString = value.Length < 2 || !closesString;
                         else if (innerString)
                             innerString = !closesString;
                         if (innerString)
