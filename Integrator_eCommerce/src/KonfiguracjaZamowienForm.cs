@@ -33,7 +33,6 @@ namespace Integrator_eCommerce
             // type cannot be changed before the lock rule below is known.
             typTworzonegoDokGB.Enabled = false;
             var pobieranieIlosci = System.Threading.Tasks.Task.Run(() => ModelsService.GetInstance().Zamowienie.IloscPobranychZamowienDoErp());
-            var iloscPobrana = true;
             try
             {
                 await pobieranieIlosci;
@@ -42,7 +41,6 @@ namespace Integrator_eCommerce
             {
                 ex.ErrorLog();
                 System.Windows.Forms.MessageBox.Show("Wystąpił błąd " + ex.Message);
-                iloscPobrana = false;
             }
 
             // If the stored type matches none of these values, no radio button is checked.
@@ -60,7 +58,7 @@ namespace Integrator_eCommerce
 
             // The document type can be changed only while no orders have been brought into the ERP
             // yet, or in test mode.
-            typTworzonegoDokGB.Enabled = settings.ErpTyp == Utilities.ErpTypEnum.Optima && iloscPobrana && (pobieranieIlosci.Result == 0 || settings.IsCtiTestMode());
+            typTworzonegoDokGB.Enabled = settings.ErpTyp == Utilities.ErpTypEnum.Optima && pobieranieIlosci.Status == System.Threading.Tasks.TaskStatus.RanToCompletion && (pobieranieIlosci.Result == 0 || settings.IsCtiTestMode());
 
             KonfZamowieniaUstawiajMagazynNaPodstawieStatusuZeSklepuChB.Checked = settings.KonfZamowieniaUstawiajMagazynNaPodstawieStatusuZeSklepu;
             KonfZamowieniaUstawiajCenePoczatkowaPozTakaJakNaZamowieniuChB.Checked = settings.KonfZamowieniaUstawiajCenePoczatkowaPozTakaJakNaZamowieniu;
