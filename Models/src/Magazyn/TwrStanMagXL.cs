@@ -49,7 +49,6 @@ namespace Models.Magazyn
 
                 foreach (var magId in listaMagazynyErpIds)
                 {
-                    if (!towaryErpIds.Any()) break;
                     int magShopId = sparowaneMagazyny.FirstOrDefault(x => x.ErpId == magId).ShopId;
 
                     var query = new StringBuilder();
@@ -63,7 +62,7 @@ namespace Models.Magazyn
                     // The left join keeps items that were never synced; their previous level
                     // becomes 0.
                     query.AppendLine($"left join norbeza.CtiECommerceSynchroStanyMag on ESM_TwrErpID=Twr_GIDNumer and ESM_MagShopID={magShopId}");
-                    query.AppendLine("where Twr_GIDNumer in (" + string.Join(",", towaryErpIds) + ")");
+                    query.AppendLine("where Twr_GIDNumer in (" + (towaryErpIds.Any() ? string.Join(",", towaryErpIds) : "NULL") + ")");
                     if (!string.IsNullOrEmpty(filtrKoduTowaru))
                         query.AppendLine("and Twr_Kod like @filtrKoduTowaru");
                     if (!string.IsNullOrEmpty(filtrNazwyTowaru))
