@@ -460,7 +460,6 @@ namespace ShopService.BaseLinker
                         }
 
                         //aktualizacja listy
-                        modelService.Zdjecie.UsunZdjeciaTowaruZTabeliiSynchronizacji(towar.ErpId);
                         zdjeciaDoWyslania.ForEach(zdjecie => zdjecie.AktualizujTabeleSynchronizacji());
 
                         DodajWydarzenieAktualizacji();
