@@ -94,6 +94,7 @@ namespace Integrator_eCommerce
             }
             catch (Exception ex)
             {
+                wczytywanieDanych = false;
                 MessageBox.Show("Wystąpił błąd " + ex.Message);
             }
         }
@@ -642,16 +643,16 @@ namespace Integrator_eCommerce
         {
             try
             {
-                Settings.GetInstance().WczytajKopieUstawienDB();
-
                 var odp = MessageBox.Show("Wczytanie kopii ustawień będzie się wiązało z restartem programu. Czy chcesz przeładować program w celu ich załadowania?", "", MessageBoxButtons.YesNo);
 
                 if (odp == DialogResult.Yes)
                 {
-                    // Order before restart: write the loaded values to the settings file, refresh
-                    // the database copy from them, then flag the form so the next start reloads
-                    // settings.
-                    Settings.GetInstance().SaveSettingsInFile(Program.SciezkaDoUstawien);
+                    // Order before restart: load the copy, write its values to the settings file
+                    // and the database (the next start takes the database's over the file's),
+                    // refresh the database copy from them, then flag the form so closing does not
+                    // save over them.
+                    Settings.GetInstance().WczytajKopieUstawienDB();
+                    Settings.GetInstance().SaveSettings(Program.SciezkaDoUstawien);
                     Settings.GetInstance().UtworzKopieUstawienDB();
                     primaryForm.ReloadSettings = true;
                     Application.Restart();

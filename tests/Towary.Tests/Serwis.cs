@@ -132,8 +132,26 @@ namespace Towary.Tests
             odpowiedzKomunikatu = DialogResult.No;
             Kliknij("przywrocUstawieniaZKopiiBtn");
 
-            Assert.Equal("ADMIN", Settings.GetInstance().ErpUser);
+            // Declining the restart keeps the settings in use.
+            Assert.Equal("INNY", Settings.GetInstance().ErpUser);
             Assert.Empty(bledy);
+        }
+
+        [Fact]
+        public void TrybSerwisowy_PoBledzieWczytaniaZakladki_NadalWymagaHasla()
+        {
+            // The service tab loads again while the ERP database is gone: the error is shown, and service mode still asks for the password.
+            s.MssqlBazaDanych = "BRAK";
+            var zegar = new System.Windows.Forms.Timer { Interval = 150 };
+            zegar.Tick += (o, e) => Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name.Contains("MessageBox") && x.Visible && x.DialogResult == DialogResult.None).ToList().ForEach(x => { komunikaty++; x.DialogResult = DialogResult.OK; });
+            zegar.Start();
+            typeof(SerwisUC).GetMethod("ladowanieUstawien", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Znajdz<SerwisUC>(okno, "serwisUC"), null);
+            Czekaj(600, () => komunikaty == 0);
+            zegar.Stop();
+            s.MssqlBazaDanych = baza;
+
+            Assert.Equal(1, komunikaty);
+            TrybSerwisowy();
         }
 
         [Fact]
