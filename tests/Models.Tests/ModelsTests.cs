@@ -57,6 +57,9 @@ namespace Models.Tests
                 cena.AktualizujTabeleSynchronizacji();
                 b.S.CenyAktualizacjaRoznicowa = true;
                 Assert.Empty(b.M.TwrCena.PobierzCenyTowarow());
+                // A second shop price paired with the same ERP price was never sent, so it still comes.
+                b.M.CenaSparowana.ZapiszListeSparowanychCen(new List<CenaSparowana> { new CenaSparowana { ErpId = 2, ShopId = 5 }, new CenaSparowana { ErpId = 2, ShopId = 6 } });
+                Assert.Equal(6, Assert.Single(b.M.TwrCena.PobierzCenyTowarow()).CenaShopId);
             }
         }
 
@@ -200,6 +203,23 @@ namespace Models.Tests
         {
             using (var b = new BazaErp(erp))
                 Assert.Equal(new[] { "A" }, b.M.Dokument.PobierzListeSeriiDokumentu(DokTypEnum.FA));
+        }
+
+        [Fact]
+        public void Xl_SerieIDokumentyPowiazaneWzIRw()
+        {
+            using (var b = new BazaErp("xl"))
+            {
+                // XL numbers WZ 2001 and RW 1616.
+                b.Wstaw("cdn.DokDefinicje", "Dok_GIDTyp", 2001, 1616);
+                b.Wstaw("cdn.Serie", "SER_Nazwa", "W", "R");
+                b.Wstaw("cdn.DokRelacje", "DoR_Id,DoR_MSTyp,DoR_MSNumer", 2, 272, 2, 3, 272, 3);
+                Assert.Equal(new[] { "W" }, b.M.Dokument.PobierzListeSeriiDokumentu(DokTypEnum.WZ));
+                Assert.Equal(new[] { "R" }, b.M.Dokument.PobierzListeSeriiDokumentu(DokTypEnum.RW));
+                // An RW issued for order 7 counts as an RW of that order.
+                b.Wstaw("cdn.TraNag", "TrN_GIDTyp,TrN_ZaNTyp,TrN_ZaNNumer,TrN_Stan", 1616, 960, 7, 3);
+                Assert.Equal((int)TypyDokumentowRozwiazan.RW, Assert.Single(b.M.Dokument.PobierzDokumentyErpPowiazane(7, 2033, new List<int> { (int)TypyDokumentowRozwiazan.RW })).DokTyp);
+            }
         }
 
         [Theory, InlineData("optima"), InlineData("xl")]

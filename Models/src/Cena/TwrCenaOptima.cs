@@ -41,7 +41,7 @@ namespace Models.Cena
                 query.AppendLine("join " + mssqlBazaDanych + ".norbeza.CtiECommerceSynchroTowary on EST_ErpID=Twr_TwrId");
                 query.AppendLine("join " + mssqlBazaDanych + ".norbeza.CtiECommerceCenySparowane on TwC_TwCNumer=Ec_ErpId");
                 // The left join keeps prices never synchronized, with a null ESC_DataModyfikacji.
-                query.AppendLine("left join " + mssqlBazaDanych + ".norbeza.CtiECommerceSynchroTwrCeny on TwC_TwrID=ESC_TwrErpID and Ec_ErpId=ESC_CenaErpID");
+                query.AppendLine("left join " + mssqlBazaDanych + ".norbeza.CtiECommerceSynchroTwrCeny on TwC_TwrID=ESC_TwrErpID and Ec_ErpId=ESC_CenaErpID and Ec_ShopId=ESC_CenaShopID");
                 query.AppendLine("where Twr_NieAktywny = 0");
 
                 if (!string.IsNullOrEmpty(filtrKoduTowaru))

@@ -20,12 +20,15 @@ namespace Models.Dokument
             {
                 if (typList[x] == 0) typList[x] = 2033;
                 else if (typList[x] == 1) typList[x] = 2034;
+                else if (typList[x] == 2) typList[x] = 2001;
                 else if (typList[x] == 3) typList[x] = 9472;
+                else if (typList[x] == 4) typList[x] = 1616;
             }
         }
 
         /// <summary>
-        /// Only 2033 and 2034 are mapped back. Other types, including 9472, keep their ERP number.
+        /// Only 2033, 2034 and 1616 are mapped back. Other types, including 9472, keep their ERP
+        /// number.
         /// </summary>
         void erpDokPowTypToIntegratorDokPowTyp(List<DokumentXL> dokList)
         {
@@ -33,6 +36,7 @@ namespace Models.Dokument
             {
                 if (x.DokTyp == 2033) x.DokTyp = 0;
                 else if (x.DokTyp == 2034) x.DokTyp = 1;
+                else if (x.DokTyp == 1616) x.DokTyp = 4;
             });
         }
 
