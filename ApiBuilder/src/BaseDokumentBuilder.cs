@@ -288,10 +288,16 @@ namespace ApiBuilder.Builders
 
         /// <summary>
         /// Returns how many leading words, joined by single spaces, still fit in maxIloscZnakow.
-        /// Returns 0 when the first word alone is longer than the limit.
+        /// A first word longer than the limit is first cut at the limit, its rest becoming the
+        /// next word, so at least that cut word is taken.
         /// </summary>
         private static int wyznaczIndexSegmentuNazwyDoPobrania(List<string> nazwaPartsList, int maxIloscZnakow)
         {
+            if (nazwaPartsList.Count > 0 && nazwaPartsList[0].Length > maxIloscZnakow)
+            {
+                nazwaPartsList.Insert(1, nazwaPartsList[0].Substring(maxIloscZnakow));
+                nazwaPartsList[0] = nazwaPartsList[0].Substring(0, maxIloscZnakow);
+            }
             // Starts at 1 because Take(0) is always empty, so the first join to test is the
             // one-word join.
             int i = 1;

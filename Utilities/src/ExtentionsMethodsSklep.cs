@@ -19,7 +19,8 @@ namespace Utilities.ExtentionsMethods
 
         /// <summary>
         /// Splits a contractor name into exactly three segments between words: the first two at most
-        /// maxIloscZnakow long, the rest whole in the third; unused segments are empty.
+        /// maxIloscZnakow long, the rest whole in the third; unused segments are empty. A word longer
+        /// than maxIloscZnakow is cut at the limit when it starts a segment.
         /// </summary>
         public static List<string> PodzielNazweKontrahenta(this string nazwa, int maxIloscZnakow = 50)
         {
@@ -30,6 +31,12 @@ namespace Utilities.ExtentionsMethods
                 int ilosc = 0;
                 while (ilosc < slowa.Count && string.Join(" ", slowa.Take(ilosc + 1)).Length <= maxIloscZnakow)
                     ilosc++;
+                if (ilosc == 0 && slowa.Count > 0)
+                {
+                    slowa.Insert(1, slowa[0].Substring(maxIloscZnakow));
+                    slowa[0] = slowa[0].Substring(0, maxIloscZnakow);
+                    ilosc = 1;
+                }
                 wynik.Add(string.Join(" ", slowa.Take(ilosc)));
                 slowa = slowa.Skip(ilosc).ToList();
             }

@@ -176,7 +176,7 @@ namespace ErpApi.Tests
                 api.Dokumenty.UtworzNowaSesje();
                 var dok = api.Dokumenty.TypPrzetwarzanegoDokumentu((ApiNORBEZA.Slowniki.DokXlTyp)1)
                     .DodajNowyDokument(optima ? 308 : 6).UstawKontrahenta(kupujacy).UstawOdbiorce(odbiorca).UstawTypNettoBrutto(2)
-                    .UstawOdbiorcaNazwa("Anna Nowak").UstawWalute("PLN").UstawUwagi("Zamówienie 7").UstawNumerObcy("Zamówienie 7").UstawMagazynZrodlowy(optima ? "MAGAZYN" : "MAG");
+                    .UstawOdbiorcaNazwa("Przedsiębiorstwo-Produkcyjno-Handlowo-Usługowe-Eksport-Import Anna Nowak").UstawWalute("PLN").UstawUwagi("Zamówienie 7").UstawNumerObcy("Zamówienie 7").UstawMagazynZrodlowy(optima ? "MAGAZYN" : "MAG");
                 // XL numbers the order when its header is saved; the sync then reopens it for the lines.
                 if (!optima) { dok.ZapiszNaglowekDokumentu(); dok = api.Dokumenty.OtworzDokument(dok.ZapiszDokument().TrN_ID, 6); }
                 if (optima) dok.DodajAdresOdbiorcy().Ulica("Leśna 2").KodPocztowy("30-001").Miasto("Kraków").Kraj("Polska");
@@ -195,6 +195,8 @@ namespace ErpApi.Tests
                 if (optima)
                 {
                     Assert.Equal(1L, Convert.ToInt64(Erp("SELECT COUNT(*) FROM CDN.TraNag WHERE TrN_TrNID=@p0 AND TrN_PodmiotID=@p1 AND TrN_OdbID=@p2 AND TrN_OdbMiasto='Kraków' AND TrN_NrListuPrzewozowego='PX123' AND TrN_MagZrdId=1", wynik.TrN_ID, kupujacy, odbiorca)));
+                    // A first word longer than a name field is cut at the field's 50 characters.
+                    Assert.Equal("Przedsiębiorstwo-Produkcyjno-Handlowo-Usługowe-Eks|port-Import Anna Nowak|", Erp("SELECT TrN_OdbNazwa1 + '|' + TrN_OdbNazwa2 + '|' + TrN_OdbNazwa3 FROM CDN.TraNag WHERE TrN_TrNID=@p0", wynik.TrN_ID));
                     Assert.Equal(3m, Convert.ToDecimal(Erp("SELECT TrE_Ilosc FROM CDN.TraElem WHERE TrE_TrNId=@p0 AND TrE_TwrId=@p1 AND TrE_TwrKod='KUB2'", wynik.TrN_ID, towar)));
                     Assert.Equal(8m, Convert.ToDecimal(Erp("SELECT TrE_Stawka FROM CDN.TraElem WHERE TrE_TrNId=@p0 AND TrE_TwrKod='KUR' AND TrE_TwrTyp=0", wynik.TrN_ID)));
                     Assert.Equal("sklep", Erp("SELECT DAt_WartoscTxt FROM CDN.DokAtrybuty JOIN CDN.DefAtrybuty ON DeA_DeAId=DAt_DeAId WHERE DAt_TrNId=@p0 AND DeA_Kod='KANAL'", wynik.TrN_ID));
