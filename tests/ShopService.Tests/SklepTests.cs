@@ -150,9 +150,9 @@ namespace SklepTesty
         }
 
         /// <summary>A one-product order with delivery put into the shop, as a marketplace would.</summary>
-        private int Zamowienie(string nip, string kraj, string kodKraju, string platnosc = "Przelew") =>
+        private int Zamowienie(string nip, string kraj, string kodKraju, string platnosc = "Przelew", string firma = "Firma") =>
             (int)Api("addOrder", new { order_status_id = 1, email = "kupiec@example.com", phone = "500100200", payment_method = platnosc, delivery_method = "Kurier", delivery_price = 15m, currency = "PLN",
-                invoice_fullname = "Jan Nowak", invoice_company = "Firma", invoice_nip = nip, invoice_address = "Polna 1", invoice_postcode = "00-001", invoice_city = "Miasto", invoice_country = kraj, invoice_country_code = kodKraju,
+                invoice_fullname = "Jan Nowak", invoice_company = firma, invoice_nip = nip, invoice_address = "Polna 1", invoice_postcode = "00-001", invoice_city = "Miasto", invoice_country = kraj, invoice_country_code = kodKraju,
                 want_invoice = 1, products = new[] { new { sku = "SOK1", name = "Sok", price_brutto = 12.3m, tax_rate = 23, quantity = 2 } } })["order_id"];
 
         /// <summary>Calls the shop API directly, as the shop's own panel would.</summary>
@@ -293,7 +293,7 @@ namespace SklepTesty
             settings.KonfZamowieniaUstawiajMagazynNaPodstawieStatusuZeSklepu = true;
             settings.KonfZamowieniaStatusMagazynList = new List<StatusMagazyn> { new StatusMagazyn(1, "Nowe zamówienia", "MAGAZYN") };
             Wstaw("CDN.Kontrahenci", "Knt_Kod,Knt_Nip,Knt_Nazwa1", "STALY", "7770001111", "Stały klient");
-            int pl = Zamowienie("526-025-02-74", "Polska", "PL"), eu = Zamowienie("12345678", "Czechy", "CZ"), staly = Zamowienie("7770001111", "Polska", "PL"), zle = Zamowienie("", "Polska", "PL", "Gotówka");
+            int pl = Zamowienie("526-025-02-74", "Polska", "PL"), eu = Zamowienie("12345678", "Czechy", "CZ", firma: "Przedsiębiorstwo-Produkcyjno-Handlowo-Usługowe-Eksport-Import s.r.o."), staly = Zamowienie("7770001111", "Polska", "PL"), zle = Zamowienie("", "Polska", "PL", "Gotówka");
             settings.ZamowieniaPobieraneStatusy = new List<StatusZamowienia> { new StatusZamowienia(1, "Nowe zamówienia") };
             settings.KonfZamowieniaPoleDodatZapytanieList = new List<PoleDodatkoweZapytanie> { new PoleDodatkoweZapytanie(101, "Numer dokumentu ERP", "select @NrZamERP") };
             settings.KontrahenciIdentyfikujPoNip = settings.KontrahenciWeryfikujWBialejLiscie = settings.KontrahenciPodatnikVatPodmiotGosp = settings.RaportowanieEmaiImportZamowien = true;
@@ -303,6 +303,8 @@ namespace SklepTesty
 
             Assert.Equal(1, Convert.ToInt32(Sql("SELECT Knt_PodatekVat FROM CDN.Kontrahenci WHERE Knt_Nip = '5260250274'")));
             Assert.Equal(1, Convert.ToInt32(Sql("SELECT Knt_PodatekVat FROM CDN.Kontrahenci WHERE Knt_Nip = '12345678'")));
+            // A first word longer than a name field is cut at the field's 50 characters.
+            Assert.Equal("Przedsiębiorstwo-Produkcyjno-Handlowo-Usługowe-Eks|port-Import s.r.o. Jan Nowak|", Sql("SELECT Knt_Nazwa1 + '|' + Knt_Nazwa2 + '|' + Knt_Nazwa3 FROM CDN.Kontrahenci WHERE Knt_Nip = '12345678'"));
             Assert.Equal(3, Convert.ToInt32(Sql("SELECT COUNT(*) FROM CDN.Kontrahenci")));
             foreach (int zamowienie in new[] { pl, eu, staly })
             {
@@ -428,6 +430,7 @@ namespace SklepTesty
             int producent = (int)Api("addInventoryManufacturer", new { name = "Acme" })["manufacturer_id"];
             foreach (var kod in new[] { "NOWY1", "NOWY2" })
                 Api("addInventoryProduct", new { inventory_id = 1, sku = kod, ean = "590" + kod, tax_rate = 23, manufacturer_id = producent, prices = new Dictionary<string, decimal> { { "1", 19.99m } }, text_fields = new { name = "Towar " + kod } });
+            Api("addInventoryProduct", new { inventory_id = 1, sku = "BEZPRD", manufacturer_id = 0, text_fields = new { name = "Bez producenta" } });
             Wstaw("norbeza.CtiECommerceCenySparowane", "EC_ErpID,EC_ShopID,EC_ShopCenaTyp,EC_Przelicznik", 2, 1, 2, 100m);
             settings.PobTowarowDomyslnaJm = "kg";
             settings.PobTowarowDomyslnyTyp = (int)ApiNORBEZA.Slowniki.TwrTyp.Produkt;
@@ -438,6 +441,7 @@ namespace SklepTesty
                 "JOIN norbeza.CtiECommerceSynchroTowary ON EST_ErpID = Twr_TwrId WHERE Prd_Nazwa = 'Acme' AND TwC_Wartosc = 19.99 AND Twr_Nazwa = 'Towar ' + Twr_Kod AND Twr_EAN = '590' + Twr_Kod " +
                 "AND Twr_JM = 'kg' AND Twr_Typ = 1 AND Twr_Produkt = 1")));
             Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM CDN.Producenci")));
+            Assert.Equal(DBNull.Value, Sql("SELECT Twr_PrdID FROM CDN.Towary WHERE Twr_Kod = 'BEZPRD'"));
             Assert.Empty(bledy);
         }
 

@@ -126,11 +126,11 @@ namespace ShopService.BaseLinker
             {
                 var inv = getInvoices(dateFrom);
                 invoices.AddRange(inv);
-                // The loop ends only when a call returns fewer than 100 invoices; dateFrom is
-                // passed unchanged on every call, so each call repeats the same request and a
-                // result of 100 or more keeps the loop going.
+                // The loop ends when a call returns fewer than 100 invoices. Otherwise the next
+                // call starts one second after the newest date_add fetched, as orders are paged.
                 if (inv.Count < 100)
                     break;
+                dateFrom = inv.Max(x => x.date_add) + 1;
             }
             Logger logger = Logger.GetInstance();
             logger.Info($"PobierzFaktury - pobrano {invoices.Count} faktur");

@@ -412,8 +412,8 @@ namespace ShopService.BaseLinker
 					}
 				}
 				// producentErpId is still -1 here when the manufacturer block above did not run,
-				// for example when there is no manufacturer list.
-				if( ( towarBase == null || settings.PobTowarowProducent ) && produktShop.manufacturer_id.HasValue && settings.ErpTyp == Utilities.ErpTypEnum.Optima )
+				// for example when there is no manufacturer list; the producer is then left as it is.
+				if( ( towarBase == null || settings.PobTowarowProducent ) && produktShop.manufacturer_id.HasValue && producentErpId > 0 && settings.ErpTyp == Utilities.ErpTypEnum.Optima )
 				{
 					towarBuilder.Producent( producentErpId );
 				}
