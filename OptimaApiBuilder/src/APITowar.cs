@@ -593,19 +593,18 @@ namespace OptimaApiBuilder
         /// </summary>
         private object ZnajdzTowarWgEAN(string value)
         {
+            // The lookup uses a collection of its own, so the product being built stays in Towar.
+            dynamic znalezionyTowar;
             try
             {
-                Towary = Sesja.CreateObject("CDN.Towary", null);
-                // This lookup overwrites the Towar and Towary fields with the product it finds, or
-                // with null, so calling KontrolaIstnieniaEAN in the middle of an edit replaces the
-                // product being built.
-                Towar = Towary["Twr_EAN='" + EscapeSql(value) + "'"];
+                dynamic towary = Sesja.CreateObject("CDN.Towary", null);
+                znalezionyTowar = towary["Twr_EAN='" + EscapeSql(value) + "'"];
             }
             catch (Exception)
             {
-                Towar = null;
+                znalezionyTowar = null;
             }
-            return Towar;
+            return znalezionyTowar;
         }
 
         /// <summary>

@@ -244,15 +244,21 @@ namespace XLApiBuilder
             return this;
         }
 
-        /// <summary>
-        /// Status is set only on the draft, even in modify mode. There it dereferences Kontrahent,
-        /// which Clear leaves null. PodatnikVat behaves the same way.
-        /// </summary>
         public override BaseKontrahentBuilder Status(int? status)
         {
             if (!status.HasValue) return this;
 
-            Kontrahent.Status = status.Value;
+            if (!Modyfikacja)
+                Kontrahent.Status = status.Value;
+            else
+            {
+                var cmd = "update cdn.kntkarty set Knt_Status=@Knt_Status " + filtrWhere;
+                var param = new Dictionary<string, object>();
+                param.Add("Knt_Status", status.Value);
+                param = SqlHelper.PolaczSlownikiPrametrow(param, this.paramDic);
+
+                SqlHelper.WykonajZapytanie(ConnString, cmd, param);
+            }
             return this;
         }
 
@@ -260,7 +266,17 @@ namespace XLApiBuilder
         {
             if (!vatCzynny.HasValue) return this;
 
-            Kontrahent.PlatnikVat = vatCzynny.Value ? 1 : 0;
+            if (!Modyfikacja)
+                Kontrahent.PlatnikVat = vatCzynny.Value ? 1 : 0;
+            else
+            {
+                var cmd = "update cdn.kntkarty set Knt_PlatnikVat=@Knt_PlatnikVat " + filtrWhere;
+                var param = new Dictionary<string, object>();
+                param.Add("Knt_PlatnikVat", vatCzynny.Value ? 1 : 0);
+                param = SqlHelper.PolaczSlownikiPrametrow(param, this.paramDic);
+
+                SqlHelper.WykonajZapytanie(ConnString, cmd, param);
+            }
             return this;
         }
 
