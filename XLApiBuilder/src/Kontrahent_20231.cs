@@ -251,14 +251,7 @@ namespace XLApiBuilder
             if (!Modyfikacja)
                 Kontrahent.Status = status.Value;
             else
-            {
-                var cmd = "update cdn.kntkarty set Knt_Status=@Knt_Status " + filtrWhere;
-                var param = new Dictionary<string, object>();
-                param.Add("Knt_Status", status.Value);
-                param = SqlHelper.PolaczSlownikiPrametrow(param, this.paramDic);
-
-                SqlHelper.WykonajZapytanie(ConnString, cmd, param);
-            }
+                UruchomienieZapytaniaModyfikacji("Knt_Status", status.Value);
             return this;
         }
 
@@ -266,17 +259,11 @@ namespace XLApiBuilder
         {
             if (!vatCzynny.HasValue) return this;
 
+            int platnikVat = vatCzynny.Value ? 1 : 0;
             if (!Modyfikacja)
-                Kontrahent.PlatnikVat = vatCzynny.Value ? 1 : 0;
+                Kontrahent.PlatnikVat = platnikVat;
             else
-            {
-                var cmd = "update cdn.kntkarty set Knt_PlatnikVat=@Knt_PlatnikVat " + filtrWhere;
-                var param = new Dictionary<string, object>();
-                param.Add("Knt_PlatnikVat", vatCzynny.Value ? 1 : 0);
-                param = SqlHelper.PolaczSlownikiPrametrow(param, this.paramDic);
-
-                SqlHelper.WykonajZapytanie(ConnString, cmd, param);
-            }
+                UruchomienieZapytaniaModyfikacji("Knt_PlatnikVat", platnikVat);
             return this;
         }
 
